@@ -419,6 +419,14 @@ namespace SYRALIO
     }
 
 		/// <summary>
+		/// 引数で指定した節点IDの座標値を返す
+		/// </summary>
+		public StbPoint3D GetPoint(int id)
+		{
+			return GetPoint(id, StbPoint3D.Empty);
+		}
+
+		/// <summary>
 		/// 引数で指定した節点IDの座標値に偏心値を加えて返す
 		/// </summary>
 		/// <param name="id">節点ID</param>
@@ -2153,7 +2161,7 @@ namespace SYRALIO
             var coverBottom = bArrange.Attribute("depth_cover_bottom");
             if (coverBottom != null) beam.DepthCoverBottom = (double)coverBottom;
 
-            var interval = bArrange.Attribute("nterval");
+            var interval = bArrange.Attribute("interval");
             if (interval != null) beam.Interval = (double)interval;
 
             var centerTop = bArrange.Attribute("center_top");

@@ -1,5 +1,4 @@
 using System.Net.NetworkInformation;
-using System.Runtime.Intrinsics.X86;
 
 namespace SYRALIO
 {
