@@ -12,8 +12,6 @@ using System.Xml;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using SYRALIO;
-using FlexGridEx;
-using DxfCore;
 
 namespace RcDesigner
 {
@@ -825,7 +823,7 @@ namespace RcDesigner
         public static string[] StringToArray(string s, string separater = "|")
         {
             // The result is never empty: an empty input gives one empty element.
-            string[] array = s.Split(separater);
+            string[] array = s.Split(new[] { separater }, StringSplitOptions.None);
             return array;
         }
 
@@ -835,7 +833,7 @@ namespace RcDesigner
         public static float[] StringToSingleArray(string s, string separater = "|")
         {
             // An empty string, or a doubled separator, makes float.Parse throw a FormatException.
-            string[] array = s.Split(separater);
+            string[] array = s.Split(new[] { separater }, StringSplitOptions.None);
             float[] values = new float[array.Length];
 
             for (int i = 0; i < values.Length; i++)
@@ -1001,7 +999,7 @@ namespace RcDesigner
         {
             // The list is split on spaces, so the space character itself is not forbidden. The
             // single quote appears twice in the list.
-            string[] sa = "\\ ' / : , ; * ? \" ' < > |".Split(" ");
+            string[] sa = "\\ ' / : , ; * ? \" ' < > |".Split(' ');
             for (int i = 0; i < sa.Length; i++)
             {
                 if (s.IndexOf(sa[i]) != -1) return "「\\」「'」「/」「:」「,」「;」「*」「?」「\"」「'」「<」「>」「|」は使用できません。";

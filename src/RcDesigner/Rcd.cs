@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text;
-using DxfCore;
 
 namespace RcDesigner
 {
@@ -598,7 +597,7 @@ namespace RcDesigner
                         {
                             if (vBars[j].Bar == string.Empty || vBars[j].Pitch == 0)
                             {
-                                vBars[j] = vBar;
+                                vBars[j].Bar = vBar.Bar; vBars[j].Strength = vBar.Strength;
                                 vBars[j].Pitch = vPitch;
                                 isUpd = true;
                             }
@@ -608,7 +607,7 @@ namespace RcDesigner
                         {
                             if (hBars[j].Bar == string.Empty || hBars[j].Pitch == 0)
                             {
-                                hBars[j] = hBar;
+                                hBars[j].Bar = hBar.Bar; hBars[j].Strength = hBar.Strength;
                                 hBars[j].Pitch = hPitch;
                                 isUpd = true;
                             }

@@ -10,7 +10,6 @@ using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 
 using DrawingPanelCore;
-using DxfCore;
 using SYRALIO;
 using FlexGridExCore;
 
