@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -613,6 +614,125 @@ namespace RcDesigner
             int factor = m_L2Factors[row, col];
             if (isHook) factor -= 10;
             return factor * GetBarDiameter(bar);
+        }
+
+        #endregion
+
+        #region 梁断面の配筋
+
+        /// <summary>
+        /// 梁主筋の中心を返す(1段目は隅筋の間に等間隔、2・3段目は1段目の外側から順に、段の間隔は径＋あき)
+        /// </summary>
+        /// <param name="bar">主筋の呼び名</param>
+        /// <param name="corner">隅筋の中心(0:左下 1:右下 2:右上 3:左上)</param>
+        /// <param name="nT1">上端1段目の本数</param>
+        /// <param name="nB1">下端1段目の本数</param>
+        /// <param name="interval">段のあき</param>
+        public static List<PointF> GetBeamMainBarPoint(string bar, PointF[] corner, int nT1, int nB1, float interval, int nT2, int nB2, int nT3, int nB3)
+        {
+            List<PointF> result = new List<PointF>();
+            float step = GetBarDiameter(bar) + interval;
+            int[] nTop = { nT1, nT2, nT3 };
+            int[] nBottom = { nB1, nB2, nB3 };
+            for (int k = 0; k < 3; k++)
+            {
+                result.AddRange(GetBeamMainBarRow(corner[3], corner[2], nT1, nTop[k], -k * step));
+                result.AddRange(GetBeamMainBarRow(corner[0], corner[1], nB1, nBottom[k], k * step));
+            }
+            return result;
+        }
+
+        /// <summary>主筋1段分(n1は1段目の本数、dyは1段目からの距離)</summary>
+        private static List<PointF> GetBeamMainBarRow(PointF left, PointF right, int n1, int n, float dy)
+        {
+            List<float> xs = new List<float>();
+            for (int i = 0; i < n1; i++)
+                xs.Add((i == 0) ? left.X : (i == n1 - 1) ? right.X : left.X + (right.X - left.X) * i / (n1 - 1));
+            if (dy != 0)
+            {
+                // 2・3段目は1段目の位置を外側から交互に使う
+                List<float> outer = new List<float>();
+                for (int i = 0; i < xs.Count; i++) outer.Add(xs[(i % 2 == 0) ? i / 2 : xs.Count - 1 - i / 2]);
+                xs = outer;
+            }
+            return xs.Take(n).Select(x => new PointF(x, left.Y + dy)).ToList();
+        }
+
+        /// <summary>
+        /// 腹筋の中心を返す(左右に半数ずつ、上下の隅筋の間に等間隔)
+        /// </summary>
+        /// <param name="mainBar">主筋の呼び名</param>
+        /// <param name="webBar">腹筋の呼び名</param>
+        /// <param name="corner">隅筋の中心(0:左下 1:右下 2:右上 3:左上)</param>
+        /// <param name="n">腹筋の本数(左右合計)</param>
+        /// <param name="alignFace">Trueの場合はあばら筋の内面に沿わせる(主筋と腹筋の径の差の半分だけ外側)</param>
+        public static List<PointF> GetBeamWebBarPoint(string mainBar, string webBar, PointF[] corner, int n, bool alignFace = true)
+        {
+            List<PointF> result = new List<PointF>();
+            float shift = alignFace ? (GetBarDiameter(mainBar) - GetBarDiameter(webBar)) / 2f : 0f;
+            int m = n / 2;
+            for (int i = 1; i <= m; i++)
+            {
+                float y = corner[0].Y + (corner[3].Y - corner[0].Y) * i / (m + 1);
+                result.Add(new PointF(corner[0].X - shift, y));
+                result.Add(new PointF(corner[1].X + shift, y));
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 中子筋・巾止筋の図形(LineObject、ArcObject)を返す。p1、p2の鉄筋に掛けるフックは曲げ角度、余長(180°:4d、135°:6d、90°:8d)による
+        /// </summary>
+        /// <param name="shape">フックの角度("p1側,p2側"、例"135,180")</param>
+        /// <param name="bar">呼び名</param>
+        /// <param name="strength">鋼種</param>
+        /// <param name="p1">始端の鉄筋の中心</param>
+        /// <param name="p2">終端の鉄筋の中心</param>
+        /// <param name="bendR">曲げ半径</param>
+        /// <param name="angle">鉄筋の向き(度、フックの側を決める)</param>
+        /// <param name="isReverse">フックを反対側にする場合True</param>
+        public static ArrayList GetCoreObject(string shape, string bar, string strength, PointF p1, PointF p2, float bendR, float angle, bool isReverse)
+        {
+            ArrayList result = new ArrayList();
+            string[] s = shape.Split(',');
+            float[] hook = { 135f, 135f };
+            for (int i = 0; i < 2 && i < s.Length; i++)
+                if (Microsoft.VisualBasic.Information.IsNumeric(s[i])) hook[i] = Convert.ToSingle(s[i]);
+
+            float an = angle + (isReverse ? -90f : 90f);
+            PointF n = GetDirection(an, bendR);
+            result.Add(new LineObject(new PointF(p1.X + n.X, p1.Y + n.Y), new PointF(p2.X + n.X, p2.Y + n.Y)));
+
+            float d = GetBarDiameter(bar);
+            PointF[] ends = { p1, p2 };
+            for (int i = 0; i < 2; i++)
+            {
+                // 回る向き(1:反時計回り -1:時計回り)
+                float sign = ((i == 1) == isReverse) ? 1f : -1f;
+                float ae = an + sign * hook[i];
+                result.Add(new ArcObject(ends[i], bendR, Normalize(Math.Min(an, ae)), Normalize(Math.Max(an, ae))));
+
+                float extension = (hook[i] >= 180) ? 4 * d : (hook[i] >= 135) ? 6 * d : 8 * d;
+                PointF e = GetDirection(ae, bendR);
+                PointF start = new PointF(ends[i].X + e.X, ends[i].Y + e.Y);
+                PointF t = GetDirection(ae + sign * 90f, extension);
+                result.Add(new LineObject(start, new PointF(start.X + t.X, start.Y + t.Y)));
+            }
+            return result;
+        }
+
+        /// <summary>角度(度)の方向の長さlengthのベクトル</summary>
+        private static PointF GetDirection(float angle, float length)
+        {
+            double r = angle * Math.PI / 180.0;
+            return new PointF((float)(length * Math.Cos(r)), (float)(length * Math.Sin(r)));
+        }
+
+        /// <summary>角度を0～360度にする</summary>
+        private static float Normalize(float angle)
+        {
+            angle %= 360f;
+            return (angle < 0) ? angle + 360f : angle;
         }
 
         #endregion
