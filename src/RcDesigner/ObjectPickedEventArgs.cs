@@ -1,5 +1,4 @@
 using SYRALIO;
-using OpenTK.Graphics.OpenGL4;
 using OpenTK.Mathematics;
 using System;
 using System.Collections.Generic;

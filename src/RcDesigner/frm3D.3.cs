@@ -3,7 +3,6 @@ using System.Drawing;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using OpenTK.WinForms;
 using SYRALIO;
 using System.Windows.Forms;
 
