@@ -1003,7 +1003,7 @@ namespace SYRALIO
 						}
 
 						//フランジ添え板位置継手情報
-						XElement jFrange = jShape.Element("StbJointShapeHFlange");
+						XElement jFrange = jShape?.Element("StbJointShapeHFlange");
 						if (jFrange != null)
 						{
 							sj.FrangeH = new StbJointFrangePlate();
@@ -1041,7 +1041,7 @@ namespace SYRALIO
 						}
 					
 						//ウェブ添え板位置継手情報
-						XElement jWeb = jShape.Element("StbJointShapeHWeb");
+						XElement jWeb = jShape?.Element("StbJointShapeHWeb");
 						if (jWeb != null)
 						{
 							sj.WebH = new StbJointWebPlate();
@@ -1109,6 +1109,7 @@ namespace SYRALIO
 					string structure = (string)c.Attribute("kind_structure");
 
 					StbColumn column = new StbColumn(id, name, idBottom, idTop, idSection, structure);
+					if (isPost) column.Kind = "POST";
 
 					var guid = c.Attribute("guid");
 					if (guid != null) column.Guid = (string)guid;
