@@ -12,7 +12,6 @@ using System.Xml;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using SYRALIO;
-using FlexGridEx;
 using DxfCore;
 
 namespace RcDesigner

@@ -12,7 +12,6 @@ using Microsoft.VisualBasic;
 using DrawingPanelCore;
 using DxfCore;
 using SYRALIO;
-using FlexGridExCore;
 
 namespace RcDesigner
 {

@@ -7,7 +7,6 @@ using SYRALIO;
 using static RcDesigner.Shape;
 using static RcDesigner.SecPath;
 using C1.Win.FlexGrid;
-using C1.Win.FlexGrid.Util;
 
 namespace RcDesigner
 {
