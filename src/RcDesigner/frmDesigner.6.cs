@@ -11,7 +11,6 @@ using Microsoft.VisualBasic;
 
 using DrawingPanelCore;
 using SYRALIO;
-using FlexGridExCore;
 
 namespace RcDesigner
 {
