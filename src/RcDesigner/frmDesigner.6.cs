@@ -9,7 +9,6 @@ using System.IO;
 using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 
-using DrawingPanelCore;
 using DxfCore;
 using SYRALIO;
 using FlexGridExCore;

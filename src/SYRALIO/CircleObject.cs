@@ -1,0 +1,55 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace SYRALIO
+{
+    /// <summary>
+    /// 円オブジェクト(中心、半径)
+    /// </summary>
+    public class CircleObject : DrawingObject
+    {
+        private PointF m_Center;
+        private float m_Radius = 0.0f;
+
+        public CircleObject(PointF center, float radius)
+        {
+            m_Center = center;
+            m_Radius = radius;
+        }
+        public CircleObject(PointF center, float radius, string name, Color color, float width, DashStyle style, string layer) : this(center, radius)
+        {
+            this.Name = name;
+            this.Color = color;
+            this.Width = width;
+            this.Style = style;
+            this.Layer = layer;
+        }
+
+        #region プロパティ
+        public PointF Center
+        {
+            get { return m_Center; }
+            set { m_Center = value; }
+        }
+        public float Cx { get { return m_Center.X; } }
+        public float Cy { get { return m_Center.Y; } }
+        public float Radius
+        {
+            get { return m_Radius; }
+        }
+        /// <summary>
+        /// 外接する正方形(実寸座標)
+        /// </summary>
+        public RectangleF Rectangle
+        {
+            get { return new RectangleF(m_Center.X - m_Radius, m_Center.Y - m_Radius, 2.0f * m_Radius, 2.0f * m_Radius); }
+        }
+        #endregion
+
+        public override void Move(float dx, float dy)
+        {
+            m_Center = new PointF(m_Center.X + dx, m_Center.Y + dy);
+        }
+    }
+}
