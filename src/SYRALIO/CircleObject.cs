@@ -19,11 +19,7 @@ namespace SYRALIO
         }
         public CircleObject(PointF center, float radius, string name, Color color, float width, DashStyle style, string layer) : this(center, radius)
         {
-            this.Name = name;
-            this.Color = color;
-            this.Width = width;
-            this.Style = style;
-            this.Layer = layer;
+            SetStyle(name, color, width, style, layer);
         }
 
         #region プロパティ
@@ -49,7 +45,7 @@ namespace SYRALIO
 
         public override void Move(float dx, float dy)
         {
-            m_Center = new PointF(m_Center.X + dx, m_Center.Y + dy);
+            m_Center = Offset(m_Center, dx, dy);
         }
     }
 }

@@ -50,8 +50,8 @@ namespace SYRALIO
         #region メソッド
         public override void Move(float dx, float dy)
         {
-            m_Start = new PointF(m_Start.X + dx, m_Start.Y + dy);
-            m_End = new PointF(m_End.X + dx, m_End.Y + dy);
+            m_Start = Offset(m_Start, dx, dy);
+            m_End = Offset(m_End, dx, dy);
         }
         /// <summary>
         /// 軸線に対して反転する

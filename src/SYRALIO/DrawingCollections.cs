@@ -91,27 +91,13 @@ namespace SYRALIO
     /// </summary>
     public class Points : DrawingObjects<PointObject>
     {
-        private PointShapeEnum m_Shape = PointShapeEnum.Square;
-        private SizeF m_Size = new SizeF(1.0f, 1.0f);
-
         public Points(DrawingPanel owner) : base(owner) { }
 
         /// <summary>
-        /// 新しく描く点の形状
+        /// 新しく描く点の形状と大きさ(実寸)
         /// </summary>
-        public PointShapeEnum Shape
-        {
-            get { return m_Shape; }
-            set { m_Shape = value; }
-        }
-        /// <summary>
-        /// 新しく描く点の大きさ(実寸)
-        /// </summary>
-        public SizeF Size
-        {
-            get { return m_Size; }
-            set { m_Size = value; }
-        }
+        public PointShapeEnum Shape { get; set; } = PointShapeEnum.Square;
+        public SizeF Size { get; set; } = new SizeF(1.0f, 1.0f);
         /// <summary>
         /// 指定レイヤのうち、位置がpの点(許容差1mm、なければnull)
         /// </summary>
@@ -148,30 +134,14 @@ namespace SYRALIO
     /// </summary>
     public class Rectangles : DrawingObjects<RectangleObject>
     {
-        private bool m_ShowCrossLine = false;
-        private Color m_CrossColor = Color.Black;
-        private DashStyle m_CrossStyle = DashStyle.Solid;
-
         public Rectangles(DrawingPanel owner) : base(owner) { }
 
         /// <summary>
-        /// 新しく描く矩形に対角線を表示するか
+        /// 新しく描く矩形の対角線(表示するか、色、線種)
         /// </summary>
-        public bool ShowCrossLine
-        {
-            get { return m_ShowCrossLine; }
-            set { m_ShowCrossLine = value; }
-        }
-        public Color CrossColor
-        {
-            get { return m_CrossColor; }
-            set { m_CrossColor = value; }
-        }
-        public DashStyle CrossStyle
-        {
-            get { return m_CrossStyle; }
-            set { m_CrossStyle = value; }
-        }
+        public bool ShowCrossLine { get; set; }
+        public Color CrossColor { get; set; } = Color.Black;
+        public DashStyle CrossStyle { get; set; } = DashStyle.Solid;
     }
 
     /// <summary>
@@ -203,33 +173,14 @@ namespace SYRALIO
     /// </summary>
     public class Dimensions : DrawingObjects<DimensionObject>
     {
-        private Font m_Font = new Font("MS UI Gothic", 9.0f);
-        private SizeF m_StartSize = new SizeF(1.0f, 1.0f);
-        private SizeF m_EndSize = new SizeF(1.0f, 1.0f);
-
         public Dimensions(DrawingPanel owner) : base(owner) { }
 
-        public Font Font
-        {
-            get { return m_Font; }
-            set { m_Font = value; }
-        }
+        public Font Font { get; set; } = SystemFonts.DefaultFont;
         /// <summary>
-        /// 始点の端部記号の大きさ
+        /// 始点・終点の端部記号の大きさ
         /// </summary>
-        public SizeF StartSize
-        {
-            get { return m_StartSize; }
-            set { m_StartSize = value; }
-        }
-        /// <summary>
-        /// 終点の端部記号の大きさ
-        /// </summary>
-        public SizeF EndSize
-        {
-            get { return m_EndSize; }
-            set { m_EndSize = value; }
-        }
+        public SizeF StartSize { get; set; } = new SizeF(1.0f, 1.0f);
+        public SizeF EndSize { get; set; } = new SizeF(1.0f, 1.0f);
     }
 
     /// <summary>

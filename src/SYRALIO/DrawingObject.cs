@@ -95,12 +95,37 @@ namespace SYRALIO
         /// <summary>
         /// 複製する(IDは0、付加情報は別の表)
         /// </summary>
-        protected internal virtual DrawingObject CloneObject()
+        protected internal DrawingObject CloneObject()
         {
             DrawingObject obj = (DrawingObject)this.MemberwiseClone();
             obj.m_Id = 0;
             obj.m_Info = m_Info.Clone();
+            obj.CopyParts();
             return obj;
+        }
+        /// <summary>
+        /// 複製で共有した配列・リストを自分用に作り直す
+        /// </summary>
+        protected virtual void CopyParts()
+        {
+        }
+        /// <summary>
+        /// 名称、色、線幅、線種、レイヤを設定する(コンストラクタ用)
+        /// </summary>
+        protected void SetStyle(string name, Color color, float width, DashStyle style, string layer)
+        {
+            m_Name = name;
+            m_Color = color;
+            m_Width = width;
+            m_Style = style;
+            m_Layer = layer;
+        }
+        /// <summary>
+        /// (dx, dy)移動した点
+        /// </summary>
+        protected static PointF Offset(PointF p, float dx, float dy)
+        {
+            return new PointF(p.X + dx, p.Y + dy);
         }
         #endregion
     }

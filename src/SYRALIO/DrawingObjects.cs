@@ -16,11 +16,6 @@ namespace SYRALIO
         private DrawingPanel m_Owner = null;
         protected List<T> m_List = new List<T>();
 
-        private string m_Layer = string.Empty;
-        private Color m_Color = Color.Black;
-        private float m_Width = 1.0f;
-        private DashStyle m_Style = DashStyle.Solid;
-
         // 表示: 全体の既定値、レイヤごとの指定、表示するサブレイヤ
         private bool m_Visible = true;
         private Dictionary<string, bool> m_LayerVisible = new Dictionary<string, bool>();
@@ -52,28 +47,12 @@ namespace SYRALIO
             }
         }
         /// <summary>
-        /// 新しく描くオブジェクトのレイヤ
+        /// 新しく描くオブジェクトのレイヤ、色、線幅、線種
         /// </summary>
-        public string Layer
-        {
-            get { return m_Layer; }
-            set { m_Layer = value; }
-        }
-        public Color Color
-        {
-            get { return m_Color; }
-            set { m_Color = value; }
-        }
-        public float Width
-        {
-            get { return m_Width; }
-            set { m_Width = value; }
-        }
-        public DashStyle Style
-        {
-            get { return m_Style; }
-            set { m_Style = value; }
-        }
+        public string Layer { get; set; } = string.Empty;
+        public Color Color { get; set; } = Color.Black;
+        public float Width { get; set; } = 1.0f;
+        public DashStyle Style { get; set; } = DashStyle.Solid;
         #endregion
 
         #region 追加・削除・移動・複写
@@ -146,10 +125,10 @@ namespace SYRALIO
         /// </summary>
         protected void SetDefault(T item)
         {
-            item.Layer = m_Layer;
-            item.Color = m_Color;
-            item.Width = m_Width;
-            item.Style = m_Style;
+            item.Layer = this.Layer;
+            item.Color = this.Color;
+            item.Width = this.Width;
+            item.Style = this.Style;
         }
         protected void OnChanged()
         {

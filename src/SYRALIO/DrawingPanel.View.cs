@@ -10,89 +10,32 @@ namespace SYRALIO
     /// </summary>
     public partial class DrawingPanel
     {
-        private float m_X = 0.0f;
-        private float m_Y = 0.0f;
-        private float m_XPitch = 1000.0f;
-        private float m_YPitch = 1000.0f;
-        private int m_XGrid = 10;
-        private int m_YGrid = 10;
-        private int m_LeftMargin = 0;
-        private int m_BottomMargin = 0;
-        private bool m_AreaZoom = false;
-        private bool m_IsSnapFree = false;
-
         #region 表示位置・グリッド
         /// <summary>
         /// 表示の移動量(実寸)
         /// </summary>
-        public float X
-        {
-            get { return m_X; }
-            set { m_X = value; }
-        }
-        public float Y
-        {
-            get { return m_Y; }
-            set { m_Y = value; }
-        }
+        public float X { get; set; }
+        public float Y { get; set; }
         /// <summary>
-        /// グリッドの間隔(実寸)
+        /// グリッドの間隔(実寸)と数
         /// </summary>
-        public float XPitch
-        {
-            get { return m_XPitch; }
-            set { m_XPitch = value; }
-        }
-        public float YPitch
-        {
-            get { return m_YPitch; }
-            set { m_YPitch = value; }
-        }
+        public float XPitch { get; set; } = 1000.0f;
+        public float YPitch { get; set; } = 1000.0f;
+        public int XGrid { get; set; } = 10;
+        public int YGrid { get; set; } = 10;
         /// <summary>
-        /// グリッドの数
+        /// 原点の左・下余白(ピクセル)
         /// </summary>
-        public int XGrid
-        {
-            get { return m_XGrid; }
-            set { m_XGrid = value; }
-        }
-        public int YGrid
-        {
-            get { return m_YGrid; }
-            set { m_YGrid = value; }
-        }
-        /// <summary>
-        /// 原点の左余白(ピクセル)
-        /// </summary>
-        public int LeftMargin
-        {
-            get { return m_LeftMargin; }
-            set { m_LeftMargin = value; }
-        }
-        /// <summary>
-        /// 原点の下余白(ピクセル)
-        /// </summary>
-        public int BottomMargin
-        {
-            get { return m_BottomMargin; }
-            set { m_BottomMargin = value; }
-        }
+        public int LeftMargin { get; set; }
+        public int BottomMargin { get; set; }
         /// <summary>
         /// trueなら次にドラッグした範囲を拡大表示する
         /// </summary>
-        public bool AreaZoom
-        {
-            get { return m_AreaZoom; }
-            set { m_AreaZoom = value; }
-        }
+        public bool AreaZoom { get; set; }
         /// <summary>
         /// グリッドにスナップしない
         /// </summary>
-        public bool IsSnapFree
-        {
-            get { return m_IsSnapFree; }
-            set { m_IsSnapFree = value; }
-        }
+        public bool IsSnapFree { get; set; }
         #endregion
 
         #region デザイナが設定する値

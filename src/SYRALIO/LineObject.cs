@@ -28,11 +28,7 @@ namespace SYRALIO
         }
         public LineObject(PointF start, PointF end, string name, Color color, float width, DashStyle style, string layer) : this(start, end)
         {
-            this.Name = name;
-            this.Color = color;
-            this.Width = width;
-            this.Style = style;
-            this.Layer = layer;
+            SetStyle(name, color, width, style, layer);
         }
 
         #region プロパティ
@@ -160,16 +156,14 @@ namespace SYRALIO
         {
             return (LineObject)CloneObject();
         }
-        protected internal override DrawingObject CloneObject()
+        protected override void CopyParts()
         {
-            LineObject line = (LineObject)base.CloneObject();
-            line.m_Opens = m_Opens.ConvertAll(o => o.Clone());
-            return line;
+            m_Opens = m_Opens.ConvertAll(o => o.Clone());
         }
         public override void Move(float dx, float dy)
         {
-            m_Start = new PointF(m_Start.X + dx, m_Start.Y + dy);
-            m_End = new PointF(m_End.X + dx, m_End.Y + dy);
+            m_Start = Offset(m_Start, dx, dy);
+            m_End = Offset(m_End, dx, dy);
         }
         /// <summary>
         /// 中心点周りに回転する(度、反時計回り)

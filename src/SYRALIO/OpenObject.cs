@@ -30,44 +30,14 @@ namespace SYRALIO
         /// <summary>
         /// 壁線の始点からの位置
         /// </summary>
-        public float Start
-        {
-            get { return m_Start; }
-            set { m_Start = value; }
-        }
-        public float Length
-        {
-            get { return m_Length; }
-        }
-        public float Thickness
-        {
-            get { return m_Thickness; }
-        }
-        public Color Color
-        {
-            get { return m_Color; }
-            set { m_Color = value; }
-        }
-        public Color FillColor
-        {
-            get { return m_FillColor; }
-            set { m_FillColor = value; }
-        }
-        public bool IsFill
-        {
-            get { return m_IsFill; }
-            set { m_IsFill = value; }
-        }
-        public bool ShowCrossLine
-        {
-            get { return m_ShowCrossLine; }
-            set { m_ShowCrossLine = value; }
-        }
-        public string Tag
-        {
-            get { return m_Tag; }
-            set { m_Tag = value; }
-        }
+        public float Start { get { return m_Start; } set { m_Start = value; } }
+        public float Length { get { return m_Length; } }
+        public float Thickness { get { return m_Thickness; } }
+        public Color Color { get { return m_Color; } set { m_Color = value; } }
+        public Color FillColor { get { return m_FillColor; } set { m_FillColor = value; } }
+        public bool IsFill { get { return m_IsFill; } set { m_IsFill = value; } }
+        public bool ShowCrossLine { get { return m_ShowCrossLine; } set { m_ShowCrossLine = value; } }
+        public string Tag { get { return m_Tag; } set { m_Tag = value; } }
         #endregion
 
         public OpenObject Clone()

@@ -19,21 +19,17 @@ namespace SYRALIO
         {
             m_Point = point;
         }
-        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color) : this(point)
+        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color) : this(point, name, shape, size, color, 1.0f, DashStyle.Solid, string.Empty)
         {
-            this.Name = name;
-            this.Color = color;
+        }
+        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color, float width, DashStyle style) : this(point, name, shape, size, color, width, style, string.Empty)
+        {
+        }
+        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color, float width, DashStyle style, string layer) : this(point)
+        {
+            SetStyle(name, color, width, style, layer);
             m_Shape = shape;
             m_Size = size;
-        }
-        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color, float width, DashStyle style) : this(point, name, shape, size, color)
-        {
-            this.Width = width;
-            this.Style = style;
-        }
-        public PointObject(PointF point, string name, PointShapeEnum shape, SizeF size, Color color, float width, DashStyle style, string layer) : this(point, name, shape, size, color, width, style)
-        {
-            this.Layer = layer;
         }
         public PointObject(PointF point, float angle, string name, PointShapeEnum shape, SizeF size, Color color, float width, DashStyle style, string layer) : this(point, name, shape, size, color, width, style, layer)
         {
@@ -88,7 +84,7 @@ namespace SYRALIO
         }
         public override void Move(float dx, float dy)
         {
-            m_Point = new PointF(m_Point.X + dx, m_Point.Y + dy);
+            m_Point = Offset(m_Point, dx, dy);
         }
         /// <summary>
         /// 中心点周りに回転する(度、反時計回り)。形状の回転角も加える

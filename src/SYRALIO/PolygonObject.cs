@@ -26,11 +26,7 @@ namespace SYRALIO
         }
         public PolygonObject(PointF[] points, string name, Color color, float width, DashStyle style, string layer) : this(points)
         {
-            this.Name = name;
-            this.Color = color;
-            this.Width = width;
-            this.Style = style;
-            this.Layer = layer;
+            SetStyle(name, color, width, style, layer);
         }
 
         #region プロパティ
@@ -174,11 +170,9 @@ namespace SYRALIO
         {
             return (PolygonObject)CloneObject();
         }
-        protected internal override DrawingObject CloneObject()
+        protected override void CopyParts()
         {
-            PolygonObject polygon = (PolygonObject)base.CloneObject();
-            polygon.Points = (PointF[])m_Points.Clone();
-            return polygon;
+            this.Points = (PointF[])m_Points.Clone();
         }
         /// <summary>
         /// 頂点から辺を作り直す
@@ -193,7 +187,7 @@ namespace SYRALIO
         }
         public override void Move(float dx, float dy)
         {
-            this.Points = m_Points.Select(p => new PointF(p.X + dx, p.Y + dy)).ToArray();
+            this.Points = m_Points.Select(p => Offset(p, dx, dy)).ToArray();
         }
         /// <summary>
         /// 中心点周りに回転する(度、反時計回り)

@@ -29,7 +29,7 @@ namespace SYRALIO
         #region メソッド
         public override void Move(float dx, float dy)
         {
-            m_LeftBottom = new PointF(m_LeftBottom.X + dx, m_LeftBottom.Y + dy);
+            m_LeftBottom = Offset(m_LeftBottom, dx, dy);
         }
         /// <summary>
         /// 多角形に変換する(左下から反時計回り)

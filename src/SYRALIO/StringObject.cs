@@ -54,7 +54,7 @@ namespace SYRALIO
         #region メソッド
         public override void Move(float dx, float dy)
         {
-            m_Point = new PointF(m_Point.X + dx, m_Point.Y + dy);
+            m_Point = Offset(m_Point, dx, dy);
         }
         /// <summary>
         /// 軸線に対して反転する。文字は裏返さず、大きさsize(実寸)の文字枠の中心を反転する
