@@ -11,7 +11,6 @@ using Microsoft.VisualBasic;
 
 using DxfCore;
 using SYRALIO;
-using FlexGridExCore;
 
 namespace RcDesigner
 {
