@@ -295,7 +295,8 @@ namespace RcDesigner
                     dt.Columns.Add(col);
                 }
                 ds.Tables.Add(dt);
-                using (XmlTextReader reader = new XmlTextReader(fileName))
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (XmlTextReader reader = new XmlTextReader(fs))
                 {
                     reader.XmlResolver = null;
                     ds.ReadXml(reader, XmlReadMode.IgnoreSchema);
@@ -510,7 +511,8 @@ namespace RcDesigner
             {
                 XmlWriterSettings settings = new XmlWriterSettings();
                 settings.Indent = true;
-                using (XmlWriter writer = XmlWriter.Create(fileName, settings))
+                using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                using (XmlWriter writer = XmlWriter.Create(fs, settings))
                 {
                     writer.WriteStartElement("Sections");
                     new XmlSerializer(typeof(List<SecColumn>)).Serialize(writer, m_SecColumns);
@@ -535,7 +537,8 @@ namespace RcDesigner
         {
             try
             {
-                using (XmlReader reader = XmlReader.Create(fileName))
+                using (FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                using (XmlReader reader = XmlReader.Create(fs))
                 {
                     reader.ReadStartElement("Sections");
                     ReadSectionList(reader, m_SecColumns);
