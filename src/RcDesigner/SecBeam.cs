@@ -310,7 +310,7 @@ namespace RcDesigner
             {
                 m_Id = sec.Id;
                 m_Name = sec.Name;
-                m_Floor = floorName != string.Empty ? sec.Floor.Replace(floorName, "") : sec.Floor;
+                m_Floor = floorName != string.Empty ? sec.Floor.Replace(floorName, string.Empty) : sec.Floor;
                 m_Kind = sec.Kind == "BEAM" ? "小梁" : "大梁";
                 m_Fc = sec.Fc;
                 m_IsCanti = sec.IsCanti;

@@ -447,12 +447,13 @@ namespace RcDesigner
                 pts.Add(new PointF(c.Left, ys[i]));
                 pts.Add(new PointF(c.Right, ys[i]));
             }
-            // 2段目は1段目から主筋径＋あき(1.5d以上かつ25mm以上)だけ内側
+            // 2段目は1段目から主筋径＋あき(1.5d以上かつ25mm以上)だけ内側に、隅を除いて等間隔
             float g = d + Math.Max(1.5f * d, 25f);
-            foreach (float x in Spread(c.Left, c.Right, bar.NofMainX2, 0f))
+            float[] xs = Spread(c.Left, c.Right, bar.NofMainX2 + 2, 0f);
+            for (int i = 1; i < xs.Length - 1; i++)
             {
-                pts.Add(new PointF(x, c.Top + g));
-                pts.Add(new PointF(x, c.Bottom - g));
+                pts.Add(new PointF(xs[i], c.Top + g));
+                pts.Add(new PointF(xs[i], c.Bottom - g));
             }
             ys = Spread(c.Top, c.Bottom, bar.NofMainY2 + 2, 0f);
             for (int i = 1; i < ys.Length - 1; i++)

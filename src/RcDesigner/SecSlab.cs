@@ -161,13 +161,29 @@ namespace RcDesigner
                     Rebar r = SecColumn.ToRebar(b.Rebar);
                     r.Pitch = (float)b.Pitch;
                     m_BarStrength = r.Strength;
-                    BarSlab bar = IsSingle ? m_BarSingle : m_BarDouble;
-                    if (m_BarForm == "標準") bar = pos.IndexOf("EDGE") != -1 ? m_BarEdge : (pos.IndexOf("CENTER") != -1 ? m_BarCenter : m_BarEnd);
-                    else if (m_BarForm == "1方向2分割") bar = !isShort ? m_BarTransverse : (pos.IndexOf("TIP") != -1 ? m_BarTip : m_BarBase);
-                    if (isShort && isUpper) bar.SUpper = r;
-                    else if (isShort) bar.SLower = r;
-                    else if (isUpper) bar.LUpper = r;
-                    else bar.LLower = r;
+                    // 位置の指定が無い筋は、その形式の全ての位置に写す
+                    BarSlab[] bars = { IsSingle ? m_BarSingle : m_BarDouble };
+                    if (!IsSingle && m_BarForm == "標準")
+                    {
+                        if (pos.IndexOf("EDGE") != -1) bars = new BarSlab[] { m_BarEdge };
+                        else if (pos.IndexOf("CENTER") != -1) bars = new BarSlab[] { m_BarCenter };
+                        else if (pos.IndexOf("END") != -1 || pos.IndexOf("INTERMEDIATE") != -1) bars = new BarSlab[] { m_BarEnd };
+                        else bars = new BarSlab[] { m_BarEdge, m_BarEnd, m_BarCenter };
+                    }
+                    else if (!IsSingle && m_BarForm == "1方向2分割")
+                    {
+                        if (!isShort) bars = new BarSlab[] { m_BarTransverse };
+                        else if (pos.IndexOf("TIP") != -1) bars = new BarSlab[] { m_BarTip };
+                        else if (pos.IndexOf("BASE") != -1) bars = new BarSlab[] { m_BarBase };
+                        else bars = new BarSlab[] { m_BarBase, m_BarTip };
+                    }
+                    foreach (BarSlab bar in bars)
+                    {
+                        if (isShort && isUpper) bar.SUpper = r.Clone();
+                        else if (isShort) bar.SLower = r.Clone();
+                        else if (isUpper) bar.LUpper = r.Clone();
+                        else bar.LLower = r.Clone();
+                    }
                 }
             }
             catch (Exception e)
