@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
 using SYRALIO;
 using OpenTK.Graphics.OpenGL;
 using System.Drawing.Drawing2D;

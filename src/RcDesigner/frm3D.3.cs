@@ -10,23 +10,6 @@ namespace RcDesigner
 {
 	public partial class frm3D : Form
 	{
-		private Rcd m_Rcd = null;
-		private DrawingPanel m_Dp = null;
-
-		// BODY用バッファーID
-		private System.Collections.Generic.List<BufferGLX> m_BodyColumn = new System.Collections.Generic.List<BufferGLX>();
-		private System.Collections.Generic.List<BufferGLX> m_BodyBeam = new System.Collections.Generic.List<BufferGLX>();
-		private System.Collections.Generic.List<BufferGLX> m_BodyWall = new System.Collections.Generic.List<BufferGLX>();
-		private System.Collections.Generic.List<BufferGLX> m_BodySlab = new System.Collections.Generic.List<BufferGLX>();
-		private System.Collections.Generic.List<BufferGLX> m_BodyFooting = new System.Collections.Generic.List<BufferGLX>();
-		
-		// BODYの表示色と透明度
-		private System.Drawing.Color m_BodyColor = System.Drawing.Color.FromArgb(170, 170, 170);
-		private byte m_BodyAlpha = byte.MaxValue;
-
-		// Pick用の固有ID
-		private int m_NextPickId = 1;
-
 		/// <summary>
 		/// 柱の三次元形状オブジェクト作成
 		/// </summary>

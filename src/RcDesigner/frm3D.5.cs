@@ -8,13 +8,8 @@ using OpenTK.Mathematics;
 
 namespace RcDesigner
 {
-    public class frm3D : Form
+    public partial class frm3D : Form
     {
-        private Rcd m_Rcd;
-        private DrawingPanel m_Dp;
-
-        private List<BufferGLX> m_BarBeam;
-
         /// <summary>
         /// 梁の鉄筋を作図する
         /// </summary>
@@ -144,7 +139,7 @@ namespace RcDesigner
                                 }
                                 else
                                 {
-                                    PointF c = new PointF(taurus.Cx, taurus.Cy);
+                                    PointF tc = new PointF(taurus.Cx, taurus.Cy);
 
                                     float ang2 = 0;
 
@@ -152,7 +147,7 @@ namespace RcDesigner
                                     {
                                         //作図面の描画方向を変更する場合は現在作域に戻す
 
-                                        c = ThreeD.Rotate2D(c, PointF.Empty, ang);
+                                        tc = ThreeD.Rotate2D(tc, PointF.Empty, ang);
 
                                         // The torus's own Z rotation grows by the same angle as
                                         // its centre, so its plane keeps facing the beam
@@ -161,10 +156,10 @@ namespace RcDesigner
                                     }
 
                                     //さらにローカルを全体座標へ
-                                    c = new PointF(c.X + line.Bottom.X, c.Y + line.Bottom.Y);
+                                    tc = new PointF(tc.X + line.Bottom.X, tc.Y + line.Bottom.Y);
 
                                     // Unlike pipes, a torus uses only the start elevation sz.
-                                    taurus.Center = new Point3D(c.X, c.Y, sz + taurus.Cz, false);
+                                    taurus.Center = new Point3D(tc.X, tc.Y, sz + taurus.Cz, false);
 
                                     taurus.RotateZ += ang2;
 

@@ -21,39 +21,12 @@ namespace RcDesigner
 	/// Form that turns the walls, slabs and footings of a drawing panel into OpenGL vertex buffers
 	/// of reinforcing bars and shows them with an orbit camera around a target point.
 	/// </summary>
-	public class frm3D : System.Windows.Forms.Form
+	public partial class frm3D : System.Windows.Forms.Form
 	{
-		/// <summary>
-		/// Used as the far clipping plane, so geometry farther than 50000 units from the eye is
-		/// clipped away.
-		/// </summary>
-		private const float m_MaxDistance = 50000f;
-
-		private OpenTK.GLControl.GLControl glc;
-		private Rcd m_Rcd;
-		private SYRALIO.DrawingPanel m_Dp;
-
-		private List<SYRALIO.BufferGLX> m_BarWall;
-		private List<SYRALIO.BufferGLX> m_BarSlab;
-		private List<SYRALIO.BufferGLX> m_BarFooting;
-
-		// 카메라 회전용 변수 세트
-		private Vector3 m_Target;        // 바라보는 대상 (중심점)
-		private Vector3 m_Eye;           // 카메라 위치
-		private float m_Distance;        // 타겟과 눈 사이 거리
-		/// <summary>
-		/// Both angles are in radians and describe the eye position around m_Target, with Z as the
-		/// up axis.
-		/// </summary>
-		private float m_Azimuth;         // 수평각 (좌우 회전 각도, radians)
-		private float m_Elevation;       // 수직각 (상하 회전 각도, radians)
-
-		private Matrix4 m_ProjectionMatrix;
-
 		#region ◇ SetWallBar : Wall Bar를 설정합니다.
 		/// <summary>
 		/// Rebuilds m_BarWall from every line whose layer contains "Wall_". Each bar group gives
-		/// one Triangles buffer for the bar bodies and, if any pipe is capped, a second Quads
+		/// one Quads buffer for the bar bodies and, if any pipe is capped, a second Triangles
 		/// buffer for the caps. All GL calls need the GL context of glc to be current.
 		/// </summary>
 		private void SetWallBar()
@@ -168,7 +141,7 @@ namespace RcDesigner
 										l_Pipe.End = new SYRALIO.Point3D(point2.X, point2.Y, l_Z0 + l_Pipe.Ez, false);
 										l_ArrayList.AddRange(l_Pipe.GetVbo());
 										// Caps are gathered separately because they are drawn as
-										// quads, not triangles.
+										// triangles, not quads.
 										if (l_Pipe.CloseStart || l_Pipe.CloseEnd) l_ArrayListEnds.AddRange(l_Pipe.GetEndVbo());
 									}
 									else
@@ -206,7 +179,7 @@ namespace RcDesigner
 								// Unbinding keeps later buffer calls from writing into this buffer
 								// by mistake.
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarWall.Add(l_BufferGLX);
 
@@ -219,7 +192,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
 									// The cap buffer uses the same id, tag and colour as the body,
 									// so both are treated as one bar.
-									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarWall.Add(l_BufferGLX);
 								}
@@ -284,7 +257,7 @@ namespace RcDesigner
 								GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 								GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarWall.Add(l_BufferGLX);
 
@@ -295,7 +268,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 									GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarWall.Add(l_BufferGLX);
 								}
@@ -348,7 +321,7 @@ namespace RcDesigner
 								GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 								GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarWall.Add(l_BufferGLX);
 
@@ -359,7 +332,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 									GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(l.Id, "WallBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarWall.Add(l_BufferGLX);
 								}
@@ -438,7 +411,7 @@ namespace RcDesigner
 								GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 								GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarSlab.Add(l_BufferGLX);
 
@@ -449,7 +422,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 									GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-									l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarSlab.Add(l_BufferGLX);
 								}
@@ -486,7 +459,7 @@ namespace RcDesigner
 								GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 								GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarSlab.Add(l_BufferGLX);
 
@@ -497,7 +470,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 									GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-									l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(p.Id, "SlabBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarSlab.Add(l_BufferGLX);
 								}
@@ -570,7 +543,7 @@ namespace RcDesigner
 								GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 								GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 								GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "FootingBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
+								SYRALIO.BufferGLX l_BufferGLX = new BufferGLX(p.Id, "FootingBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
 								l_BufferGLX.DistPoint = l_DistPoint;
 								m_BarFooting.Add(l_BufferGLX);
 
@@ -581,7 +554,7 @@ namespace RcDesigner
 									GL.BindBuffer(BufferTarget.ArrayBuffer, l_VBO);
 									GL.BufferData(BufferTarget.ArrayBuffer, l_VertexArray.Length * sizeof(float), l_VertexArray, BufferUsageHint.StaticDraw);
 									GL.BindBuffer(BufferTarget.ArrayBuffer, 0);
-									l_BufferGLX = new BufferGLX(p.Id, "FootingBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Quads, l_VertexArray, l_BarColor, 255, 0);
+									l_BufferGLX = new BufferGLX(p.Id, "FootingBar", l_VBO, OpenTK.Graphics.OpenGL.PrimitiveType.Triangles, l_VertexArray, l_BarColor, 255, 0);
 									l_BufferGLX.DistPoint = l_DistPoint;
 									m_BarFooting.Add(l_BufferGLX);
 								}

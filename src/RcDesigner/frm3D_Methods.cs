@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SYRALIO;
-using DxfCore;
 using OpenTK.Graphics.OpenGL;
 using OpenTK.Mathematics;
 
