@@ -183,7 +183,7 @@ namespace RcDesigner
 							// Example: barStart 50, bandP 100, topH 400 gives 50,150,250,350.
 							float currZ = sz + barStart;
 
-							if (po.Shape == PointShapeEnum.cRectangle1)
+							if (po.Shape == PointShapeEnum.Rectangle)
 							{
 								PointF[] p1 = sc1.GetBandBarPoints(true);
 								Point3D[] ps = new Point3D[p1.Length];
