@@ -3,8 +3,6 @@ using RcDesigner;
 using System;
 using System.Windows.Forms;
 
-using CCommonLib;
-
 namespace RcDesigner
 {
     static class Program

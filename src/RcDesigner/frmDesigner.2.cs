@@ -388,6 +388,7 @@ namespace RcDesigner
 					m_Rcd.DrawingArea = frm.DrawingArea;
 					m_Rcd.Memo = frm.Memo;
 					m_Rcd.FloorList = frm.FloorList;
+					SetFloorItems();
 				}
 			}
 			catch( Exception ex )
@@ -577,10 +578,12 @@ namespace RcDesigner
 
 		private void mnuUndo_Click(object sender, System.EventArgs e)
 		{
+			Restore(dp.UndoStack, dp.RedoStack, "Redo");
 		}
 
 		private void mnuRedo_Click(object sender, System.EventArgs e)
 		{
+			Restore(dp.RedoStack, dp.UndoStack, "Undo");
 		}
 
 		/// <summary>

@@ -527,10 +527,9 @@ namespace RcDesigner
 						m_FormSlab.Polygon = py;
 						py = m_FormSlab.Object;
 						py.Id = dp.GetMaxId() + 1;
-						// The slab form's object replaces the polygon at e.Index. That index
-						// belongs to the rectangle list, and py was appended at the end of
-						// Polygons.
-						dp.Polygons[e.Index] = py;
+						// The slab form's object replaces the polygon py, appended at the end of
+						// Polygons (e.Index belongs to the rectangle list).
+						dp.Polygons[dp.Polygons.Count - 1] = py;
 					}
 					else
 					{
