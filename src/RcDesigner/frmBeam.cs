@@ -130,9 +130,9 @@ namespace RcDesigner {
 
         // コピー用線オブジェクト
         public LineObject Line {
-            // Sets the working copy directly without changing the source, so Object still needs
-            // the source set before it is read.
-            set { m_Object = value; }
+            // The drawn line is both the source and the working copy, so Object reads no Fix keys
+            // left from an earlier beam.
+            set { m_Source = value; m_Object = value; }
         }
 
         // 線オブジェクト
@@ -270,7 +270,7 @@ namespace RcDesigner {
                     if (m_Object.Info.ContainsKey("HaunchStart")) m_FormSecBeam.HaunchStart = Convert.ToSingle(m_Object.Info["HaunchStart"]);
                     if (m_Object.Info.ContainsKey("HaunchEnd")) m_FormSecBeam.HaunchEnd = Convert.ToSingle(m_Object.Info["HaunchEnd"]);
                 } else if (m_FormFix != null && !m_FormFix.IsDisposed && !m_FormFix.IsDisposed) {
-                    m_FormFix.BeamObject = m_Object;
+                    m_FormFix.BeamObject = m_Source;
                 }
             }
         }

@@ -57,6 +57,7 @@ namespace RcDesigner
         {
             set
             {
+                m_Source = value;
                 m_Object = value;
             }
         }
@@ -199,7 +200,7 @@ namespace RcDesigner
                 }
                 else if (m_FormFix != null && !m_FormFix.IsDisposed)
                 {
-                    m_FormFix.SlabObject = m_Object;
+                    m_FormFix.SlabObject = m_Source;
                 }
             }
         }

@@ -212,6 +212,7 @@ namespace RcDesigner
 		{
 			set
 			{
+				m_Source = value;
 				m_Object = value;
 			}
 		}
@@ -415,15 +416,15 @@ namespace RcDesigner
 				}
 				if( m_FormEdge != null && ! m_FormEdge.IsDisposed )
 				{
-					m_FormEdge.Wall = m_Object;
+					m_FormEdge.Wall = m_Source;
 				}
 				if( m_FormWallOpen != null && ! m_FormWallOpen.IsDisposed )
 				{
-					m_FormWallOpen.Object = m_Object;
+					m_FormWallOpen.Object = m_Source;
 				}
 				if( m_FormFix != null && ! m_FormFix.IsDisposed )
 				{
-					m_FormFix.WallObject = m_Object;
+					m_FormFix.WallObject = m_Source;
 				}
 			}
 		}
