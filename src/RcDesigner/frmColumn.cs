@@ -186,8 +186,7 @@ namespace RcDesigner {
                 // ｲﾍﾞﾝﾄﾊﾝﾄﾞﾗｾｯﾄ
                 FormLayout.AddMessageHandler(this, sl);
                 btnCode.Click += btnCode_Click;
-                ctmSection.Click += ctmSection_Click;
-                ctmFix.Click += ctmFix_Click;
+                ctm.ItemClicked += ctm_ItemClicked;
                 btnUpdate.Click += btnUpdate_Click;
                 this.Cursor = Cursors.Default;
             }
@@ -209,31 +208,23 @@ namespace RcDesigner {
         }
 
         /// <summary>
-        /// 断面編集
+        /// 断面編集､定着設定(開いている他方のフォームは閉じる)
         /// </summary>
-        private void ctmSection_Click(object sender, EventArgs e) {
+        private void ctm_ItemClicked(object sender, ToolStripItemClickedEventArgs e) {
             try {
-                CloseForms(m_FormSecColumn);
-                if (m_FormSecColumn == null || m_FormSecColumn.IsDisposed) {
-                    m_FormSecColumn = new frmSecColumn(m_Rcd, m_Dp);
-                    m_FormSecColumn.FormElevation = m_FormElevation;
-                    ShowSubForm(m_FormSecColumn);
-                }
-                // Sent on every click, so an open window follows the current code.
-                m_FormSecColumn.Id = m_IdSection;
-                m_FormSecColumn.Code = m_Floor + "|" + cboCode.Text;
-            } catch (Exception ex) {
-                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-            }
-        }
-
-        /// <summary>
-        /// 定着設定
-        /// </summary>
-        private void ctmFix_Click(object sender, EventArgs e) {
-            try {
-                CloseForms(m_FormFix);
-                if (m_FormFix == null || m_FormFix.IsDisposed) {
+                if (e.ClickedItem == ctmSection) {
+                    CloseForms(m_FormSecColumn);
+                    if (m_FormSecColumn == null || m_FormSecColumn.IsDisposed) {
+                        m_FormSecColumn = new frmSecColumn(m_Rcd, m_Dp);
+                        m_FormSecColumn.FormElevation = m_FormElevation;
+                        ShowSubForm(m_FormSecColumn);
+                    }
+                    // Sent on every click, so an open window follows the current code.
+                    m_FormSecColumn.Id = m_IdSection;
+                    m_FormSecColumn.Code = m_Floor + "|" + cboCode.Text;
+                } else {
+                    CloseForms(m_FormFix);
+                    if (m_FormFix != null && !m_FormFix.IsDisposed) return;
                     m_FormFix = new frmFixSetting(m_Rcd, m_Dp, "柱");
                     m_FormFix.FormElevation = m_FormElevation;
                     // The anchorage is written on the source, not on the edited copy.
@@ -342,15 +333,12 @@ namespace RcDesigner {
         #region Windows フォーム デザイナによって生成されたコード
 
         private System.ComponentModel.IContainer components = null;
-        private StatusStrip sts;
-        private ToolStripStatusLabel sl;
-        private ErrorProvider err;
-        private ContextMenuStrip ctm;
-        private ToolStripMenuItem ctmSection;
-        private ToolStripMenuItem ctmFix;
         private TextBox txtLocation;
         private ComboBox cboCode;
         private Button btnCode;
+        private ContextMenuStrip ctm;
+        private ToolStripMenuItem ctmSection;
+        private ToolStripMenuItem ctmFix;
         private ComboBox cboKind;
         private ComboBox cboTop;
         private TextBox txtTop;
@@ -365,6 +353,9 @@ namespace RcDesigner {
         private TextBox txtAw;
         private TextBox txtStb;
         private Button btnUpdate;
+        private ErrorProvider err;
+        private StatusStrip sts;
+        private ToolStripStatusLabel sl;
 
         /// <summary>
         /// 使用中のリソースをすべてクリーンアップします。

@@ -34,6 +34,10 @@ namespace RcDesigner {
             InitializeComponent();
             m_Rcd = rcd;
             m_Dp = dp;
+            // 開口形状､基点は1種類のみ
+            cboShape.SelectedIndex = 0;
+            cboBaseX.SelectedIndex = 0;
+            cboBaseY.SelectedIndex = 0;
         }
 
         #endregion
@@ -72,9 +76,6 @@ namespace RcDesigner {
                 dp.Polygons.SetEnabled(false);
                 // Only the openings can be picked, so the wall outline can't be selected or deleted.
                 dp.Polygons.SetEnabled("Open", true, false);
-                cboShape.SelectedIndex = 0;
-                cboBaseX.SelectedIndex = 0;
-                cboBaseY.SelectedIndex = 0;
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             } finally {
