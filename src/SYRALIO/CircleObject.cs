@@ -35,11 +35,11 @@ namespace SYRALIO
             get { return m_Radius; }
         }
         /// <summary>
-        /// 外接する正方形(実寸座標)
+        /// 外接する正方形(実寸座標、Locationは左上、Y上向き)
         /// </summary>
         public RectangleF Rectangle
         {
-            get { return new RectangleF(m_Center.X - m_Radius, m_Center.Y - m_Radius, 2.0f * m_Radius, 2.0f * m_Radius); }
+            get { return new RectangleF(m_Center.X - m_Radius, m_Center.Y + m_Radius, 2.0f * m_Radius, 2.0f * m_Radius); }
         }
         #endregion
 

@@ -123,7 +123,7 @@ namespace SYRALIO
         /// <summary>
         /// 新しく描くオブジェクトに既定のレイヤ、色、線幅、線種を付ける
         /// </summary>
-        protected void SetDefault(T item)
+        internal void SetDefault(T item)
         {
             item.Layer = this.Layer;
             item.Color = this.Color;

@@ -5,11 +5,157 @@ using System.Drawing.Drawing2D;
 namespace SYRALIO
 {
     /// <summary>
-    /// 描画パネルの表示・作図の設定(フォームのデザイナが設定する値)。
-    /// 座標変換、拡大縮小、描画とマウス操作はこの部分に加える
+    /// 描画パネルの表示・作図の設定(フォームのデザイナが設定する値)と座標変換、拡大縮小、移動。
+    /// 実寸座標(WCS)はmm、Y上向き。パネル座標(UCS)はピクセル、Y下向き。
+    /// 原点はパネルの左からLeftMargin、下からBottomMarginの位置で、X、Yだけ表示をずらす。
+    /// 等倍(ZoomingRatio=1)はグリッド全体(XGrid×XPitch、YGrid×YPitch)が余白を除いたパネルに収まる縮尺
     /// </summary>
     public partial class DrawingPanel
     {
+        #region 座標変換
+        /// <summary>
+        /// 実寸1mmあたりのピクセル数
+        /// </summary>
+        private float GetScale()
+        {
+            float scale = Math.Min((Width - LeftMargin - RightMargin) / (XGrid * XPitch), (Height - BottomMargin - TopMargin) / (YGrid * YPitch));
+            // パネルの大きさが決まる前はデザイナが設定した縮尺を使う
+            if (!(scale > 0) || float.IsInfinity(scale)) scale = Ratio;
+            return scale * ZoomingRatio;
+        }
+        /// <summary>
+        /// 実寸座標をパネル座標(小数)にする
+        /// </summary>
+        private PointF ToUcs(PointF p)
+        {
+            float scale = GetScale();
+            return new PointF(LeftMargin + (p.X + X) * scale, Height - BottomMargin - (p.Y + Y) * scale);
+        }
+        private PointF[] ToUcs(PointF[] points)
+        {
+            return Array.ConvertAll(points, ToUcs);
+        }
+        /// <summary>
+        /// 実寸の矩形(Locationは左上、Y上向き)をパネルの矩形(小数)にする
+        /// </summary>
+        private RectangleF ToUcs(RectangleF r)
+        {
+            float scale = GetScale();
+            return new RectangleF(ToUcs(r.Location), new SizeF(r.Width * scale, r.Height * scale));
+        }
+        /// <summary>
+        /// パネル座標を実寸座標にする
+        /// </summary>
+        private PointF ToWcs(PointF p)
+        {
+            float scale = GetScale();
+            return new PointF((p.X - LeftMargin) / scale - X, (Height - BottomMargin - p.Y) / scale - Y);
+        }
+        /// <summary>
+        /// 実寸座標をパネル座標にする
+        /// </summary>
+        public Point ConvertToUcs(PointF p)
+        {
+            return Point.Round(ToUcs(p));
+        }
+        /// <summary>
+        /// 実寸の長さをピクセル数にする
+        /// </summary>
+        public int ConvertToUcs(float length)
+        {
+            return (int)Math.Round(length * GetScale());
+        }
+        /// <summary>
+        /// 実寸の矩形(Locationは左上、Y上向き)をパネルの矩形にする
+        /// </summary>
+        public Rectangle ConvertToUcs(RectangleF r)
+        {
+            return Rectangle.Round(ToUcs(r));
+        }
+        /// <summary>
+        /// パネル座標を実寸座標にする
+        /// </summary>
+        public PointF ConvertToWcs(Point p)
+        {
+            return ToWcs(p);
+        }
+        /// <summary>
+        /// ピクセルの大きさを実寸にする
+        /// </summary>
+        public SizeF ConvertToWcs(Size size)
+        {
+            return new SizeF(ConvertToWcs(size.Width), ConvertToWcs(size.Height));
+        }
+        /// <summary>
+        /// ピクセル数を実寸の長さにする
+        /// </summary>
+        public float ConvertToWcs(int length)
+        {
+            return length / GetScale();
+        }
+        /// <summary>
+        /// パネル座標の点の実寸座標の文字列(状態表示用)
+        /// </summary>
+        public string GetWcsPointString(Point p)
+        {
+            PointF w = ToWcs(p);
+            return "(" + w.X.ToString("0") + "," + w.Y.ToString("0") + ")";
+        }
+        #endregion
+
+        #region 拡大縮小・移動
+        /// <summary>
+        /// centerの点を動かさずに拡大縮小する(zoomIn、zoomOutは使わない)。
+        /// DrawingModeがFitToPanel、Adaptive、Fit(伏図、立面図)ならratioは等倍に対する倍率で、0は等倍に戻す。
+        /// それ以外(断面図)ならratioは今の表示に掛ける倍率で、1は等倍に戻す。等倍に戻すとX、Yも0にする
+        /// </summary>
+        public void Zoom(Point center, float ratio, float zoomIn, float zoomOut)
+        {
+            bool absolute = (DrawingMode == DrawingModeEnum.FitToPanel || DrawingMode == DrawingModeEnum.Adaptive || DrawingMode == DrawingModeEnum.Fit);
+            if (ratio == 0 || (!absolute && ratio == 1))
+            {
+                ZoomingRatio = 1.0f;
+                X = 0;
+                Y = 0;
+            }
+            else
+            {
+                PointF w = ToWcs(center);
+                ZoomingRatio = absolute ? ratio : ZoomingRatio * ratio;
+                MoveTo(w, center);
+            }
+            Invalidate();
+        }
+        /// <summary>
+        /// 表示を実寸で(dx, dy)ずらす(図形が右・上へ動く向きが正)
+        /// </summary>
+        public void Shift(float dx, float dy)
+        {
+            X += dx;
+            Y += dy;
+            Invalidate();
+        }
+        /// <summary>
+        /// 実寸の範囲(左下と大きさ)がパネルいっぱいになるように拡大する
+        /// </summary>
+        private void ZoomArea(RectangleF area)
+        {
+            float scale = GetScale();
+            ZoomingRatio *= Math.Min(Width / (area.Width * scale), Height / (area.Height * scale));
+            MoveTo(new PointF(area.X + area.Width / 2, area.Y + area.Height / 2), new PointF(Width / 2.0f, Height / 2.0f));
+            Invalidate();
+        }
+        /// <summary>
+        /// 実寸の点wがパネルの点pに来るようにX、Yを決める
+        /// </summary>
+        private void MoveTo(PointF w, PointF p)
+        {
+            float scale = GetScale();
+            X = (p.X - LeftMargin) / scale - w.X;
+            Y = (Height - BottomMargin - p.Y) / scale - w.Y;
+        }
+        #endregion
+
         #region 表示位置・グリッド
         /// <summary>
         /// 表示の移動量(実寸)

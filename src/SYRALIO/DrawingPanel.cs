@@ -84,6 +84,8 @@ namespace SYRALIO
             m_Arcs = new Arcs(this);
             m_Circles = new Circles(this);
             m_Dimensions = new Dimensions(this);
+            m_RectRubberBand = new RubberBand(this);
+            this.DoubleBuffered = true;
         }
 
         #region プロパティ
@@ -123,7 +125,11 @@ namespace SYRALIO
         public ModeEnum Mode
         {
             get { return m_Mode; }
-            set { m_Mode = value; }
+            set
+            {
+                m_Mode = value;
+                ClearPointBuffer();
+            }
         }
         public SelectModeEnum SelectMode
         {

@@ -69,11 +69,11 @@ namespace SYRALIO
             set { m_IsFill = value; }
         }
         /// <summary>
-        /// 点を中心とする大きさSizeの矩形(回転は含まない)
+        /// 点を中心とする大きさSizeの矩形(Locationは左上、Y上向き。回転は含まない)
         /// </summary>
         public RectangleF Rectangle
         {
-            get { return new RectangleF(m_Point.X - m_Size.Width / 2.0f, m_Point.Y - m_Size.Height / 2.0f, m_Size.Width, m_Size.Height); }
+            get { return new RectangleF(m_Point.X - m_Size.Width / 2.0f, m_Point.Y + m_Size.Height / 2.0f, m_Size.Width, m_Size.Height); }
         }
         #endregion
 
@@ -120,7 +120,7 @@ namespace SYRALIO
             else
             {
                 RectangleF r = this.Rectangle;
-                points = new PointF[] { new PointF(r.Left, r.Top), new PointF(r.Right, r.Top), new PointF(r.Right, r.Bottom), new PointF(r.Left, r.Bottom) };
+                points = new PointF[] { new PointF(r.Left, r.Top - r.Height), new PointF(r.Right, r.Top - r.Height), new PointF(r.Right, r.Top), new PointF(r.Left, r.Top) };
             }
             if (m_Angle != 0.0f) points = DrawingPanel.GetRotatedPoint(points, m_Point, m_Angle);
             return new PolygonObject(points, this.Name, this.Color, this.Width, this.Style, this.Layer);
