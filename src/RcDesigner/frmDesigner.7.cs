@@ -834,6 +834,7 @@ namespace RcDesigner
                         break;
                     case SelectedModeEnum.Text:
                         m_Layer = "Text_" + cFloor.ToString();
+                        dp.Strings.Layer = m_Layer;
                         dp.Strings.SetEnabled(m_Layer.ToString(), true);
                         break;
 

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SYRALIO;
+using Xunit;
+
+namespace RcDesigner.Tests
+{
+    /// <summary>
+    /// メイン画面。Program.cs と同じく Rcd と frmDesigner を作って表示し、メニュー・ボタン・図面のマウス操作で動かす。
+    /// 開くダイアログ(モーダル)はテストが答える。AppData\Rcd のファイルは元に戻す
+    /// </summary>
+    [Collection("Forms")]
+    public class MainWindowTests : IDisposable
+    {
+        private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
+        private static readonly string[] UserFiles = { "Config.xml", "Setup.xml", "Profile.xml" };
+        private readonly Dictionary<string, byte[]> m_Saved;
+        private readonly Rcd m_Rcd;
+        private readonly frmDesigner m_Frm;
+
+        public MainWindowTests()
+        {
+            m_Saved = UserFiles.ToDictionary(n => n, n => File.Exists(Path.Combine(AppData, n)) ? File.ReadAllBytes(Path.Combine(AppData, n)) : null);
+            m_Rcd = new Rcd();
+            m_Frm = new frmDesigner(m_Rcd);
+        }
+
+        public void Dispose()
+        {
+            Dp.Changed = false;
+            m_Frm.Close();
+            m_Frm.Dispose();
+            m_Rcd.Dispose();
+            foreach (var s in m_Saved)
+            {
+                string file = Path.Combine(AppData, s.Key);
+                if (s.Value != null) File.WriteAllBytes(file, s.Value);
+                else if (File.Exists(file)) File.Delete(file);
+            }
+        }
+
+        #region 操作
+        private DrawingPanel Dp { get { return Field<DrawingPanel>(m_Frm, "dp"); } }
+
+        /// <summary>階1(0)、2(3500)と各部材の断面(柱C1、梁G1、壁W18、スラブS1、基礎F1)を入れて画面を表示する</summary>
+        private void Show()
+        {
+            m_Rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+            m_Rcd.SecColumns.Add(new SecColumn { Id = 1, Name = "C1", Floor = "1", Size = new SizeF(600, 600) });
+            m_Rcd.SecBeams.Add(new SecBeam { Id = 2, Name = "G1", Floor = "2", Size = new SizeF(300, 700) });
+            m_Rcd.SecWalls.Add(new SecWall { Id = 3, Name = "W18", t = 180 });
+            m_Rcd.SecSlabs.Add(new SecSlab { Id = 4, Name = "S1" });
+            m_Rcd.SecFootings.Add(new SecFooting { Id = 5, Name = "F1" });
+            m_Frm.Show();
+            Application.DoEvents();
+        }
+
+        private static T Field<T>(object obj, string name)
+        {
+            return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        /// <summary>ボタン、メニュー、ラジオボタンを押す</summary>
+        private void Click(string name)
+        {
+            object c = Field<object>(m_Frm, name);
+            if (c is ToolStripItem item) item.PerformClick();
+            else if (c is RadioButton rdo) rdo.Checked = true;
+            else ((Button)c).PerformClick();
+        }
+
+        /// <summary>コントロールに入力する(名前と値の組。NumericUpDownはValue、他はText)</summary>
+        private static void Input(Form frm, params string[] nameValue)
+        {
+            for (int i = 0; i < nameValue.Length; i += 2)
+            {
+                Control c = frm.Controls.Find(nameValue[i], true)[0];
+                if (c is NumericUpDown nud) nud.Value = Convert.ToDecimal(nameValue[i + 1]);
+                else c.Text = nameValue[i + 1];
+            }
+        }
+
+        /// <summary>ダイアログに入力してOKを押す</summary>
+        private static Action<Form> Ok(params string[] nameValue)
+        {
+            return f => { Input(f, nameValue); ((Button)f.Controls.Find("btnOk", true)[0]).PerformClick(); };
+        }
+
+        /// <summary>
+        /// action の間に開くモーダルのダイアログに答える。メッセージボックスはOKで閉じてその文を返し、
+        /// 他はanswerで答える(2度目はキャンセルする)
+        /// </summary>
+        private static List<string> Answer(Action action, Action<Form> answer = null)
+        {
+            List<string> messages = new List<string>();
+            HashSet<Form> answered = new HashSet<Form>();
+            Timer tm = new Timer { Interval = 50 };
+            tm.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible);
+                if (f == null) return;
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    messages.Add(text == null ? f.Text : Convert.ToString(text.GetValue(f)));
+                    f.DialogResult = DialogResult.OK;
+                }
+                else if (answer == null || !answered.Add(f)) f.Close();
+                else answer(f);
+            };
+            tm.Start();
+            try { action(); }
+            finally { tm.Stop(); tm.Dispose(); }
+            return messages;
+        }
+
+        /// <summary>図面の実寸の点をクリックする</summary>
+        private void ClickAt(float x, float y)
+        {
+            Drag(x, y, x, y);
+        }
+
+        /// <summary>図面を実寸の点から点までドラッグする</summary>
+        private void Drag(float x1, float y1, float x2, float y2)
+        {
+            Point a = Dp.ConvertToUcs(new PointF(x1, y1));
+            Point b = Dp.ConvertToUcs(new PointF(x2, y2));
+            Mouse("OnMouseDown", a);
+            Mouse("OnMouseMove", b);
+            Mouse("OnMouseUp", b);
+        }
+
+        private void Mouse(string handler, Point p)
+        {
+            typeof(DrawingPanel).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Dp, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+        }
+        #endregion
+
+        [Fact]
+        public void NewProjectHasTwoGridLinesAndGridLinesAreGeneratedFromPitches()
+        {
+            Show();
+            Answer(() => Click("mnuNew"));
+            Assert.Equal(new[] { "X1", "Y1" }, Dp.BaseLines.Select(l => l.Name));
+            Assert.Empty(m_Rcd.FloorList);
+            Assert.EndsWith("：新規", m_Frm.Text);
+
+            Answer(() => Click("mnuGenerateBaseLine"), Ok("txtXPitch", "6000", "nudXCount", "3", "txtYPitch", "5000", "nudYCount", "2"));
+            Assert.Equal(new[] { "X1 0", "X2 6000", "X3 12000", "Y1 0", "Y2 5000" }, Dp.BaseLines.Select(l => l.Name + " " + (l.IsVertical ? l.Sx : l.Sy)));
+        }
+
+        private Form Window(string member)
+        {
+            return Field<Form>(m_Frm, "m_Form" + member);
+        }
+
+        private string[] Members<T>(IEnumerable<T> objects) where T : DrawingObject
+        {
+            return objects.Select(o => o.Layer + " " + (o.Info.ContainsKey("Code") ? o.Info["Code"] : "")).ToArray();
+        }
+
+        [Fact]
+        public void AddCommandPlacesEachMemberOnItsFloorsLayerWithTheWindowsValues()
+        {
+            Show();
+            Click("btnAdd");
+            // 基礎(点→多角形)を先に置く。後で矩形から作るスラブはこの多角形を上書きしない
+            Click("rdoFooting");
+            Input(Window("Footing"), "cboCode", "F1", "cboLevel", "1");
+            ClickAt(0, 0);
+            Click("rdoColumn");
+            Input(Window("Column"), "cboCode", "C1", "cboKind", "柱", "cboTop", "2", "cboBottom", "1", "txtBottom", "-100");
+            ClickAt(0, 0);
+            Click("rdoBeam");
+            Input(Window("Beam"), "cboCode", "G1", "cboKind", "大梁", "cboStart", "2", "cboEnd", "2");
+            ClickAt(0, 6000);
+            ClickAt(6000, 6000);
+            Click("rdoWall");
+            Input(Window("Wall"), "cboCode", "W18", "cboBottom", "1", "cboTop", "2");
+            ClickAt(0, 0);
+            ClickAt(6000, 0);
+            Click("rdoSlab");
+            Input(Window("Slab"), "cboCode", "S1", "cboDirection", "水平", "cboLevel", "2");
+            Drag(0, 0, 6000, 6000);
+            Answer(() => Click("rdoText"), Ok("txtText", "A1"));
+            ClickAt(3000, 3000);
+
+            PointObject column = Dp.Points.Cast<PointObject>().Single();
+            Assert.Equal("Column_1 C1", Members(new[] { column }).Single());
+            Assert.Equal(new[] { "2|0", "1|-100" }, new[] { column.Info["TopLevel"], column.Info["BottomLevel"] });
+            Assert.Equal(new[] { "Beam_1 G1", "Wall_1 W18" }, Members(Dp.Lines.Cast<LineObject>()));
+            Assert.Equal(new[] { "Footing F1", "Slab_1 S1" }, Members(Dp.Polygons.Cast<PolygonObject>()));
+            Assert.Equal(new PointF(6000, 6000), Dp.Polygons[1].Points[2]);
+            Assert.Equal("Text_1 A1", Dp.Strings.Cast<StringObject>().Select(t => t.Layer + " " + t.Text).Single());
+        }
+    }
+}
