@@ -60,6 +60,30 @@ namespace RcDesigner.Tests
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// 通り芯X1(x=0)、X2(x=6000)、Y1(y=0)。1階と2階の(0,0)に柱C1、2階に梁G1(0,0)-(6000,0)、1階に壁W18(0,6000)-(6000,6000)。1階を表示する
+        /// </summary>
+        private void Model()
+        {
+            Show();
+            Dp.BaseLines.Clear();
+            foreach (float x in new[] { 0f, 6000f }) Dp.BaseLines.Add(new LineObject(new PointF(x, -1000), new PointF(x, 7000), "X" + (x / 6000 + 1), Color.SkyBlue, 0.5f, System.Drawing.Drawing2D.DashStyle.DashDot, "BaseLine"));
+            Dp.BaseLines.Add(new LineObject(new PointF(-1000, 0), new PointF(7000, 0), "Y1", Color.SkyBlue, 0.5f, System.Drawing.Drawing2D.DashStyle.DashDot, "BaseLine"));
+            foreach (string floor in new[] { "1", "2" }) Dp.Points.Add(Member(new PointObject(new PointF(0, 0), "", PointShapeEnum.Square, new SizeF(600, 600), Color.Red, 1, System.Drawing.Drawing2D.DashStyle.Solid, "Column_" + floor), "C1", floor));
+            Dp.Lines.Add(Member(new LineObject(new PointF(0, 0), new PointF(6000, 0), "", Color.Blue, 1, System.Drawing.Drawing2D.DashStyle.Solid, "Beam_2"), "G1", "2"));
+            Dp.Lines.Add(Member(new LineObject(new PointF(0, 6000), new PointF(6000, 6000), "", Color.Green, 1, System.Drawing.Drawing2D.DashStyle.Solid, "Wall_1"), "W18", "1"));
+            Field<ComboBox>(m_Frm, "cboFloor").Text = "2";
+            Field<ComboBox>(m_Frm, "cboFloor").Text = "1";
+        }
+
+        private T Member<T>(T obj, string code, string floor) where T : DrawingObject
+        {
+            obj.Id = Dp.GetMaxId() + 1;
+            obj.Info.Set("Code", code);
+            obj.Info.Set("Floor", floor);
+            return obj;
+        }
+
         private static T Field<T>(object obj, string name)
         {
             return (T)obj.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
@@ -72,6 +96,12 @@ namespace RcDesigner.Tests
             if (c is ToolStripItem item) item.PerformClick();
             else if (c is RadioButton rdo) rdo.Checked = true;
             else ((Button)c).PerformClick();
+        }
+
+        /// <summary>画面のイベントハンドラを呼ぶ(メニューが非表示のもの)</summary>
+        private void Handle(string handler)
+        {
+            m_Frm.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(m_Frm, new object[] { m_Frm, EventArgs.Empty });
         }
 
         /// <summary>コントロールに入力する(名前と値の組。NumericUpDownはValue、他はText)</summary>
@@ -197,6 +227,98 @@ namespace RcDesigner.Tests
             Assert.Equal(new[] { "Footing F1", "Slab_1 S1" }, Members(Dp.Polygons.Cast<PolygonObject>()));
             Assert.Equal(new PointF(6000, 6000), Dp.Polygons[1].Points[2]);
             Assert.Equal("Text_1 A1", Dp.Strings.Cast<StringObject>().Select(t => t.Layer + " " + t.Text).Single());
+        }
+
+        [Fact]
+        public void MoveCopyAndDeleteAMemberAndAGridLineByTheDistanceGiven()
+        {
+            Model();
+            Click("rdoColumn");
+            Click("btnMove");
+            Answer(() => ClickAt(0, 0), Ok("txtX", "1000", "txtY", "0"));
+            Click("btnCopy");
+            Answer(() => ClickAt(1000, 0), Ok("txtX", "0", "txtY", "2000"));
+            Click("btnDelete");
+            Assert.Equal(new[] { "選択したｵﾌﾞｼﾞｪｸﾄを削除します。よろしいですか？" }, Answer(() => ClickAt(1000, 0)));
+            Assert.Equal(new[] { "Column_2 0,0", "Column_1 1000,2000" }, Dp.Points.Cast<PointObject>().Select(p => p.Layer + " " + p.X + "," + p.Y));
+
+            // 通り芯: X2を500移動し、それを1000右に名称X3で複写し、X1を削除する
+            Click("rdoBaseLine");
+            Click("btnMove");
+            Answer(() => ClickAt(6000, 3000), Ok("txtX", "500"));
+            Click("btnCopy");
+            Answer(() => ClickAt(6500, 3000), Ok("txtX", "1000", "txtBaseLineName", "X3"));
+            Click("btnDelete");
+            ClickAt(0, 3000);
+            Assert.Equal(new[] { "X2 6500", "Y1 0", "X3 7500" }, Dp.BaseLines.Select(l => l.Name + " " + (l.IsVertical ? l.Sx : l.Sy)));
+        }
+
+        [Fact]
+        public void ChangeAMembersFloorAndSetAWallsOutsideFace()
+        {
+            Model();
+            Click("rdoColumn");
+            Click("btnEdit");
+            Answer(() => Click("mnuChangeFloor"));
+            Answer(() => ClickAt(0, 0), Ok("cboFloor", "2"));
+            PointObject column = Dp.Points[0];
+            Assert.Equal(new[] { "Column_2", "2" }, new[] { column.Layer, column.Info["Floor"] });
+
+            // 壁の内外指定: クリックのたびに 左･上が外 → 右･下が外 → 指定無し
+            Click("mnuSetWallSide");
+            LineObject wall = Dp.Lines[1];
+            ClickAt(3000, 6000);
+            Assert.Equal("左･上が外", wall.Info["Outside"]);
+            ClickAt(3000, 6000);
+            Assert.Equal("右･下が外", wall.Info["Outside"]);
+            Assert.True(m_Rcd.WallChanged);
+        }
+
+        [Fact]
+        public void SwitchingFloorsShowsOnlyThatFloorsMembers()
+        {
+            Model();
+            Func<string> shown = () => string.Join(" ", Members(Dp.Points.Cast<PointObject>().Where(Dp.Points.IsVisible).Concat<DrawingObject>(Dp.Lines.Cast<LineObject>().Where(Dp.Lines.IsVisible))));
+            Assert.Equal("Column_1 C1 Wall_1 W18", shown());
+            Field<ComboBox>(m_Frm, "cboFloor").Text = "2";
+            Assert.Equal("Column_2 C1 Beam_2 G1", shown());
+        }
+
+        [Fact]
+        public void SearchByCodeGoesToTheMembersFloorAndMarksIt()
+        {
+            Model();
+            Field<ToolStripTextBox>(m_Frm, "ttbSearch").Text = "G1";
+            Assert.Equal(new[] { "2階に指定したﾒﾝﾊﾞｰが見つかりました。" }, Answer(() => Click("tbtSearch")));
+            Assert.Equal("2", Field<ComboBox>(m_Frm, "cboFloor").Text);
+            Assert.Equal("Beam_2 G1", Dp.Strings.Cast<StringObject>().Select(t => t.Layer + " " + t.Text).Single());
+        }
+
+        [Fact]
+        public void MeasuringShowsTheDistanceOfTwoPoints()
+        {
+            Model();
+            Click("mnuDistanceFromPtoP");
+            ClickAt(0, 0);
+            ClickAt(6000, 0);
+            Assert.Equal("2点間距離 = 6000 mm", Field<ToolTip>(m_Frm, "tip").GetToolTip(Dp));
+        }
+
+        [Fact]
+        public void UndoAndRedoAGroupMove()
+        {
+            Model();
+            Click("rdoColumn");
+            Click("btnEdit");
+            // 範囲の移動(Undoとともにメニューは非表示)
+            Dp.Mode = ModeEnum.Move;
+            Answer(() => Drag(-500, -500, 500, 500), Ok("txtX", "1000", "txtY", "0"));
+            Func<float> x = () => Dp.Points.Cast<PointObject>().Single(p => p.Layer == "Column_1").X;
+            Assert.Equal(1000f, x());
+            Handle("mnuUndo_Click");
+            Assert.Equal(0f, x());
+            Handle("mnuRedo_Click");
+            Assert.Equal(1000f, x());
         }
     }
 }
