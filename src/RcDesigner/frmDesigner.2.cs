@@ -63,6 +63,8 @@ namespace RcDesigner
 					frm = new frmStbOption(m_Rcd);
 					frm.ShowDialog();
 
+					// As in mnuOpenStb_Click, the import replaces the drawing.
+					dp.ClearAll(true);
 					string stbMessage = LoadStb(fileName, frm.NormalizeJoint, frm.SetFix, frm.FixFileName);
 					// The import message is shown modelessly with this form as owner, so it stays
 					// in front while the user goes on working.

@@ -320,5 +320,58 @@ namespace RcDesigner.Tests
             Handle("mnuRedo_Click");
             Assert.Equal(1000f, x());
         }
+
+        /// <summary>ファイルを最近使用したファイルの先頭にし、ファイルメニューを開いてそれを選ぶ</summary>
+        private List<string> OpenRecent(string file, Action<Form> answer = null)
+        {
+            m_Rcd.RecentFiles.Remove(file);
+            m_Rcd.RecentFiles.Add(file);
+            ToolStripMenuItem mnuFile = Field<ToolStripMenuItem>(m_Frm, "mnuFile");
+            mnuFile.ShowDropDown();
+            mnuFile.HideDropDown();
+            Assert.Equal(file, Field<ToolStripMenuItem>(m_Frm, "mnuRecentFile0").Tag);
+            return Answer(() => Click("mnuRecentFile0"), answer);
+        }
+
+        [Fact]
+        public void SavedRcdsOpensAgainWithItsMembersSectionsAndJobInformation()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "MainWindowTests.rcds");
+            File.WriteAllText(file, string.Empty);
+            Model();
+            Dp.JobInfo.Set("JobTitle", "テスト");
+            m_Frm.GetType().GetField("m_FileName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Frm, file);
+            Assert.Equal(new[] { file + "\nに上書きします。よろしいですか？" }, Answer(() => Click("mnuOverWrite")));
+
+            Answer(() => Click("mnuNew"));
+            Assert.Empty(m_Rcd.SecBeams);
+            OpenRecent(file);
+            Assert.Equal(new[] { "Column_1 C1", "Column_2 C1" }, Members(Dp.Points.Cast<PointObject>()));
+            Assert.Equal(new[] { "Beam_2 G1", "Wall_1 W18" }, Members(Dp.Lines.Cast<LineObject>()));
+            Assert.Equal(new[] { "C1", "G1", "W18", "S1", "F1" }, new[] { m_Rcd.SecColumns[0].Name, m_Rcd.SecBeams[0].Name, m_Rcd.SecWalls[0].Name, m_Rcd.SecSlabs[0].Name, m_Rcd.SecFootings[0].Name });
+            Assert.Equal("テスト", Dp.JobInfo["JobTitle"]);
+            Assert.Equal(new object[] { "2", "1" }, Field<ComboBox>(m_Frm, "cboFloor").Items.Cast<object>());
+            Assert.EndsWith("：MainWindowTests", m_Frm.Text);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void StBridgeImportAddsMembersAndSectionsAndRefusesAnotherVersion()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "MainWindowTests.stb");
+            string model = (string)typeof(StbTests).GetField("Model", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            File.WriteAllText(file, string.Format(model, "2.0.2", ""));
+            Show();
+            OpenRecent(file, Ok());
+            Assert.Equal(new[] { "X1", "X2", "Y1", "Y2" }, Dp.BaseLines.Select(l => l.Name));
+            Assert.Equal(new object[] { "2", "1" }, Field<ComboBox>(m_Frm, "cboFloor").Items.Cast<object>());
+            Assert.Contains("Column_1 C1", Members(Dp.Points.Cast<PointObject>()));
+            Assert.Contains("Beam_2 G1", Members(Dp.Lines.Cast<LineObject>()));
+            Assert.Equal("G1", m_Rcd.SecBeams.Single().Name);
+
+            File.WriteAllText(file, string.Format(model, "1.4.00", ""));
+            Assert.StartsWith("ﾊﾞｰｼﾞｮﾝ 1.4.00は読み込めません。", OpenRecent(file, Ok()).Single());
+            File.Delete(file);
+        }
     }
 }
