@@ -141,7 +141,7 @@ namespace RcDesigner
         /// <summary>シリアルコード</summary>
         public static string SerialCode { get { return m_SerialCode; } set { m_SerialCode = value; } }
         /// <summary>ライセンスキー</summary>
-        public static string LicenseKey { get { return m_LicenseKey; } }
+        public static string LicenseKey { get { return m_LicenseKey; } set { m_LicenseKey = value; } }
         /// <summary>有効期限</summary>
         public static DateTime ExpirationDate { get { return m_ExpirationDate; } set { m_ExpirationDate = value; } }
         /// <summary>エディション</summary>
@@ -221,6 +221,8 @@ namespace RcDesigner
         public CadEnum Cad { get { return m_Cad; } set { m_Cad = value; } }
         /// <summary>最近使用したファイル(最後が最新)</summary>
         public List<string> RecentFiles { get { return m_RecentFiles; } }
+        /// <summary>最近使用した定着ファイル</summary>
+        public string RecentFixFile { get { return m_RecentFixFile; } set { m_RecentFixFile = value; } }
         /// <summary>最近使用した出力フォルダ</summary>
         public string RecentOutputFolder { get { return m_RecentOutputFolder; } set { m_RecentOutputFolder = value; } }
         /// <summary>現在の物件フォルダ</summary>
