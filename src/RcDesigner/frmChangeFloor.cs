@@ -57,32 +57,15 @@ namespace RcDesigner
 
         private void InitializeComponent()
         {
-            this.lblPrompt = new System.Windows.Forms.Label();
-            this.cboFloor = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
-            // 
-            // lblPrompt
-            // 
-            this.lblPrompt.Location = new System.Drawing.Point(10, 10);
-            this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(210, 20);
-            this.lblPrompt.TabIndex = 0;
-            // 
-            // cboFloor
-            // 
-            this.cboFloor.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cboFloor.Location = new System.Drawing.Point(10, 35);
-            this.cboFloor.Name = "cboFloor";
-            this.cboFloor.Size = new System.Drawing.Size(100, 20);
-            this.cboFloor.TabIndex = 1;
+            this.lblPrompt = FormLayout.Add(this, new Label(), "lblPrompt", "", 10, 10, 210, null);
+            this.cboFloor = FormLayout.Add(this, new ComboBox(), "cboFloor", "", 10, 35, 100, null);
             // 
             // frmChangeFloor
             // 
             this.ClientSize = new System.Drawing.Size(230, 100);
-            this.Controls.Add(this.lblPrompt);
-            this.Controls.Add(this.cboFloor);
-            this.Name = "frmChangeFloor";
             this.Text = "階変更";
+            this.Name = "frmChangeFloor";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

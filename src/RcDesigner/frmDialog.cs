@@ -118,62 +118,35 @@ namespace RcDesigner
 
         #region Windows フォーム デザイナで生成されたコード
 
-        private System.ComponentModel.IContainer components = null;
         protected ErrorProvider err;
         protected Button btnOk;
         protected Button btnCancel;
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
+            if (disposing) err.Dispose();
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
-            this.err = new System.Windows.Forms.ErrorProvider(this.components);
-            this.btnOk = new System.Windows.Forms.Button();
-            this.btnCancel = new System.Windows.Forms.Button();
-            ((System.ComponentModel.ISupportInitialize)(this.err)).BeginInit();
             this.SuspendLayout();
-            // 
-            // err
-            // 
-            this.err.ContainerControl = this;
-            // 
-            // btnOk
-            // 
-            this.btnOk.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-            this.btnOk.Location = new System.Drawing.Point(145, 90);
-            this.btnOk.Name = "btnOk";
-            this.btnOk.Size = new System.Drawing.Size(60, 25);
-            this.btnOk.TabIndex = 100;
-            this.btnOk.Text = "OK";
-            this.btnOk.UseVisualStyleBackColor = true;
+            this.err = new System.Windows.Forms.ErrorProvider(this);
+            this.btnOk = FormLayout.Add(this, new Button(), "btnOk", "OK", 145, 95, 60, null);
+            this.btnCancel = FormLayout.Add(this, new Button(), "btnCancel", "ｷｬﾝｾﾙ", 210, 95, 60, null);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
-            // 
-            // btnCancel
-            // 
-            this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
-            this.btnCancel.Location = new System.Drawing.Point(210, 90);
-            this.btnCancel.Name = "btnCancel";
-            this.btnCancel.Size = new System.Drawing.Size(60, 25);
-            this.btnCancel.TabIndex = 101;
-            this.btnCancel.Text = "ｷｬﾝｾﾙ";
-            this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
+            // The inputs of a derived form (TabIndex 0) come first in the tab order.
+            this.btnOk.TabIndex = 100;
+            this.btnCancel.TabIndex = 101;
+            this.btnOk.Height = this.btnCancel.Height = 25;
+            this.btnOk.Anchor = this.btnCancel.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             // 
             // frmDialog
             // 
             this.AcceptButton = this.btnOk;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new System.Drawing.Size(280, 125);
-            this.Controls.Add(this.btnOk);
-            this.Controls.Add(this.btnCancel);
             this.Font = new System.Drawing.Font("ＭＳ ゴシック", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
@@ -181,7 +154,6 @@ namespace RcDesigner
             this.Name = "frmDialog";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            ((System.ComponentModel.ISupportInitialize)(this.err)).EndInit();
             this.ResumeLayout(false);
         }
 

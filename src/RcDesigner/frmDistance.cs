@@ -92,99 +92,31 @@ namespace RcDesigner
         #region Windows フォーム デザイナで生成されたコード
 
         private Label lblPrompt;
-        private Label lblX;
         private TextBox txtX;
-        private Label lblY;
         private TextBox txtY;
         private Label lblBaseLineName;
         private TextBox txtBaseLineName;
 
         private void InitializeComponent()
         {
-            this.lblPrompt = new System.Windows.Forms.Label();
-            this.lblX = new System.Windows.Forms.Label();
-            this.txtX = new System.Windows.Forms.TextBox();
-            this.lblY = new System.Windows.Forms.Label();
-            this.txtY = new System.Windows.Forms.TextBox();
-            this.lblBaseLineName = new System.Windows.Forms.Label();
-            this.txtBaseLineName = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
-            // 
-            // lblPrompt
-            // 
-            this.lblPrompt.Location = new System.Drawing.Point(10, 10);
-            this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(260, 20);
-            this.lblPrompt.TabIndex = 0;
-            // 
-            // lblX
-            // 
-            this.lblX.Location = new System.Drawing.Point(10, 35);
-            this.lblX.Name = "lblX";
-            this.lblX.Size = new System.Drawing.Size(30, 20);
-            this.lblX.TabIndex = 1;
-            this.lblX.Text = "X:";
-            this.lblX.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtX
-            // 
-            this.txtX.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtX.Location = new System.Drawing.Point(40, 35);
-            this.txtX.Name = "txtX";
-            this.txtX.Size = new System.Drawing.Size(80, 19);
-            this.txtX.TabIndex = 2;
-            this.txtX.Text = "0";
-            this.txtX.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            // 
-            // lblY
-            // 
-            this.lblY.Location = new System.Drawing.Point(140, 35);
-            this.lblY.Name = "lblY";
-            this.lblY.Size = new System.Drawing.Size(30, 20);
-            this.lblY.TabIndex = 3;
-            this.lblY.Text = "Y:";
-            this.lblY.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtY
-            // 
-            this.txtY.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtY.Location = new System.Drawing.Point(170, 35);
-            this.txtY.Name = "txtY";
-            this.txtY.Size = new System.Drawing.Size(80, 19);
-            this.txtY.TabIndex = 4;
-            this.txtY.Text = "0";
-            this.txtY.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            // 
-            // lblBaseLineName
-            // 
-            this.lblBaseLineName.Location = new System.Drawing.Point(10, 60);
-            this.lblBaseLineName.Name = "lblBaseLineName";
-            this.lblBaseLineName.Size = new System.Drawing.Size(100, 20);
-            this.lblBaseLineName.TabIndex = 5;
-            this.lblBaseLineName.Text = "通り芯名称:";
-            this.lblBaseLineName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.lblPrompt = FormLayout.Add(this, new Label(), "lblPrompt", "", 10, 10, 260, null);
+            FormLayout.Add(this, new Label(), "lblX", "X:", 10, 35, 30, null);
+            this.txtX = FormLayout.Add(this, new TextBox(), "txtX", "0", 40, 35, 80, null);
+            FormLayout.Add(this, new Label(), "lblY", "Y:", 140, 35, 30, null);
+            this.txtY = FormLayout.Add(this, new TextBox(), "txtY", "0", 170, 35, 80, null);
+            this.lblBaseLineName = FormLayout.Add(this, new Label(), "lblBaseLineName", "通り芯名称:", 10, 60, 100, null);
+            this.txtBaseLineName = FormLayout.Add(this, new TextBox(), "txtBaseLineName", "", 110, 60, 80, null);
+            this.txtBaseLineName.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            // ShowBaseLineName shows them when a grid line is copied.
             this.lblBaseLineName.Visible = false;
-            // 
-            // txtBaseLineName
-            // 
-            this.txtBaseLineName.Location = new System.Drawing.Point(110, 60);
-            this.txtBaseLineName.Name = "txtBaseLineName";
-            this.txtBaseLineName.Size = new System.Drawing.Size(80, 19);
-            this.txtBaseLineName.TabIndex = 6;
             this.txtBaseLineName.Visible = false;
             // 
             // frmDistance
             // 
             this.ClientSize = new System.Drawing.Size(280, 125);
-            this.Controls.Add(this.lblPrompt);
-            this.Controls.Add(this.lblX);
-            this.Controls.Add(this.txtX);
-            this.Controls.Add(this.lblY);
-            this.Controls.Add(this.txtY);
-            this.Controls.Add(this.lblBaseLineName);
-            this.Controls.Add(this.txtBaseLineName);
-            this.Name = "frmDistance";
             this.Text = "距離";
+            this.Name = "frmDistance";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

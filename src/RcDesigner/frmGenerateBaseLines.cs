@@ -64,120 +64,34 @@ namespace RcDesigner
 
         #region Windows フォーム デザイナで生成されたコード
 
-        private Label lblPitch;
-        private Label lblCount;
-        private Label lblX;
         private TextBox txtXPitch;
         private NumericUpDown nudXCount;
-        private Label lblY;
         private TextBox txtYPitch;
         private NumericUpDown nudYCount;
 
         private void InitializeComponent()
         {
-            this.lblPitch = new System.Windows.Forms.Label();
-            this.lblCount = new System.Windows.Forms.Label();
-            this.lblX = new System.Windows.Forms.Label();
-            this.txtXPitch = new System.Windows.Forms.TextBox();
-            this.nudXCount = new System.Windows.Forms.NumericUpDown();
-            this.lblY = new System.Windows.Forms.Label();
-            this.txtYPitch = new System.Windows.Forms.TextBox();
-            this.nudYCount = new System.Windows.Forms.NumericUpDown();
-            ((System.ComponentModel.ISupportInitialize)(this.nudXCount)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudYCount)).BeginInit();
             this.SuspendLayout();
-            // 
-            // lblPitch
-            // 
-            this.lblPitch.Location = new System.Drawing.Point(70, 10);
-            this.lblPitch.Name = "lblPitch";
-            this.lblPitch.Size = new System.Drawing.Size(80, 20);
-            this.lblPitch.TabIndex = 0;
-            this.lblPitch.Text = "ﾋﾟｯﾁ(mm)";
-            this.lblPitch.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lblCount
-            // 
-            this.lblCount.Location = new System.Drawing.Point(155, 10);
-            this.lblCount.Name = "lblCount";
-            this.lblCount.Size = new System.Drawing.Size(60, 20);
-            this.lblCount.TabIndex = 1;
-            this.lblCount.Text = "本数";
-            this.lblCount.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // lblX
-            // 
-            this.lblX.Location = new System.Drawing.Point(10, 35);
-            this.lblX.Name = "lblX";
-            this.lblX.Size = new System.Drawing.Size(60, 20);
-            this.lblX.TabIndex = 2;
-            this.lblX.Text = "X方向:";
-            this.lblX.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtXPitch
-            // 
-            this.txtXPitch.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtXPitch.Location = new System.Drawing.Point(70, 35);
-            this.txtXPitch.Name = "txtXPitch";
-            this.txtXPitch.Size = new System.Drawing.Size(80, 19);
-            this.txtXPitch.TabIndex = 3;
-            this.txtXPitch.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            // 
-            // nudXCount
-            // 
-            this.nudXCount.Location = new System.Drawing.Point(155, 35);
-            this.nudXCount.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
-            this.nudXCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.nudXCount.Name = "nudXCount";
-            this.nudXCount.Size = new System.Drawing.Size(60, 19);
-            this.nudXCount.TabIndex = 4;
-            this.nudXCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.nudXCount.Value = new decimal(new int[] { 2, 0, 0, 0 });
-            // 
-            // lblY
-            // 
-            this.lblY.Location = new System.Drawing.Point(10, 60);
-            this.lblY.Name = "lblY";
-            this.lblY.Size = new System.Drawing.Size(60, 20);
-            this.lblY.TabIndex = 5;
-            this.lblY.Text = "Y方向:";
-            this.lblY.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtYPitch
-            // 
-            this.txtYPitch.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtYPitch.Location = new System.Drawing.Point(70, 60);
-            this.txtYPitch.Name = "txtYPitch";
-            this.txtYPitch.Size = new System.Drawing.Size(80, 19);
-            this.txtYPitch.TabIndex = 6;
-            this.txtYPitch.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            // 
-            // nudYCount
-            // 
-            this.nudYCount.Location = new System.Drawing.Point(155, 60);
-            this.nudYCount.Maximum = new decimal(new int[] { 99, 0, 0, 0 });
-            this.nudYCount.Minimum = new decimal(new int[] { 1, 0, 0, 0 });
-            this.nudYCount.Name = "nudYCount";
-            this.nudYCount.Size = new System.Drawing.Size(60, 19);
-            this.nudYCount.TabIndex = 7;
-            this.nudYCount.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            this.nudYCount.Value = new decimal(new int[] { 2, 0, 0, 0 });
+            FormLayout.Add(this, new Label(), "lblPitch", "ﾋﾟｯﾁ(mm)", 70, 10, 80, null);
+            FormLayout.Add(this, new Label(), "lblCount", "本数", 155, 10, 60, null);
+            FormLayout.Add(this, new Label(), "lblX", "X方向:", 10, 35, 60, null);
+            this.txtXPitch = FormLayout.Add(this, new TextBox(), "txtXPitch", "", 70, 35, 80, null);
+            this.nudXCount = FormLayout.Add(this, new NumericUpDown(), "nudXCount", "", 155, 35, 60, null);
+            FormLayout.Add(this, new Label(), "lblY", "Y方向:", 10, 60, 60, null);
+            this.txtYPitch = FormLayout.Add(this, new TextBox(), "txtYPitch", "", 70, 60, 80, null);
+            this.nudYCount = FormLayout.Add(this, new NumericUpDown(), "nudYCount", "", 155, 60, 60, null);
+            foreach (NumericUpDown nud in new NumericUpDown[] { nudXCount, nudYCount })
+            {
+                nud.Minimum = 1;
+                nud.Maximum = 99;
+                nud.Value = 2;
+            }
             // 
             // frmGenerateBaseLines
             // 
             this.ClientSize = new System.Drawing.Size(225, 125);
-            this.Controls.Add(this.lblPitch);
-            this.Controls.Add(this.lblCount);
-            this.Controls.Add(this.lblX);
-            this.Controls.Add(this.txtXPitch);
-            this.Controls.Add(this.nudXCount);
-            this.Controls.Add(this.lblY);
-            this.Controls.Add(this.txtYPitch);
-            this.Controls.Add(this.nudYCount);
-            this.Name = "frmGenerateBaseLines";
             this.Text = "通り芯作成";
-            ((System.ComponentModel.ISupportInitialize)(this.nudXCount)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.nudYCount)).EndInit();
+            this.Name = "frmGenerateBaseLines";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -88,89 +88,30 @@ namespace RcDesigner
 
         #region Windows フォーム デザイナで生成されたコード
 
-        private Label lblPrompt;
-        private Label lblSerialCode;
         private TextBox txtSerialCode;
-        private Label lblLicenseKey;
         private TextBox txtLicenseKey;
         private Label lblResult;
 
         private void InitializeComponent()
         {
-            this.lblPrompt = new System.Windows.Forms.Label();
-            this.lblSerialCode = new System.Windows.Forms.Label();
-            this.txtSerialCode = new System.Windows.Forms.TextBox();
-            this.lblLicenseKey = new System.Windows.Forms.Label();
-            this.txtLicenseKey = new System.Windows.Forms.TextBox();
-            this.lblResult = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            // 
-            // lblPrompt
-            // 
-            this.lblPrompt.Location = new System.Drawing.Point(10, 10);
-            this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(340, 30);
-            this.lblPrompt.TabIndex = 0;
-            this.lblPrompt.Text = "ｼﾘｱﾙｺｰﾄﾞに対して発行されたﾗｲｾﾝｽｷｰを入力して下さい。";
-            // 
-            // lblSerialCode
-            // 
-            this.lblSerialCode.Location = new System.Drawing.Point(10, 45);
-            this.lblSerialCode.Name = "lblSerialCode";
-            this.lblSerialCode.Size = new System.Drawing.Size(90, 20);
-            this.lblSerialCode.TabIndex = 1;
-            this.lblSerialCode.Text = "ｼﾘｱﾙｺｰﾄﾞ:";
-            this.lblSerialCode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtSerialCode
-            // 
-            this.txtSerialCode.Location = new System.Drawing.Point(100, 45);
-            this.txtSerialCode.Name = "txtSerialCode";
+            FormLayout.Add(this, new Label(), "lblPrompt", "ｼﾘｱﾙｺｰﾄﾞに対して発行されたﾗｲｾﾝｽｷｰを入力して下さい。", 10, 10, 340, null);
+            FormLayout.Add(this, new Label(), "lblSerialCode", "ｼﾘｱﾙｺｰﾄﾞ:", 10, 40, 90, null);
+            this.txtSerialCode = FormLayout.Add(this, new TextBox(), "txtSerialCode", "", 100, 40, 250, null);
             this.txtSerialCode.ReadOnly = true;
-            this.txtSerialCode.Size = new System.Drawing.Size(250, 19);
-            this.txtSerialCode.TabIndex = 2;
-            // 
-            // lblLicenseKey
-            // 
-            this.lblLicenseKey.Location = new System.Drawing.Point(10, 70);
-            this.lblLicenseKey.Name = "lblLicenseKey";
-            this.lblLicenseKey.Size = new System.Drawing.Size(90, 20);
-            this.lblLicenseKey.TabIndex = 3;
-            this.lblLicenseKey.Text = "ﾗｲｾﾝｽｷｰ:";
-            this.lblLicenseKey.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtLicenseKey
-            // 
-            this.txtLicenseKey.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtLicenseKey.Location = new System.Drawing.Point(100, 70);
-            this.txtLicenseKey.Name = "txtLicenseKey";
-            this.txtLicenseKey.Size = new System.Drawing.Size(250, 19);
-            this.txtLicenseKey.TabIndex = 4;
-            // 
-            // lblResult
-            // 
+            FormLayout.Add(this, new Label(), "lblLicenseKey", "ﾗｲｾﾝｽｷｰ:", 10, 65, 90, null);
+            this.txtLicenseKey = FormLayout.Add(this, new TextBox(), "txtLicenseKey", "", 100, 65, 250, null);
+            foreach (TextBox txt in new TextBox[] { txtSerialCode, txtLicenseKey }) txt.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            this.lblResult = FormLayout.Add(this, new Label(), "lblResult", "", 10, 90, 340, null);
             this.lblResult.ForeColor = System.Drawing.Color.Red;
-            this.lblResult.Location = new System.Drawing.Point(10, 95);
-            this.lblResult.Name = "lblResult";
-            this.lblResult.Size = new System.Drawing.Size(340, 20);
-            this.lblResult.TabIndex = 5;
-            // 
-            // btnCancel
-            // 
             this.btnCancel.Text = "終了";
             // 
             // frmLicenseKey
             // 
-            this.ClientSize = new System.Drawing.Size(360, 155);
-            this.Controls.Add(this.lblPrompt);
-            this.Controls.Add(this.lblSerialCode);
-            this.Controls.Add(this.txtSerialCode);
-            this.Controls.Add(this.lblLicenseKey);
-            this.Controls.Add(this.txtLicenseKey);
-            this.Controls.Add(this.lblResult);
-            this.Name = "frmLicenseKey";
+            this.ClientSize = new System.Drawing.Size(360, 150);
             this.ShowInTaskbar = true;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Name = "frmLicenseKey";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

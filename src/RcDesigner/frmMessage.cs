@@ -45,37 +45,23 @@ namespace RcDesigner
 
         private void InitializeComponent()
         {
-            this.lblPrompt = new System.Windows.Forms.Label();
-            this.txtMessage = new System.Windows.Forms.TextBox();
             this.SuspendLayout();
-            // 
-            // lblPrompt
-            // 
-            this.lblPrompt.Location = new System.Drawing.Point(10, 10);
-            this.lblPrompt.Name = "lblPrompt";
-            this.lblPrompt.Size = new System.Drawing.Size(400, 20);
-            this.lblPrompt.TabIndex = 0;
-            // 
-            // txtMessage
-            // 
+            this.lblPrompt = FormLayout.Add(this, new Label(), "lblPrompt", "", 10, 10, 400, null);
+            this.txtMessage = FormLayout.Add(this, new TextBox(), "txtMessage", "", 10, 35, 400, null);
             this.txtMessage.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
-            this.txtMessage.Location = new System.Drawing.Point(10, 35);
             this.txtMessage.Multiline = true;
-            this.txtMessage.Name = "txtMessage";
+            this.txtMessage.Height = 200;
             this.txtMessage.ReadOnly = true;
             this.txtMessage.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.txtMessage.Size = new System.Drawing.Size(400, 200);
-            this.txtMessage.TabIndex = 1;
+            this.txtMessage.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
             this.txtMessage.WordWrap = false;
             // 
             // frmMessage
             // 
             this.ClientSize = new System.Drawing.Size(420, 280);
-            this.Controls.Add(this.lblPrompt);
-            this.Controls.Add(this.txtMessage);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
-            this.Name = "frmMessage";
             this.Text = "ﾒｯｾｰｼﾞ";
+            this.Name = "frmMessage";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -101,9 +101,7 @@ namespace RcDesigner
 
         #region Windows フォーム デザイナで生成されたコード
 
-        private Label lblFileName;
         private TextBox txtFileName;
-        private Button btnFileName;
         private CheckBox chkColumn;
         private CheckBox chkBeam;
         private CheckBox chkWall;
@@ -111,94 +109,25 @@ namespace RcDesigner
 
         private void InitializeComponent()
         {
-            this.lblFileName = new System.Windows.Forms.Label();
-            this.txtFileName = new System.Windows.Forms.TextBox();
-            this.btnFileName = new System.Windows.Forms.Button();
-            this.chkColumn = new System.Windows.Forms.CheckBox();
-            this.chkBeam = new System.Windows.Forms.CheckBox();
-            this.chkWall = new System.Windows.Forms.CheckBox();
-            this.chkSlab = new System.Windows.Forms.CheckBox();
             this.SuspendLayout();
-            // 
-            // lblFileName
-            // 
-            this.lblFileName.Location = new System.Drawing.Point(10, 10);
-            this.lblFileName.Name = "lblFileName";
-            this.lblFileName.Size = new System.Drawing.Size(80, 20);
-            this.lblFileName.TabIndex = 0;
-            this.lblFileName.Text = "定着ﾌｧｲﾙ:";
-            this.lblFileName.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtFileName
-            // 
-            this.txtFileName.Location = new System.Drawing.Point(90, 10);
-            this.txtFileName.Name = "txtFileName";
-            this.txtFileName.Size = new System.Drawing.Size(220, 19);
-            this.txtFileName.TabIndex = 1;
-            // 
-            // btnFileName
-            // 
-            this.btnFileName.Location = new System.Drawing.Point(315, 8);
-            this.btnFileName.Name = "btnFileName";
-            this.btnFileName.Size = new System.Drawing.Size(45, 23);
-            this.btnFileName.TabIndex = 2;
-            this.btnFileName.Text = "参照";
-            this.btnFileName.UseVisualStyleBackColor = true;
-            this.btnFileName.Click += new System.EventHandler(this.btnFileName_Click);
-            // 
-            // chkColumn
-            // 
-            this.chkColumn.Checked = true;
-            this.chkColumn.Location = new System.Drawing.Point(20, 40);
-            this.chkColumn.Name = "chkColumn";
-            this.chkColumn.Size = new System.Drawing.Size(60, 20);
-            this.chkColumn.TabIndex = 3;
-            this.chkColumn.Text = "柱";
-            this.chkColumn.UseVisualStyleBackColor = true;
-            // 
-            // chkBeam
-            // 
-            this.chkBeam.Checked = true;
-            this.chkBeam.Location = new System.Drawing.Point(90, 40);
-            this.chkBeam.Name = "chkBeam";
-            this.chkBeam.Size = new System.Drawing.Size(60, 20);
-            this.chkBeam.TabIndex = 4;
-            this.chkBeam.Text = "梁";
-            this.chkBeam.UseVisualStyleBackColor = true;
-            // 
-            // chkWall
-            // 
-            this.chkWall.Checked = true;
-            this.chkWall.Location = new System.Drawing.Point(160, 40);
-            this.chkWall.Name = "chkWall";
-            this.chkWall.Size = new System.Drawing.Size(60, 20);
-            this.chkWall.TabIndex = 5;
-            this.chkWall.Text = "壁";
-            this.chkWall.UseVisualStyleBackColor = true;
-            // 
-            // chkSlab
-            // 
-            this.chkSlab.Checked = true;
-            this.chkSlab.Location = new System.Drawing.Point(230, 40);
-            this.chkSlab.Name = "chkSlab";
-            this.chkSlab.Size = new System.Drawing.Size(60, 20);
-            this.chkSlab.TabIndex = 6;
-            this.chkSlab.Text = "ｽﾗﾌﾞ";
-            this.chkSlab.UseVisualStyleBackColor = true;
+            FormLayout.Add(this, new Label(), "lblFileName", "定着ﾌｧｲﾙ:", 10, 10, 80, null);
+            this.txtFileName = FormLayout.Add(this, new TextBox(), "txtFileName", "", 90, 10, 220, null);
+            this.txtFileName.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            Button btnFileName = FormLayout.Add(this, new Button(), "btnFileName", "参照", 315, 10, 45, null);
+            btnFileName.Height = 25;
+            btnFileName.Click += new System.EventHandler(this.btnFileName_Click);
+            this.chkColumn = FormLayout.Add(this, new CheckBox(), "chkColumn", "柱", 20, 40, 60, null);
+            this.chkBeam = FormLayout.Add(this, new CheckBox(), "chkBeam", "梁", 90, 40, 60, null);
+            this.chkWall = FormLayout.Add(this, new CheckBox(), "chkWall", "壁", 160, 40, 60, null);
+            this.chkSlab = FormLayout.Add(this, new CheckBox(), "chkSlab", "ｽﾗﾌﾞ", 230, 40, 60, null);
+            foreach (CheckBox chk in new CheckBox[] { chkColumn, chkBeam, chkWall, chkSlab }) chk.Checked = true;
             // 
             // frmSetFix
             // 
             this.ClientSize = new System.Drawing.Size(370, 105);
-            this.Controls.Add(this.lblFileName);
-            this.Controls.Add(this.txtFileName);
-            this.Controls.Add(this.btnFileName);
-            this.Controls.Add(this.chkColumn);
-            this.Controls.Add(this.chkBeam);
-            this.Controls.Add(this.chkWall);
-            this.Controls.Add(this.chkSlab);
-            this.Name = "frmSetFix";
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "定着一括設定";
+            this.Name = "frmSetFix";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

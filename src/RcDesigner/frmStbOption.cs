@@ -80,65 +80,25 @@ namespace RcDesigner
         private CheckBox chkNormalizeJoint;
         private CheckBox chkSetFix;
         private TextBox txtFixFileName;
-        private Button btnFixFileName;
 
         private void InitializeComponent()
         {
-            this.chkNormalizeJoint = new System.Windows.Forms.CheckBox();
-            this.chkSetFix = new System.Windows.Forms.CheckBox();
-            this.txtFixFileName = new System.Windows.Forms.TextBox();
-            this.btnFixFileName = new System.Windows.Forms.Button();
             this.SuspendLayout();
-            // 
-            // chkNormalizeJoint
-            // 
+            this.chkNormalizeJoint = FormLayout.Add(this, new CheckBox(), "chkNormalizeJoint", "部材の接合部(ﾚﾍﾞﾙ・端部)を補正する", 10, 10, 340, null);
             this.chkNormalizeJoint.Checked = true;
-            this.chkNormalizeJoint.Location = new System.Drawing.Point(10, 10);
-            this.chkNormalizeJoint.Name = "chkNormalizeJoint";
-            this.chkNormalizeJoint.Size = new System.Drawing.Size(340, 20);
-            this.chkNormalizeJoint.TabIndex = 0;
-            this.chkNormalizeJoint.Text = "部材の接合部(ﾚﾍﾞﾙ・端部)を補正する";
-            this.chkNormalizeJoint.UseVisualStyleBackColor = true;
-            // 
-            // chkSetFix
-            // 
-            this.chkSetFix.Location = new System.Drawing.Point(10, 35);
-            this.chkSetFix.Name = "chkSetFix";
-            this.chkSetFix.Size = new System.Drawing.Size(340, 20);
-            this.chkSetFix.TabIndex = 1;
-            this.chkSetFix.Text = "定着を設定する";
-            this.chkSetFix.UseVisualStyleBackColor = true;
-            // 
-            // txtFixFileName
-            // 
-            this.txtFixFileName.Location = new System.Drawing.Point(30, 60);
-            this.txtFixFileName.Name = "txtFixFileName";
-            this.txtFixFileName.Size = new System.Drawing.Size(270, 19);
-            this.txtFixFileName.TabIndex = 2;
-            // 
-            // btnFixFileName
-            // 
-            this.btnFixFileName.Location = new System.Drawing.Point(305, 58);
-            this.btnFixFileName.Name = "btnFixFileName";
-            this.btnFixFileName.Size = new System.Drawing.Size(45, 23);
-            this.btnFixFileName.TabIndex = 3;
-            this.btnFixFileName.Text = "参照";
-            this.btnFixFileName.UseVisualStyleBackColor = true;
-            this.btnFixFileName.Click += new System.EventHandler(this.btnFixFileName_Click);
-            // 
-            // btnCancel
-            // 
+            this.chkSetFix = FormLayout.Add(this, new CheckBox(), "chkSetFix", "定着を設定する", 10, 35, 340, null);
+            this.txtFixFileName = FormLayout.Add(this, new TextBox(), "txtFixFileName", "", 30, 60, 270, null);
+            this.txtFixFileName.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            Button btnFixFileName = FormLayout.Add(this, new Button(), "btnFixFileName", "参照", 305, 60, 45, null);
+            btnFixFileName.Height = 25;
+            btnFixFileName.Click += new System.EventHandler(this.btnFixFileName_Click);
             this.btnCancel.Visible = false;
             // 
             // frmStbOption
             // 
             this.ClientSize = new System.Drawing.Size(360, 125);
-            this.Controls.Add(this.chkNormalizeJoint);
-            this.Controls.Add(this.chkSetFix);
-            this.Controls.Add(this.txtFixFileName);
-            this.Controls.Add(this.btnFixFileName);
-            this.Name = "frmStbOption";
             this.Text = "ST-Bridge読込ｵﾌﾟｼｮﾝ";
+            this.Name = "frmStbOption";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -79,87 +79,29 @@ namespace RcDesigner
         #region Windows フォーム デザイナで生成されたコード
 
         private FontDialog fd;
-        private Label lblText;
         private TextBox txtText;
-        private Label lblAngle;
         private TextBox txtAngle;
-        private Button btnFont;
         private Label lblFont;
 
         private void InitializeComponent()
         {
-            this.fd = new System.Windows.Forms.FontDialog();
-            this.lblText = new System.Windows.Forms.Label();
-            this.txtText = new System.Windows.Forms.TextBox();
-            this.lblAngle = new System.Windows.Forms.Label();
-            this.txtAngle = new System.Windows.Forms.TextBox();
-            this.btnFont = new System.Windows.Forms.Button();
-            this.lblFont = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            // 
-            // lblText
-            // 
-            this.lblText.Location = new System.Drawing.Point(10, 10);
-            this.lblText.Name = "lblText";
-            this.lblText.Size = new System.Drawing.Size(60, 20);
-            this.lblText.TabIndex = 0;
-            this.lblText.Text = "ﾃｷｽﾄ:";
-            this.lblText.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtText
-            // 
-            this.txtText.Location = new System.Drawing.Point(70, 10);
-            this.txtText.Name = "txtText";
-            this.txtText.Size = new System.Drawing.Size(230, 19);
-            this.txtText.TabIndex = 1;
-            // 
-            // lblAngle
-            // 
-            this.lblAngle.Location = new System.Drawing.Point(10, 35);
-            this.lblAngle.Name = "lblAngle";
-            this.lblAngle.Size = new System.Drawing.Size(60, 20);
-            this.lblAngle.TabIndex = 2;
-            this.lblAngle.Text = "角度:";
-            this.lblAngle.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
-            // 
-            // txtAngle
-            // 
-            this.txtAngle.ImeMode = System.Windows.Forms.ImeMode.Off;
-            this.txtAngle.Location = new System.Drawing.Point(70, 35);
-            this.txtAngle.Name = "txtAngle";
-            this.txtAngle.Size = new System.Drawing.Size(50, 19);
-            this.txtAngle.TabIndex = 3;
-            this.txtAngle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            // 
-            // btnFont
-            // 
-            this.btnFont.Location = new System.Drawing.Point(10, 60);
-            this.btnFont.Name = "btnFont";
-            this.btnFont.Size = new System.Drawing.Size(60, 25);
-            this.btnFont.TabIndex = 4;
-            this.btnFont.Text = "ﾌｫﾝﾄ";
-            this.btnFont.UseVisualStyleBackColor = true;
-            this.btnFont.Click += new System.EventHandler(this.btnFont_Click);
-            // 
-            // lblFont
-            // 
-            this.lblFont.Location = new System.Drawing.Point(75, 62);
-            this.lblFont.Name = "lblFont";
-            this.lblFont.Size = new System.Drawing.Size(225, 20);
-            this.lblFont.TabIndex = 5;
-            this.lblFont.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.fd = new System.Windows.Forms.FontDialog();
+            FormLayout.Add(this, new Label(), "lblText", "ﾃｷｽﾄ:", 10, 10, 60, null);
+            this.txtText = FormLayout.Add(this, new TextBox(), "txtText", "", 70, 10, 230, null);
+            this.txtText.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
+            FormLayout.Add(this, new Label(), "lblAngle", "角度:", 10, 35, 60, null);
+            this.txtAngle = FormLayout.Add(this, new TextBox(), "txtAngle", "", 70, 35, 50, null);
+            Button btnFont = FormLayout.Add(this, new Button(), "btnFont", "ﾌｫﾝﾄ", 10, 60, 60, null);
+            btnFont.Height = 25;
+            btnFont.Click += new System.EventHandler(this.btnFont_Click);
+            this.lblFont = FormLayout.Add(this, new Label(), "lblFont", "", 75, 60, 225, null);
             // 
             // frmText
             // 
-            this.ClientSize = new System.Drawing.Size(310, 130);
-            this.Controls.Add(this.lblText);
-            this.Controls.Add(this.txtText);
-            this.Controls.Add(this.lblAngle);
-            this.Controls.Add(this.txtAngle);
-            this.Controls.Add(this.btnFont);
-            this.Controls.Add(this.lblFont);
-            this.Name = "frmText";
+            this.ClientSize = new System.Drawing.Size(310, 125);
             this.Text = "ﾃｷｽﾄ入力";
+            this.Name = "frmText";
             this.ResumeLayout(false);
             this.PerformLayout();
         }

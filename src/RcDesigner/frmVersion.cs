@@ -30,27 +30,17 @@ namespace RcDesigner
 
         private void InitializeComponent()
         {
-            this.lblProduct = new System.Windows.Forms.Label();
             this.SuspendLayout();
-            // 
-            // lblProduct
-            // 
-            this.lblProduct.Location = new System.Drawing.Point(10, 15);
-            this.lblProduct.Name = "lblProduct";
-            this.lblProduct.Size = new System.Drawing.Size(260, 20);
-            this.lblProduct.TabIndex = 0;
+            this.lblProduct = FormLayout.Add(this, new Label(), "lblProduct", "", 10, 15, 260, null);
             this.lblProduct.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            // 
-            // btnCancel
-            // 
             this.btnCancel.Visible = false;
             // 
             // frmVersion
             // 
             this.ClientSize = new System.Drawing.Size(280, 85);
-            this.Controls.Add(this.lblProduct);
             this.Name = "frmVersion";
             this.ResumeLayout(false);
+            this.PerformLayout();
         }
 
         #endregion
