@@ -12,7 +12,7 @@ namespace RcDesigner
         #region フィールド
 
         /// <summary>ﾌｫﾝﾄ</summary>
-        private Font m_Font = new Font("ＭＳ ゴシック", 9F);
+        private Font m_Font = null;
 
         #endregion
 
@@ -27,7 +27,7 @@ namespace RcDesigner
             InitializeComponent();
 
             txtAngle.Text = angle0.ToString();
-            lblFont.Text = m_Font.Name + " " + m_Font.SizeInPoints.ToString() + "pt";
+            SetFont(new Font("ＭＳ ゴシック", 9F));
         }
 
         #endregion
@@ -52,17 +52,25 @@ namespace RcDesigner
         /// </summary>
         private void btnFont_Click(object sender, EventArgs e)
         {
-            fd.Font = m_Font;
-            if (fd.ShowDialog() == DialogResult.OK)
+            using (FontDialog fd = new FontDialog())
             {
-                m_Font = fd.Font;
-                lblFont.Text = m_Font.Name + " " + m_Font.SizeInPoints.ToString() + "pt";
+                fd.Font = m_Font;
+                if (fd.ShowDialog() == DialogResult.OK) SetFont(fd.Font);
             }
         }
 
         #endregion
 
         #region メソッド
+
+        /// <summary>
+        /// ﾌｫﾝﾄを設定して表示する
+        /// </summary>
+        private void SetFont(Font font)
+        {
+            m_Font = font;
+            lblFont.Text = font.Name + " " + font.SizeInPoints.ToString() + "pt";
+        }
 
         /// <summary>
         /// 入力をﾁｪｯｸする
@@ -78,7 +86,6 @@ namespace RcDesigner
 
         #region Windows フォーム デザイナで生成されたコード
 
-        private FontDialog fd;
         private TextBox txtText;
         private TextBox txtAngle;
         private Label lblFont;
@@ -86,7 +93,6 @@ namespace RcDesigner
         private void InitializeComponent()
         {
             this.SuspendLayout();
-            this.fd = new System.Windows.Forms.FontDialog();
             FormLayout.Add(this, new Label(), "lblText", "ﾃｷｽﾄ:", 10, 10, 60, null);
             this.txtText = FormLayout.Add(this, new TextBox(), "txtText", "", 70, 10, 230, null);
             this.txtText.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
