@@ -1066,7 +1066,7 @@ namespace RcDesigner
                             float dh1 = GetBarDiameter(sec.Bar.BottomBarY.Bar);
                             float dt1 = GetBarDiameter(rebar.Bar);
 
-                            bar.TopBarX = rebar;
+                            bar.TopBarX = rebar.Clone();
                             // The top bar count in each direction is copied from the bottom bar
                             // count in the same direction.
                             bar.TopBarX.N = sec.Bar.BottomBarX.N;
@@ -1086,7 +1086,7 @@ namespace RcDesigner
                             float dh2 = GetBarDiameter(sec.Bar.BottomBarY.Bar);
                             float dt2 = GetBarDiameter(rebar.Bar);
 
-                            bar.TopBarY = rebar;
+                            bar.TopBarY = rebar.Clone();
                             bar.TopBarY.N = sec.Bar.BottomBarY.N;
                             bar.TopBarShapeY = shape;
 
