@@ -172,6 +172,32 @@ namespace RcDesigner.Tests
         #endregion
 
         [Fact]
+        public void StartWithNoKeyStoredIsRefusedAndDoesNotOpenTheMainWindow()
+        {
+            // 初回起動: AppData\Rcd にキーもシリアルコードもない
+            foreach (string name in UserFiles) File.Delete(Path.Combine(AppData, name));
+            Rcd.SerialCode = string.Empty;
+            List<string> opened = new List<string>();
+            string result = null;
+            List<string> messages = Answer(() => typeof(frmDesigner).Assembly.GetType("RcDesigner.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }), f =>
+            {
+                opened.Add(f.GetType().Name);
+                if (!(f is frmLicenseKey)) return;
+                Ok("txtLicenseKey", "ABCD-EFGH-IJKL-MNOP")(f);
+                result = f.Controls.Find("lblResult", true)[0].Text;
+                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+            });
+            Assert.DoesNotContain("frmDesigner", opened);
+            // LANとネットワークがあればライセンスキーの入力まで進み、キーは拒否される
+            if (new SYRALIO.LicenseKey().GetMacAddress() != string.Empty && System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable())
+            {
+                Assert.Equal(new[] { "frmLicenseKey" }, opened);
+                Assert.Equal("ﾗｲｾﾝｽｷｰが正しくありません。", result);
+                Assert.Empty(messages);
+            }
+        }
+
+        [Fact]
         public void NewProjectHasTwoGridLinesAndGridLinesAreGeneratedFromPitches()
         {
             Show();
