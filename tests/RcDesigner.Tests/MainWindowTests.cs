@@ -359,19 +359,31 @@ namespace RcDesigner.Tests
             return Answer(() => Click("mnuRecentFile0"), answer);
         }
 
+        /// <summary>ファイルダイアログ(Mono)にファイル名を入れて開く・保存を押す</summary>
+        private Action<Form> FileName(string dialog, string file)
+        {
+            return f =>
+            {
+                FileDialog fd = Field<FileDialog>(m_Frm, dialog);
+                Func<string, object> get = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
+                ((ComboBox)get("fileNameComboBox")).Text = file;
+                ((Button)get("openSaveButton")).PerformClick();
+            };
+        }
+
         [Fact]
         public void SavedRcdsOpensAgainWithItsMembersSectionsAndJobInformation()
         {
             string file = Path.Combine(Path.GetTempPath(), "MainWindowTests.rcds");
-            File.WriteAllText(file, string.Empty);
+            File.Delete(file);
             Model();
             Dp.JobInfo.Set("JobTitle", "テスト");
-            m_Frm.GetType().GetField("m_FileName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Frm, file);
-            Assert.Equal(new[] { file + "\nに上書きします。よろしいですか？" }, Answer(() => Click("mnuOverWrite")));
+            Answer(() => Click("mnuSave"), FileName("sfd", file));
+            Assert.True(File.Exists(file));
 
             Answer(() => Click("mnuNew"));
             Assert.Empty(m_Rcd.SecBeams);
-            OpenRecent(file);
+            Answer(() => Click("mnuOpen"), FileName("ofd", file));
             Assert.Equal(new[] { "Column_1 C1", "Column_2 C1" }, Members(Dp.Points.Cast<PointObject>()));
             Assert.Equal(new[] { "Beam_2 G1", "Wall_1 W18" }, Members(Dp.Lines.Cast<LineObject>()));
             Assert.Equal(new[] { "C1", "G1", "W18", "S1", "F1" }, new[] { m_Rcd.SecColumns[0].Name, m_Rcd.SecBeams[0].Name, m_Rcd.SecWalls[0].Name, m_Rcd.SecSlabs[0].Name, m_Rcd.SecFootings[0].Name });
