@@ -206,16 +206,16 @@ namespace RcDesigner
                         m_Column.TopBar.NofMainY1 = (int)nudTMainY1.Value;
                         m_Column.TopBar.NofMainX2 = (int)nudTMainX2.Value;
                         m_Column.TopBar.NofMainY2 = (int)nudTMainY2.Value;
-                        m_Column.TopBar.NofBandX = (int)nudTSpacingX.Value;
-                        m_Column.TopBar.NofBandY = (int)nudTSpacingY.Value;
+                        m_Column.TopBar.NofBandX = (int)nudTBandX.Value;
+                        m_Column.TopBar.NofBandY = (int)nudTBandY.Value;
                     }
                     else
                     {
                         m_Column.TopBar.NofMain = (int)nudTMainX1.Value;
-                        m_Column.TopBar.NofBand = (int)nudTSpacingX.Value;
+                        m_Column.TopBar.NofBand = (int)nudTBandX.Value;
                     }
 
-                    m_Column.TopBar.BandPitch = Convert.ToSingle(txtTSpacingPitch.Text);
+                    m_Column.TopBar.BandPitch = Convert.ToSingle(textBox3.Text);
 
                     m_Column.TopBar.NofSpacingX = (int)nudTSpacingX.Value;
                     m_Column.TopBar.NofSpacingY = (int)nudTSpacingY.Value;
@@ -292,11 +292,11 @@ namespace RcDesigner
             nudBMainY2.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudTMainY2.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudBBandX.MouseEnter += new System.EventHandler(Control_MouseEnter);
-            nudTSpacingX.MouseEnter += new System.EventHandler(Control_MouseEnter);
+            nudTBandX.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudBBandY.MouseEnter += new System.EventHandler(Control_MouseEnter);
-            nudTSpacingY.MouseEnter += new System.EventHandler(Control_MouseEnter);
+            nudTBandY.MouseEnter += new System.EventHandler(Control_MouseEnter);
             txtBBandPitch.MouseEnter += new System.EventHandler(Control_MouseEnter);
-            txtTSpacingPitch.MouseEnter += new System.EventHandler(Control_MouseEnter);
+            textBox3.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudBSpacingX.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudTSpacingX.MouseEnter += new System.EventHandler(Control_MouseEnter);
             nudBSpacingY.MouseEnter += new System.EventHandler(Control_MouseEnter);
@@ -336,11 +336,11 @@ namespace RcDesigner
             nudBMainY2.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudTMainY2.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudBBandX.MouseLeave += new System.EventHandler(Control_MouseLeave);
-            nudTSpacingX.MouseLeave += new System.EventHandler(Control_MouseLeave);
+            nudTBandX.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudBBandY.MouseLeave += new System.EventHandler(Control_MouseLeave);
-            nudTSpacingY.MouseLeave += new System.EventHandler(Control_MouseLeave);
+            nudTBandY.MouseLeave += new System.EventHandler(Control_MouseLeave);
             txtBBandPitch.MouseLeave += new System.EventHandler(Control_MouseLeave);
-            txtTSpacingPitch.MouseLeave += new System.EventHandler(Control_MouseLeave);
+            textBox3.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudBSpacingX.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudTSpacingX.MouseLeave += new System.EventHandler(Control_MouseLeave);
             nudBSpacingY.MouseLeave += new System.EventHandler(Control_MouseLeave);
@@ -385,9 +385,9 @@ namespace RcDesigner
             nudTMainX2.ValueChanged += new System.EventHandler(TopData_Changed);
             nudTMainY1.ValueChanged += new System.EventHandler(TopData_Changed);
             nudTMainY2.ValueChanged += new System.EventHandler(TopData_Changed);
-            nudTSpacingX.ValueChanged += new System.EventHandler(TopData_Changed);
-            nudTSpacingY.ValueChanged += new System.EventHandler(TopData_Changed);
-            txtTSpacingPitch.TextChanged += new System.EventHandler(TopData_Changed);
+            nudTBandX.ValueChanged += new System.EventHandler(TopData_Changed);
+            nudTBandY.ValueChanged += new System.EventHandler(TopData_Changed);
+            textBox3.TextChanged += new System.EventHandler(TopData_Changed);
             nudTSpacingX.ValueChanged += new System.EventHandler(TopData_Changed);
             nudTSpacingY.ValueChanged += new System.EventHandler(TopData_Changed);
             txtTSpacingPitch.TextChanged += new System.EventHandler(TopData_Changed);

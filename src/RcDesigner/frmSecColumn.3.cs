@@ -47,7 +47,7 @@ namespace RcDesigner
                 nudTMainY2.Value = 0;
                 nudTBandX.Value = 2;
                 nudTBandY.Value = 2;
-                txtTSpacingPitch.Text = string.Empty;
+                textBox3.Text = string.Empty;
                 nudTSpacingX.Value = 0;
                 nudTSpacingY.Value = 0;
                 txtTSpacingPitch.Text = string.Empty;
@@ -179,7 +179,7 @@ namespace RcDesigner
                             nudTMainX1.Value = m_Column.TopBar.NofMain;
                             nudTBandX.Value = m_Column.TopBar.NofBand;
                         }
-                        txtTSpacingPitch.Text = m_Column.TopBar.BandPitch.ToString();
+                        textBox3.Text = m_Column.TopBar.BandPitch.ToString();
                         nudTSpacingX.Value = m_Column.TopBar.NofSpacingX;
                         nudTSpacingY.Value = m_Column.TopBar.NofSpacingY;
                         txtTSpacingPitch.Text = m_Column.TopBar.SpacingPitch.ToString();
@@ -349,7 +349,7 @@ namespace RcDesigner
                     row["NofMainY2"] = nudTMainY2.Value;
                     row["NofBandX"] = nudTBandX.Value;
                     row["NofBandY"] = nudTBandY.Value;
-                    row["BandPitch"] = txtTSpacingPitch.Text;
+                    row["BandPitch"] = textBox3.Text;
                     row["NofSpacingX"] = nudTSpacingX.Value;
                     row["NofSpacingY"] = nudTSpacingY.Value;
                     if (nudTSpacingX.Value > 0 || nudTSpacingY.Value > 0)

@@ -182,9 +182,8 @@ namespace RcDesigner
                     nY1 = 0;
                     nX1 = 0;
                     nY2 = 0;
-                    // In the top view, both nB and nX1 are read from nudTSpacingX, and both nY1
-                    // and nY2 from nudTSpacingY. Only the base view reads its tie counts from the
-                    // band controls.
+                    // Each view reads its band counts from its band controls and its tie counts
+                    // from its spacing controls.
                     if (isBottom)
                     {
                         nB = Convert.ToInt32(nudBBandX.Value);
@@ -194,8 +193,8 @@ namespace RcDesigner
                     }
                     else
                     {
-                        nB = Convert.ToInt32(nudTSpacingX.Value);
-                        nY1 = Convert.ToInt32(nudTSpacingY.Value);
+                        nB = Convert.ToInt32(nudTBandX.Value);
+                        nY1 = Convert.ToInt32(nudTBandY.Value);
                         nX1 = Convert.ToInt32(nudTSpacingX.Value);
                         nY2 = Convert.ToInt32(nudTSpacingY.Value);
                     }
@@ -446,7 +445,7 @@ namespace RcDesigner
                     }
                     else
                     {
-                        nB = Convert.ToInt32(nudTSpacingX.Value);
+                        nB = Convert.ToInt32(nudTBandX.Value);
                         nX1 = Convert.ToInt32(nudTSpacingX.Value);
                         nY1 = Convert.ToInt32(nudTSpacingY.Value);
                     }
@@ -688,11 +687,10 @@ namespace RcDesigner
                         bar.NofMainX2 = (int)nudTMainX2.Value;
                         bar.NofMainY2 = (int)nudTMainY2.Value;
 
-                        // In the top view, the band counts and pitch come from the spacing
-                        // controls, the same as the spacing values below them.
-                        bar.NofBandX = (int)nudTSpacingX.Value;
-                        bar.NofBandY = (int)nudTSpacingY.Value;
-                        bar.BandPitch = Convert.ToSingle(txtTSpacingPitch.Text);
+                        // The top band counts and pitch come from the band tab (nudTBand, textBox3).
+                        bar.NofBandX = (int)nudTBandX.Value;
+                        bar.NofBandY = (int)nudTBandY.Value;
+                        bar.BandPitch = Convert.ToSingle(textBox3.Text);
 
                         bar.NofSpacingX = (int)nudTSpacingX.Value;
                         bar.NofSpacingY = (int)nudTSpacingY.Value;
@@ -702,8 +700,8 @@ namespace RcDesigner
                     {
                         //--変更する
                         bar.NofMain = (int)nudTMainX1.Value;
-                        bar.NofBand = (int)nudTSpacingX.Value;
-                        bar.BandPitch = Convert.ToSingle(txtTSpacingPitch.Text);
+                        bar.NofBand = (int)nudTBandX.Value;
+                        bar.BandPitch = Convert.ToSingle(textBox3.Text);
 
                         bar.NofSpacingX = (int)nudTSpacingX.Value;
                         bar.NofSpacingY = (int)nudTSpacingY.Value;

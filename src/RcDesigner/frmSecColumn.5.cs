@@ -267,7 +267,7 @@ namespace RcDesigner
             }
 
             // 帯筋配筋数のいずれかが2を超える時
-            if (!(nudBBandX.Value <= 2 && nudBBandY.Value <= 2 && nudTSpacingX.Value <= 2 && nudTSpacingY.Value <= 2))
+            if (!(nudBBandX.Value <= 2 && nudBBandY.Value <= 2 && nudTBandX.Value <= 2 && nudTBandY.Value <= 2))
             {
                 // 2分割タイプ(柱中子筋形状)
                 if (cboCoreShape.SelectedIndex == -1)
@@ -451,16 +451,16 @@ namespace RcDesigner
                 if (cboShape.Text == "矩形")
                 {
                     // 帯筋X方向配筋数
-                    if (2 <= nudTSpacingX.Value & nudTSpacingX.Value <= 6)
+                    if (2 <= nudTBandX.Value & nudTBandX.Value <= 6)
                     {
                         // This applies the same rule as the base, using the head counts. The X
                         // count minus 2 may not exceed the head Y main bars minus 2.
                         int z = (int)nudTMainY1.Value;
-                        int xim = (int)nudTSpacingX.Value - 2;
+                        int xim = (int)nudTBandX.Value - 2;
                         if (xim > z - 2)
                         {
                             ret = false;
-                            err.SetError(nudTSpacingX, "Y方向主筋数-2本以下として下さい。");
+                            err.SetError(nudTBandX, "Y方向主筋数-2本以下として下さい。");
                             // Head errors switch tabTop, not tabBase, so the head and base pages
                             // are selected independently.
                             tabTop.SelectedIndex = 1;
@@ -469,58 +469,58 @@ namespace RcDesigner
                     else
                     {
                         ret = false;
-                        err.SetError(nudTSpacingX, "2～6の数値を入力して下さい。");
+                        err.SetError(nudTBandX, "2～6の数値を入力して下さい。");
                         tabTop.SelectedIndex = 1;
                     }
 
                     // 帯筋Y方向配筋数
-                    if (2 <= nudTSpacingY.Value & nudTSpacingY.Value <= 6)
+                    if (2 <= nudTBandY.Value & nudTBandY.Value <= 6)
                     {
                         int z = (int)nudTMainX1.Value;
-                        int yim = (int)nudTSpacingY.Value - 2;
+                        int yim = (int)nudTBandY.Value - 2;
                         if (yim > z - 2)
                         {
                             ret = false;
-                            err.SetError(nudTSpacingY, "X方向主筋数-2本以下として下さい。");
+                            err.SetError(nudTBandY, "X方向主筋数-2本以下として下さい。");
                             tabTop.SelectedIndex = 1;
                         }
                     }
                     else
                     {
                         ret = false;
-                        err.SetError(nudTSpacingY, "2～6の数値を入力して下さい。");
+                        err.SetError(nudTBandY, "2～6の数値を入力して下さい。");
                         tabTop.SelectedIndex = 1;
                     }
                 }
                 else
                 {
                     // 帯筋X方向配筋数
-                    if (2 <= nudTSpacingX.Value & nudTSpacingX.Value <= 4)
+                    if (2 <= nudTBandX.Value & nudTBandX.Value <= 4)
                     {
                     }
                     else
                     {
                         ret = false;
-                        err.SetError(nudTSpacingX, "2～4の数値を入力して下さい。");
+                        err.SetError(nudTBandX, "2～4の数値を入力して下さい。");
                         tabTop.SelectedIndex = 1;
                     }
                 }
 
                 // 柱帯筋ピッチ
-                if (Information.IsNumeric(txtTSpacingPitch.Text))
+                if (Information.IsNumeric(textBox3.Text))
                 {
-                    float z = Convert.ToSingle(txtTSpacingPitch.Text);
+                    float z = Convert.ToSingle(textBox3.Text);
                     if (z <= 0)
                     {
                         ret = false;
-                        err.SetError(txtTSpacingPitch, "0より大きい数値を入力して下さい。");
+                        err.SetError(textBox3, "0より大きい数値を入力して下さい。");
                         tabTop.SelectedIndex = 1;
                     }
                 }
                 else
                 {
                     ret = false;
-                    err.SetError(txtTSpacingPitch, "0より大きい数値を入力して下さい。");
+                    err.SetError(textBox3, "0より大きい数値を入力して下さい。");
                     tabTop.SelectedIndex = 1;
                 }
                 // 柱中子筋ピッチ(柱頭)

@@ -14,11 +14,6 @@ namespace RcDesigner
 		#region windowsフォームデザイナで生成されたコード 
 
 		/// <summary>
-		/// 必要なデザイナ変数です。
-		/// </summary>
-		private System.ComponentModel.Container components;
-
-		/// <summary>
 		/// デザイナ サポートに必要なメソッドです。このメソッドの内容を
 		/// コード エディタで変更しないでください。
 		/// </summary>

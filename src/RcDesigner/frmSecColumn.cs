@@ -4,8 +4,6 @@ using OpenTK.Mathematics;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using static RcDesigner.Constants;
-using static RcDesigner.Constants.PathInfo;
 
 namespace RcDesigner
 {
@@ -560,9 +558,8 @@ namespace RcDesigner
                     nudTMainY2.Value = 0;
                     nudTBandX.Value = 0;
                     nudTBandY.Value = 0;
-                    // The top spacing pitch is written twice here; the second write is the value
-                    // that remains.
-                    txtTSpacingPitch.Text = "0";
+                    // The top band pitch (textBox3) and spacing pitch are both reset.
+                    textBox3.Text = "0";
                     nudTSpacingX.Value = 0;
                     nudTSpacingY.Value = 0;
                     txtTSpacingPitch.Text = "0";
@@ -579,9 +576,8 @@ namespace RcDesigner
                     nudTMainY2.Value = nudBMainY2.Value;
                     nudTBandX.Value = nudBBandX.Value;
                     nudTBandY.Value = nudBBandY.Value;
-                    // The band pitch copied first is overwritten by the bottom spacing pitch on
-                    // the next write to the same box.
-                    txtTSpacingPitch.Text = txtBBandPitch.Text;
+                    // The band pitch and the spacing pitch are copied to their own boxes.
+                    textBox3.Text = txtBBandPitch.Text;
                     nudTSpacingX.Value = nudBSpacingX.Value;
                     nudTSpacingY.Value = nudBSpacingY.Value;
                     txtTSpacingPitch.Text = txtBSpacingPitch.Text;

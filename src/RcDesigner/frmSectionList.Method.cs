@@ -4,8 +4,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Data;
 using SYRALIO;
-using static RcDesigner.Shape;
-using static RcDesigner.SecPath;
 using C1.Win.FlexGrid;
 
 namespace RcDesigner

@@ -285,7 +285,7 @@ namespace RcDesigner
 				// Unlike the main bars, web and stirrup counts change by position whatever the
 				// shape, so rows 3 and 4 are read even for a one-shape beam.
 				if (pos == "中央") NofWeb = System.Convert.ToInt32(fgChild[3, "NofWeb"]);
-				else if (pos == "終端") NofWeb = System.Convert.ToInt32(fgChild[4, "NofWeb"]);
+				else if (pos == "終端") NofWeb = System.Convert.ToInt32(fgChild[fgChild.Rows.Count - 1, "NofWeb"]);
 
 				string Web = fg[i, "WebBar"].ToString();
 				float DiameterWeb = Rcd.GetBarDiameter(Web, true);
@@ -310,7 +310,7 @@ namespace RcDesigner
 				//コア筋
 				int NS = System.Convert.ToInt32(fgChild[2, "NofStirrup"]);
 				if (pos == "中央") NS = System.Convert.ToInt32(fgChild[3, "NofStirrup"]);
-				else if (pos == "終端") NS = System.Convert.ToInt32(fgChild[4, "NofStirrup"]);
+				else if (pos == "終端") NS = System.Convert.ToInt32(fgChild[fgChild.Rows.Count - 1, "NofStirrup"]);
 
 				// The two outer stirrup legs are already drawn as the hoop, so only the remaining
 				// legs are core bars, e.g. NofStirrup 4 gives 2 core bars.

@@ -46,6 +46,9 @@ namespace C1.Win.FlexGrid
 
         /// <summary>"..." のボタンが押された</summary>
         public event RowColEventHandler CellButtonClick;
+
+        /// <summary>現在の行または列が変わった</summary>
+        public event EventHandler RowColChange;
         #endregion
 
         public C1FlexGrid()
@@ -521,6 +524,12 @@ namespace C1.Win.FlexGrid
             {
                 CellButtonClick?.Invoke(this, new RowColEventArgs(e.RowIndex + HeadRows, e.ColumnIndex + 1));
             }
+        }
+
+        protected override void OnCurrentCellChanged(EventArgs e)
+        {
+            base.OnCurrentCellChanged(e);
+            RowColChange?.Invoke(this, e);
         }
 
         protected override void OnDataError(bool displayErrorDialogIfNoHandler, DataGridViewDataErrorEventArgs e)
