@@ -1050,12 +1050,9 @@ namespace RcDesigner
         /// <param name="ctl">コントロール</param>
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
-            // The recursion clears the nested children but not ctl itself.
-            foreach (Control item in ctl.Controls)
-            {
-                err.SetError(item, "");
-                ClearErrIcon(err, item);
-            }
+            // Mono's ErrorProvider adds each icon to the control's parent, so setting the error of
+            // every child while walking the children adds icons without end; Clear resets them all.
+            err.Clear();
         }
 
         /// <summary>グリッドに表示されているエラーを解除する</summary>
