@@ -1,7 +1,6 @@
 using SYRALIO;
 using System;
 using System.Data;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace RcDesigner
@@ -105,7 +104,7 @@ namespace RcDesigner
 		{
 			try
 			{
-				CreateTable(tcbPart.Text);
+				CreateTable(tcbPart.SelectedIndex);
 				// 明細を先に連結する(一覧の連結で行が変わり、明細を絞り込むため)
 				ShowChild(tcbPart.Text);
 				if (tcbPart.Text == "柱") ShowColumn();

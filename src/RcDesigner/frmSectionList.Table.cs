@@ -12,44 +12,40 @@ namespace RcDesigner
 	{
 		#region テーブル
 		/// <summary>
-		/// 部位の一覧と明細のテーブルを作り、配筋データの断面を入れる
-		/// (列の並びは断面編集画面の UpdateSectionList と一覧の見出しに合わせる)
+		/// 部位(柱、梁、壁、スラブ、基礎の順)ごとの一覧の列。並びは断面編集画面の UpdateSectionList と一覧の見出しに合わせる
 		/// </summary>
-		/// <param name="part">部位(柱、梁、壁、スラブ、基礎)</param>
-		private void CreateTable(string part)
+		private static readonly string[] m_TableColumns = {
+			"Id:i,Floor,Name,Kind,Shape,Size,Fc,IsSameBarArrangement:b,IsSpiral:b,Kn:f,Ks:f,Kw:f,Ke:f,MainBar,MainStrength,KindCorner,Interval:f,BandBar,BandStrength,BandShape,CoreShape,SpacingBar,SpacingStrength,SpacingShape,Order",
+			"Id:i,Floor,Name,Kind,Section,IsFoundation:b,IsCanti:b,Fc,Kt:f,Kb:f,Kl:f,Kr:f,MainBar,MainStrength,Interval:f,StirrupBar,StirrupStrength,StirrupShape,CoreShape,WebBar,WebStrength,SpacingBar,SpacingStrength,SpacingShape,Order",
+			"Id:i,Name,T:f,BarForm,BarType,BarLayout,Fc,Strength,Ko:f,Ki:f,Order",
+			"Id:i,Name,T:f,BarForm,BarType,Fc,Strength,Ku:f,Kl:f,Order",
+			"Id:i,Name,Shape,Dx:f,Dy:f,Dbase:f,Depth:f,H1:f,H2:f,Tx:f,Ty:f,C:f,Cx1:f,Cy1:f,Cx2:f,Cy2:f,Cx3:f,Cy3:f,Cx4:f,Cy4:f,Fc,Kt:f,Kb:f,Ks:f,Order" };
+
+		/// <summary>
+		/// 部位ごとの明細の列
+		/// </summary>
+		private static readonly string[] m_ChildColumns = {
+			"Id:i,Pos,NofMainX1:i,NofMainY1:i,NofMainX2:i,NofMainY2:i,NofBandX:i,NofBandY:i,BandPitch:f,NofSpacingX:i,NofSpacingY:i,SpacingPitch:f,Order",
+			"Id:i,Pos,Size,Haunch:f,NofMainTop1:i,NofMainTop2:i,NofMainTop3:i,NofMainBottom1:i,NofMainBottom2:i,NofMainBottom3:i,NofStirrup:i,StirrupPitch:f,NofWeb:i,NofSpacing:i,SpacingPitch:f,Order",
+			"Id:i,Direction,Side,Bar1,Pitch1,Bar2,Pitch2,Order",
+			"Id:i,Direction,Side,Bar1,Pitch1,Bar2,Pitch2,Bar3,Pitch3,Order",
+			"Id:i,Pos,BarShape,Bar,Strength,N,Height,HookLength,Pitch,Order" };
+
+		/// <summary>
+		/// 部位の一覧と明細のテーブルを作り、配筋データの断面を入れる
+		/// </summary>
+		/// <param name="part">部位の番号(柱、梁、壁、スラブ、基礎の順)</param>
+		private void CreateTable(int part)
 		{
 			try
 			{
-				if (part == "柱")
-				{
-					m_Table = NewTable("Id:i,Floor,Name,Kind,Shape,Size,Fc,IsSameBarArrangement:b,IsSpiral:b,Kn:f,Ks:f,Kw:f,Ke:f,MainBar,MainStrength,KindCorner,Interval:f,BandBar,BandStrength,BandShape,CoreShape,SpacingBar,SpacingStrength,SpacingShape,Order");
-					m_ChildTable = NewTable("Id:i,Pos,NofMainX1:i,NofMainY1:i,NofMainX2:i,NofMainY2:i,NofBandX:i,NofBandY:i,BandPitch:f,NofSpacingX:i,NofSpacingY:i,SpacingPitch:f,Order");
-					foreach (SecColumn c in m_Rcd.SecColumns) AddColumn(c);
-				}
-				else if (part == "梁")
-				{
-					m_Table = NewTable("Id:i,Floor,Name,Kind,Section,IsFoundation:b,IsCanti:b,Fc,Kt:f,Kb:f,Kl:f,Kr:f,MainBar,MainStrength,Interval:f,StirrupBar,StirrupStrength,StirrupShape,CoreShape,WebBar,WebStrength,SpacingBar,SpacingStrength,SpacingShape,Order");
-					m_ChildTable = NewTable("Id:i,Pos,Size,Haunch:f,NofMainTop1:i,NofMainTop2:i,NofMainTop3:i,NofMainBottom1:i,NofMainBottom2:i,NofMainBottom3:i,NofStirrup:i,StirrupPitch:f,NofWeb:i,NofSpacing:i,SpacingPitch:f,Order");
-					foreach (SecBeam b in m_Rcd.SecBeams) AddBeam(b);
-				}
-				else if (part == "壁")
-				{
-					m_Table = NewTable("Id:i,Name,T:f,BarForm,BarType,BarLayout,Fc,Strength,Ko:f,Ki:f,Order");
-					m_ChildTable = NewTable("Id:i,Direction,Side,Bar1,Pitch1,Bar2,Pitch2,Order");
-					foreach (SecWall w in m_Rcd.SecWalls) AddWall(w);
-				}
-				else if (part == "スラブ")
-				{
-					m_Table = NewTable("Id:i,Name,T:f,BarForm,BarType,Fc,Strength,Ku:f,Kl:f,Order");
-					m_ChildTable = NewTable("Id:i,Direction,Side,Bar1,Pitch1,Bar2,Pitch2,Bar3,Pitch3,Order");
-					foreach (SecSlab s in m_Rcd.SecSlabs) AddSlab(s);
-				}
-				else
-				{
-					m_Table = NewTable("Id:i,Name,Shape,Dx:f,Dy:f,Dbase:f,Depth:f,H1:f,H2:f,Tx:f,Ty:f,C:f,Cx1:f,Cy1:f,Cx2:f,Cy2:f,Cx3:f,Cy3:f,Cx4:f,Cy4:f,Fc,Kt:f,Kb:f,Ks:f,Order");
-					m_ChildTable = NewTable("Id:i,Pos,BarShape,Bar,Strength,N,Height,HookLength,Pitch,Order");
-					foreach (SecFooting f in m_Rcd.SecFootings) AddFooting(f);
-				}
+				m_Table = NewTable(m_TableColumns[part]);
+				m_ChildTable = NewTable(m_ChildColumns[part]);
+				if (part == 0) m_Rcd.SecColumns.ForEach(AddColumn);
+				else if (part == 1) m_Rcd.SecBeams.ForEach(AddBeam);
+				else if (part == 2) m_Rcd.SecWalls.ForEach(AddWall);
+				else if (part == 3) m_Rcd.SecSlabs.ForEach(AddSlab);
+				else m_Rcd.SecFootings.ForEach(AddFooting);
 			}
 			catch (Exception ex)
 			{

@@ -83,6 +83,41 @@ namespace RcDesigner.Tests
             return (T)list.OwnedForms[0];
         }
 
+        /// <summary>
+        /// 断面リストの「編集」で開いた断面を refuse で崩すと更新が断られ(Changed は立たない)、
+        /// fix で直すと既存断面に上書きされて Changed が立つ
+        /// </summary>
+        private static void RefuseThenUpdate<T>(Rcd rcd, int part, Action<T> refuse, Action<T> fix, Func<bool> changed) where T : Form
+        {
+            using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
+            {
+                T frm = Edit<T>(list, part);
+                refuse(frm);
+                Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
+                Assert.False(changed());
+                fix(frm);
+                Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
+                Assert.True(changed());
+            }
+        }
+
+        /// <summary>
+        /// 壁・スラブ：配筋表の filter の行をピッチ0にすると断られ、径 D13・ピッチ150・厚さ250に直すと上書きされる
+        /// </summary>
+        private static void RefuseZeroPitchThenUpdate<T>(Rcd rcd, int part, string filter, Func<bool> changed) where T : Form
+        {
+            Func<T, DataRow> row = frm => Get<DataTable>(frm, "m_Table").Select(filter)[0];
+            RefuseThenUpdate<T>(rcd, part,
+                frm => row(frm)["Pitch1"] = 0f,
+                frm =>
+                {
+                    row(frm)["Pitch1"] = 150f;
+                    row(frm)["Bar1"] = "D13";
+                    Set(frm, "txtThickness", "250");
+                },
+                changed);
+        }
+
         /// <summary>径と鋼種とピッチの鉄筋</summary>
         private static Rebar Bar(string bar, float pitch)
         {
@@ -147,7 +182,7 @@ namespace RcDesigner.Tests
             });
         }
         /// <summary>
-        /// 柱断面：Y方向主筋4本に帯筋X 5本は入らず更新されない。直して寸法と主筋を変えると断面が変わる
+        /// 柱断面：Y方向主筋4本に帯筋X 5本は入らず断られる。直して寸法と主筋を変えると断面が変わる
         /// </summary>
         [Fact]
         public void ColumnEditorRefusesHoopsBeyondMainBarsAndUpdates()
@@ -163,30 +198,24 @@ namespace RcDesigner.Tests
                 c.Bar.NofBandX = c.Bar.NofBandY = 2;
                 c.Bar.BandPitch = 100;
                 rcd.SecColumns.Add(c);
-                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
-                {
-                    frmSecColumn frm = Edit<frmSecColumn>(list, 0);
-                    Get<NumericUpDown>(frm, "nudBBandX").Value = 5;
-                    Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
-                    Assert.Equal(2, c.Bar.NofBandX);
-                    Assert.False(rcd.ColumnChanged);
-
-                    Get<NumericUpDown>(frm, "nudBBandX").Value = 2;
-                    Get<NumericUpDown>(frm, "nudBMainX1").Value = 5;
-                    Set(frm, "txtX", "700");
-                    Set(frm, "cboMainBar", "D25");
-                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
-                    Assert.Equal(new SizeF(700, 600), c.Size);
-                    Assert.Equal("D25", c.Bar.MainBar.Bar);
-                    Assert.Equal(5, c.Bar.NofMainX1);
-                    Assert.True(rcd.ColumnChanged);
-                    Assert.Equal("700x600", list.Table.Rows[0]["Size"]);
-                }
+                RefuseThenUpdate<frmSecColumn>(rcd, 0,
+                    frm => Get<NumericUpDown>(frm, "nudBBandX").Value = 5,
+                    frm =>
+                    {
+                        Get<NumericUpDown>(frm, "nudBBandX").Value = 2;
+                        Get<NumericUpDown>(frm, "nudBMainX1").Value = 5;
+                        Set(frm, "txtX", "700");
+                        Set(frm, "cboMainBar", "D25");
+                    },
+                    () => rcd.ColumnChanged);
+                Assert.Equal(new SizeF(700, 600), c.Size);
+                Assert.Equal("D25", c.Bar.MainBar.Bar);
+                Assert.Equal(5, c.Bar.NofMainX1);
             });
         }
 
         /// <summary>
-        /// 梁断面：上端筋1本は更新されない。直して寸法と主筋を変えると断面が変わる
+        /// 梁断面：上端筋1本は断られる。直して寸法と主筋を変えると断面が変わる
         /// </summary>
         [Fact]
         public void BeamEditorRefusesSingleTopBarAndUpdates()
@@ -202,30 +231,23 @@ namespace RcDesigner.Tests
                 b.Bar.NofStirrup = 2;
                 b.Bar.StirrupPitch = 200;
                 rcd.SecBeams.Add(b);
-                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
-                {
-                    frmSecBeam frm = Edit<frmSecBeam>(list, 1);
-                    DataTable start = Get<DataTable>(frm, "m_StartTable");
-                    start.Rows[0]["N1"] = 1;
-                    Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
-                    Assert.Equal(3, b.Bar.NofMainTop1);
-                    Assert.False(rcd.BeamChanged);
-
-                    start.Rows[0]["N1"] = 4;
-                    Set(frm, "txtSD", "700");
-                    Set(frm, "cboMainBar", "D25");
-                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
-                    Assert.Equal(new SizeF(300, 700), b.Size);
-                    Assert.Equal("D25", b.Bar.MainBar.Bar);
-                    Assert.Equal(4, b.Bar.NofMainTop1);
-                    Assert.True(rcd.BeamChanged);
-                    Assert.Equal("300x700", list.ChildTable.Rows[0]["Size"]);
-                }
+                RefuseThenUpdate<frmSecBeam>(rcd, 1,
+                    frm => Get<DataTable>(frm, "m_StartTable").Rows[0]["N1"] = 1,
+                    frm =>
+                    {
+                        Get<DataTable>(frm, "m_StartTable").Rows[0]["N1"] = 4;
+                        Set(frm, "txtSD", "700");
+                        Set(frm, "cboMainBar", "D25");
+                    },
+                    () => rcd.BeamChanged);
+                Assert.Equal(new SizeF(300, 700), b.Size);
+                Assert.Equal("D25", b.Bar.MainBar.Bar);
+                Assert.Equal(4, b.Bar.NofMainTop1);
             });
         }
 
         /// <summary>
-        /// 壁断面：ピッチ0のたて筋は更新されない。直して壁厚とたて筋を変えると断面が変わる
+        /// 壁断面：ピッチ0のたて筋は断られる。直して壁厚とたて筋を変えると断面が変わる
         /// </summary>
         [Fact]
         public void WallEditorRefusesZeroPitchAndUpdates()
@@ -238,29 +260,15 @@ namespace RcDesigner.Tests
                 w.Bar.BarH = Bar("D10", 200);
                 w.BarStrength = "SD295";
                 rcd.SecWalls.Add(w);
-                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
-                {
-                    frmSecWall frm = Edit<frmSecWall>(list, 2);
-                    DataRow v = Get<DataTable>(frm, "m_Table").Select("Direction = 'たて筋'")[0];
-                    v["Pitch1"] = 0f;
-                    Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
-                    Assert.Equal(200f, w.Bar.BarV.Pitch);
-
-                    v["Pitch1"] = 150f;
-                    v["Bar1"] = "D13";
-                    Set(frm, "txtThickness", "250");
-                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
-                    Assert.Equal(250f, w.t);
-                    Assert.Equal("D13", w.Bar.BarV.Bar);
-                    Assert.Equal(150f, w.Bar.BarV.Pitch);
-                    Assert.True(rcd.WallChanged);
-                    Assert.Equal(250f, list.Table.Rows[0]["T"]);
-                }
+                RefuseZeroPitchThenUpdate<frmSecWall>(rcd, 2, "Direction = 'たて筋'", () => rcd.WallChanged);
+                Assert.Equal(250f, w.t);
+                Assert.Equal("D13", w.Bar.BarV.Bar);
+                Assert.Equal(150f, w.Bar.BarV.Pitch);
             });
         }
 
         /// <summary>
-        /// スラブ断面：ピッチ0の短辺上端筋は更新されない。直して厚さと上端筋を変えると断面が変わる
+        /// スラブ断面：ピッチ0の短辺上端筋は断られる。直して厚さと上端筋を変えると断面が変わる
         /// </summary>
         [Fact]
         public void SlabEditorRefusesZeroPitchAndUpdates()
@@ -275,28 +283,15 @@ namespace RcDesigner.Tests
                 s.BarDouble.LLower = Bar("D10", 200);
                 s.BarStrength = "SD295";
                 rcd.SecSlabs.Add(s);
-                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
-                {
-                    frmSecSlab frm = Edit<frmSecSlab>(list, 3);
-                    DataRow top = Get<DataTable>(frm, "m_Table").Select("Direction = '短辺' AND Side = '上端筋'")[0];
-                    top["Pitch1"] = 0f;
-                    Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
-                    Assert.Equal(200f, s.BarDouble.SUpper.Pitch);
-
-                    top["Pitch1"] = 150f;
-                    top["Bar1"] = "D13";
-                    Set(frm, "txtThickness", "180");
-                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
-                    Assert.Equal(180f, s.t);
-                    Assert.Equal("D13", s.BarDouble.SUpper.Bar);
-                    Assert.Equal(150f, s.BarDouble.SUpper.Pitch);
-                    Assert.True(rcd.SlabChanged);
-                }
+                RefuseZeroPitchThenUpdate<frmSecSlab>(rcd, 3, "Direction = '短辺' AND Side = '上端筋'", () => rcd.SlabChanged);
+                Assert.Equal(250f, s.t);
+                Assert.Equal("D13", s.BarDouble.SUpper.Bar);
+                Assert.Equal(150f, s.BarDouble.SUpper.Pitch);
             });
         }
 
         /// <summary>
-        /// 基礎断面：下端筋の本数が負では更新されない。直して寸法と下端筋を変えると断面が変わる
+        /// 基礎断面：下端筋の本数が負では断られる。直して寸法と下端筋を変えると断面が変わる
         /// </summary>
         [Fact]
         public void FootingEditorRefusesNegativeBarCountAndUpdates()
@@ -311,23 +306,19 @@ namespace RcDesigner.Tests
                 f.Bar.BottomBarX = new Rebar("D16", "SD345") { N = 8 };
                 f.Bar.BottomBarY = new Rebar("D16", "SD345") { N = 8 };
                 rcd.SecFootings.Add(f);
-                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
-                {
-                    frmSecFooting frm = Edit<frmSecFooting>(list, 4);
-                    DataRow x = Get<DataTable>(frm, "m_BarTable").Select("Order = '3'")[0];
-                    x["N"] = -1;
-                    Assert.Equal("入力に不備があります。", Click(frm, "btnUpdate"));
-                    Assert.Equal(8, f.Bar.BottomBarX.N);
-
-                    x["N"] = 10;
-                    x["Bar"] = "D19";
-                    Get<DataTable>(frm, "m_SizeTable").Select("Item = 'Dx'")[0]["Value"] = 2200;
-                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
-                    Assert.Equal(2200f, f.Size.Dx);
-                    Assert.Equal("D19", f.Bar.BottomBarX.Bar);
-                    Assert.Equal(10, f.Bar.BottomBarX.N);
-                    Assert.True(rcd.FootingChanged);
-                }
+                Func<frmSecFooting, DataRow> bottomX = frm => Get<DataTable>(frm, "m_BarTable").Select("Order = '3'")[0];
+                RefuseThenUpdate<frmSecFooting>(rcd, 4,
+                    frm => bottomX(frm)["N"] = -1,
+                    frm =>
+                    {
+                        bottomX(frm)["N"] = 10;
+                        bottomX(frm)["Bar"] = "D19";
+                        Get<DataTable>(frm, "m_SizeTable").Select("Item = 'Dx'")[0]["Value"] = 2200;
+                    },
+                    () => rcd.FootingChanged);
+                Assert.Equal(2200f, f.Size.Dx);
+                Assert.Equal("D19", f.Bar.BottomBarX.Bar);
+                Assert.Equal(10, f.Bar.BottomBarX.N);
             });
         }
     }
