@@ -76,9 +76,9 @@ namespace RcDesigner.Tests
         {
             list.Show();
             Get<ToolStripComboBox>(list, "tcbPart").SelectedIndex = part;
-            Assert.Null(s_Messages);
             DataGridView fg = Get<FlexGridEx>(list, "fg");
             fg.CurrentCell = fg.Rows[0].Cells[2];
+            Assert.Null(s_Messages);
             Assert.Null(Click(list, "btnEdit"));
             return (T)list.OwnedForms[0];
         }
