@@ -139,8 +139,6 @@ namespace RcDesigner
         /// </summary>
         private void btnJobFolder_Click(object sender, EventArgs e)
         {
-            //ﾌｫﾙﾀﾞの自動ｱｯﾌﾟｸﾞﾚｰﾄﾞを使用しない
-            fbd.AutoUpgradeEnabled = false;
             //ﾌｫﾙﾀﾞ選択時のﾒｯｾｰｼﾞ
             fbd.Description = "物件ﾃﾞｰﾀの保存先ﾌｫﾙﾀﾞを指定して下さい。";
             //新規作成ﾎﾞﾀﾝを表示
@@ -610,7 +608,6 @@ namespace RcDesigner
             // 
             // fbd
             // 
-            fbd.AutoUpgradeEnabled = false;
             // 
             // err
             // 
