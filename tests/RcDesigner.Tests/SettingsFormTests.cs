@@ -1,0 +1,339 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SYRALIO;
+using Xunit;
+
+namespace RcDesigner.Tests
+{
+    /// <summary>画面を表示するテストと AppData\Rcd のファイルを書き換えるテストは他のテストと並行させない</summary>
+    [CollectionDefinition("Forms", DisableParallelization = true)]
+    public class FormsCollection { }
+
+    /// <summary>
+    /// 設定・一括設定・定着・集計の画面を、メインメニューと同じ手順(画面を開く→入力→OK→Rcdへ反映)で動かす
+    /// </summary>
+    [Collection("Forms")]
+    public class SettingsFormTests
+    {
+        private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
+
+        /// <summary>STAスレッドで test を実行する</summary>
+        private static void RunSta(Action test)
+        {
+            Exception error = null;
+            Thread thread = new Thread(() =>
+            {
+                try { test(); }
+                catch (Exception e) { error = e; }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(60000));
+            if (error != null) throw new Exception(error.ToString());
+        }
+
+        /// <summary>メニューと同じく ShowDialog で開き、表示されたら input を実行する(開いたままなら閉じる)</summary>
+        private static void ShowDialog(Form frm, Action input)
+        {
+            Exception error = null;
+            frm.Shown += (s, e) =>
+            {
+                try { input(); }
+                catch (Exception ex) { error = ex; }
+                if (frm.Visible) frm.Close();
+            };
+            frm.ShowDialog();
+            if (error != null) throw new Exception(error.ToString());
+        }
+
+        /// <summary>画面のprivateフィールド(コントロール、表)</summary>
+        private static T Field<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>画面のprivateメソッド</summary>
+        private static object Call(object form, string name, params object[] args)
+        {
+            return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+        }
+
+        private static void Click(Form form, string button)
+        {
+            Field<Button>(form, button).PerformClick();
+        }
+
+        /// <summary>コントロールに入力する(名前と値の組。NumericUpDownはValue、CheckBoxはChecked、他はText)</summary>
+        private static void Input(Form form, params string[] nameValue)
+        {
+            for (int i = 0; i < nameValue.Length; i += 2)
+            {
+                object c = form.GetType().GetField(nameValue[i], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                if (c is NumericUpDown nud) nud.Value = Convert.ToDecimal(nameValue[i + 1]);
+                else if (c is CheckBox chk) chk.Checked = Convert.ToBoolean(nameValue[i + 1]);
+                else ((Control)c).Text = nameValue[i + 1];
+            }
+        }
+
+        /// <summary>
+        /// 階1(0)、2(3500)。各階に柱C1(600角、Fc24、かぶり40)の断面と(0,0)の柱を置いた図面
+        /// </summary>
+        private static DrawingPanel TwoFloorColumns(Rcd rcd)
+        {
+            rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+            DrawingPanel dp = new DrawingPanel();
+            foreach (string floor in new[] { "1", "2" })
+            {
+                rcd.SecColumns.Add(new SecColumn { Id = rcd.SecColumns.Count + 1, Name = "C1", Floor = floor, Fc = "FC24", Size = new SizeF(600, 600), Kn = 40, Ke = 40, Ks = 40, Kw = 40 });
+                PointObject column = new PointObject(new PointF(0, 0), "", PointShapeEnum.Rectangle, new SizeF(600, 600), Color.Red, 1, DashStyle.Solid, "Column_" + floor);
+                column.Info.Set("Code", "C1");
+                dp.Points.Add(column);
+            }
+            return dp;
+        }
+
+        /// <summary>
+        /// AppData\Rcd のファイルを退避して test を実行し、元に戻す。
+        /// 無いファイルは初回起動と同じく同梱のファイル(テストの出力先にある)をコピーしておく
+        /// </summary>
+        private static void KeepUserFiles(Action test)
+        {
+            string[] names = { "Config.xml", "Parameter.xml" };
+            Dictionary<string, byte[]> saved = names.ToDictionary(n => n, n => File.Exists(Path.Combine(AppData, n)) ? File.ReadAllBytes(Path.Combine(AppData, n)) : null);
+            Directory.CreateDirectory(AppData);
+            foreach (var s in saved.Where(s => s.Value == null))
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, s.Key), Path.Combine(AppData, s.Key));
+            try { test(); }
+            finally
+            {
+                foreach (var s in saved)
+                {
+                    string file = Path.Combine(AppData, s.Key);
+                    if (s.Value != null) File.WriteAllBytes(file, s.Value);
+                    else if (File.Exists(file)) File.Delete(file);
+                }
+            }
+        }
+
+        [Fact]
+        public void Info_OkGivesRcdAndJobInfoTheJobFieldsAndFloorList()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = new DrawingPanel())
+                using (frmInfo frm = new frmInfo(rcd))
+                {
+                    dp.JobInfo.Set("FloorList", "2,3500,一般階|1,0,一般階");
+                    frm.FloorListString = dp.JobInfo["FloorList"].ToString();
+                    ShowDialog(frm, () =>
+                    {
+                        Field<TextBox>(frm, "txtStaff").Text = "担当";
+                        Field<TextBox>(frm, "txtJobTitle").Text = "事務所棟";
+                        Field<TextBox>(frm, "txtX").Text = "20000";
+                        Field<TextBox>(frm, "txtY").Text = "15000";
+                        DataTable table = Field<DataTable>(frm, "m_Table");
+                        DataRow blank = table.Select("Name = ''")[0];
+                        blank["Name"] = "R";
+                        // 名称だけでレベルの無い階は画面のチェックで止まる
+                        Assert.False((bool)Call(frm, "Check"));
+                        Assert.NotEqual(string.Empty, blank.GetColumnError("Height"));
+                        blank["Height"] = 7000;
+                        // レベルだけで名称の無い行は階にならない
+                        table.Select("Name = ''")[0]["Height"] = 9000;
+                        Click(frm, "btnOk");
+                    });
+
+                    // mnuInfo_Click
+                    Assert.False(frm.Cancel);
+                    dp.JobInfo.Set("JobTitle", frm.JobTitle);
+                    dp.JobInfo.Set("DrawingAreaX", frm.DrawingArea.Width.ToString());
+                    dp.JobInfo.Set("FloorList", frm.FloorListString);
+                    rcd.Staff = frm.Staff;
+                    rcd.JobTitle = frm.JobTitle;
+                    rcd.DrawingArea = frm.DrawingArea;
+                    rcd.FloorList = frm.FloorList;
+
+                    Assert.Equal(("事務所棟", "20000", "R,7000,|2,3500,一般階|1,0,一般階"), (dp.JobInfo["JobTitle"], dp.JobInfo["DrawingAreaX"], dp.JobInfo["FloorList"]));
+                    Assert.Equal(("担当", "事務所棟", new SizeF(20000, 15000)), (rcd.Staff, rcd.JobTitle, rcd.DrawingArea));
+                    Assert.Equal(new[] { "R", "2", "1" }, rcd.GetFloorList(SortOrder.Descending));
+                }
+            });
+        }
+
+        [Fact]
+        public void Config_OkWritesConfigFileReadBackByANewRcd()
+        {
+            KeepUserFiles(() => RunSta(() =>
+            {
+                string folder = Path.GetTempPath().TrimEnd(Path.DirectorySeparatorChar);
+                using (Rcd rcd = new Rcd())
+                using (frmConfig frm = new frmConfig(rcd))
+                {
+                    ShowDialog(frm, () =>
+                    {
+                        Field<TextBox>(frm, "txtCompanyName").Text = "構造設計室";
+                        Field<TextBox>(frm, "txtUserName").Text = "担当";
+                        Field<TextBox>(frm, "txtJobFolder").Text = folder;
+                        Field<ComboBox>(frm, "cboCad").Text = "AutoCad";
+                        Click(frm, "btnOk");
+                        Assert.False(frm.Visible);
+                    });
+                }
+                using (Rcd rcd = new Rcd())
+                {
+                    Assert.Equal(("構造設計室", "担当", folder, CadEnum.AutoCad), (rcd.CompanyName, rcd.UserName, rcd.JobFolder, rcd.Cad));
+                }
+            }));
+        }
+
+        [Fact]
+        public void Parameter_OkWritesParameterFileReadBackByANewRcd()
+        {
+            float[] cover = Rcd.CoverDefaultBeam;
+            float minLength = Rcd.MinLengthBar;
+            KeepUserFiles(() => RunSta(() =>
+            {
+                try
+                {
+                    using (Rcd rcd = new Rcd())
+                    using (frmParameter frm = new frmParameter(rcd))
+                    {
+                        ShowDialog(frm, () =>
+                        {
+                            rcd.ParameterTable.Select("Item = 'CoverDefaultBeam'")[0]["Value"] = "50,45,40,35";
+                            rcd.ParameterTable.Select("Item = 'MinLengthBar'")[0]["Value"] = "350";
+                            Click(frm, "btnOk");
+                        });
+                        // mnuParameter_Click
+                        Assert.False(frm.Cancel);
+                        rcd.WriteParameter();
+                    }
+                    Rcd.CoverDefaultBeam = cover;
+                    Rcd.MinLengthBar = minLength;
+                    using (Rcd rcd = new Rcd())
+                    {
+                        Assert.Equal(new float[] { 50, 45, 40, 35 }, Rcd.CoverDefaultBeam);
+                        Assert.Equal(350f, Rcd.MinLengthBar);
+                    }
+                }
+                finally
+                {
+                    Rcd.CoverDefaultBeam = cover;
+                    Rcd.MinLengthBar = minLength;
+                }
+            }));
+        }
+
+        [Fact]
+        public void AddStructuralBar_OkFillsBarsOfColumnAndBeamSectionsThatHadNone()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (frmAddStructuralBar frm = new frmAddStructuralBar())
+                {
+                    SecColumn column = new SecColumn();
+                    column.Bar.MainBar = new Rebar("D22", "SD345");
+                    column.Bar.NofMainX1 = 3; column.Bar.NofMainY1 = 3;
+                    column.Bar.BandBar = new Rebar("D10", "SD295");
+                    column.Bar.NofBandX = 2; column.Bar.NofBandY = 2;
+                    rcd.SecColumns.AddRange(new[] { column, new SecColumn() });
+                    SecBeam beam = new SecBeam();
+                    beam.Bar.MainBar = new Rebar("D22", "SD345");
+                    beam.Bar.NofMainTop1 = 3; beam.Bar.NofMainBottom1 = 3;
+                    beam.Bar.StirrupBar = new Rebar("D10", "SD295");
+                    beam.Bar.NofStirrup = 2; beam.Bar.StirrupPitch = 200;
+                    rcd.SecBeams.AddRange(new[] { beam, new SecBeam() });
+
+                    ShowDialog(frm, () =>
+                    {
+                        Input(frm, "chkColumn", "true", "cboColumnMainBar", "D25", "cboColumnMainStrength", "SD345", "nudColumnMainNx", "4", "nudColumnMainNy", "5",
+                            "cboColumnBandBar", "D13", "cboColumnBandStrength", "SD295", "cboColumnBandShape", "O型", "cboColumnCoreShape", "135,135", "txtColumnBandPitch", "100");
+                        Input(frm, "chkBeam", "true", "cboBeamMainBar", "D25", "cboBeamMainStrength", "SD390", "nudBeamMainTop", "4", "nudBeamMainBottom", "3",
+                            "cboBeamStirrupBar", "D13", "cboBeamStirrupStrength", "SD295", "cboBeamStirrupShape", "O型", "cboBeamCoreShape", "135,135", "nudBeamStirrupN", "2", "txtBeamStirrupPitch", "150");
+                        Click(frm, "btnOk");
+                    });
+
+                    // mnuAddStructuralBar_Click
+                    Assert.Equal((false, 2, true, true), (frm.Cancel, frm.NofSelected, frm.SetColumn, frm.SetBeam));
+                    int nofColumn = rcd.SetColumnBar(new Rebar(frm.ColumnMainBar, frm.ColumnMainStrength), frm.ColumnMainNx, frm.ColumnMainNy,
+                        new Rebar(frm.ColumnBandBar, frm.ColumnBandStrength), frm.ColumnBandShape, frm.ColumnCoreShape, frm.ColumnBandNx, frm.ColumnBandNy, frm.ColumnBandPitch);
+                    int nofBeam = rcd.SetBeamBar(new Rebar(frm.BeamMainBar, frm.BeamMainStrength), frm.BeamMainTop, frm.BeamMainBottom,
+                        new Rebar(frm.BeamStirrupBar, frm.BeamStirrupStrength), frm.BeamStirrupShape, frm.BeamCoreShape, frm.BeamStirrupN, frm.BeamStirrupPitch);
+
+                    Assert.Equal((1, 1), (nofColumn, nofBeam));
+                    BarColumn filled = rcd.SecColumns[1].Bar;
+                    Assert.Equal(("D22", "D25", "SD345", 4, 5, "D13", "O型"), (column.Bar.MainBar.Bar, filled.MainBar.Bar, filled.MainBar.Strength, filled.NofMainX1, filled.NofMainY1, filled.BandBar.Bar, filled.BandShape));
+                    BarBeam filledBeam = rcd.SecBeams[1].Bar;
+                    Assert.Equal(("D22", "D25", "SD390", 4, 3, "D13", 150f), (beam.Bar.MainBar.Bar, filledBeam.MainBar.Bar, filledBeam.MainBar.Strength, filledBeam.NofMainTop1, filledBeam.NofMainBottom1, filledBeam.StirrupBar.Bar, filledBeam.StirrupPitch));
+                }
+            });
+        }
+
+        [Fact]
+        public void SetFc_FcSetForOneFloorReachesOnlyTheSectionsOfThatFloor()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = TwoFloorColumns(rcd))
+                using (frmSetFcStrength frm = new frmSetFcStrength(rcd, "FC"))
+                {
+                    ShowDialog(frm, () =>
+                    {
+                        // 柱の階ごとの行: 一括でFC30にして1階の適用を外す
+                        Input(frm, "cboBulk", "FC30");
+                        Click(frm, "btnBulk");
+                        Field<DataTable>(frm, "m_Table").Select("Floor = '1'")[0]["Select"] = false;
+                        Click(frm, "btnOk");
+                    });
+
+                    // mnuSetFc_Click
+                    Assert.False(frm.Cancel);
+                    Assert.Equal(1, rcd.SetFc(frm.Part, frm.GetFc()));
+                    Assert.Equal(("FC24", "FC30"), (rcd.SecColumns[0].Fc, rcd.SecColumns[1].Fc));
+                }
+            });
+        }
+
+        [Fact]
+        public void SetDepthCover_CoverSetForOneFloorReachesOnlyTheMembersOfThatFloor()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = TwoFloorColumns(rcd))
+                using (frmSetDepthCover frm = new frmSetDepthCover(rcd, "かぶり"))
+                {
+                    ShowDialog(frm, () =>
+                    {
+                        Field<DataTable>(frm, "m_Table").Select("Floor = '1'")[0]["Select"] = false;
+                        Input(frm, "txtBulk", "50");
+                        Click(frm, "btnBulk");
+                        Click(frm, "btnOk");
+                    });
+
+                    // mnuSetDepthCover_Click
+                    Assert.Equal((false, "柱"), (frm.Cancel, frm.Part));
+                    foreach (string floor in rcd.GetFloorList(SortOrder.Descending))
+                    {
+                        float[] depth = frm.GetDepth(floor);
+                        if (depth != null) rcd.SetDepthCover(dp, frm.Part, floor, depth);
+                    }
+                    SecColumn first = rcd.SecColumns[0], second = rcd.SecColumns[1];
+                    Assert.Equal((40f, 40f, 40f, 40f), (first.Kn, first.Ke, first.Ks, first.Kw));
+                    Assert.Equal((50f, 50f, 50f, 50f), (second.Kn, second.Ke, second.Ks, second.Kw));
+                }
+            });
+        }
+    }
+}
