@@ -1050,7 +1050,7 @@ namespace RcDesigner
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
             // The recursion clears the nested children but not ctl itself.
-            foreach (Control item in ctl.Controls)
+            foreach (Control item in new System.Collections.ArrayList(ctl.Controls))
             {
                 err.SetError(item, "");
                 ClearErrIcon(err, item);
