@@ -335,5 +335,60 @@ namespace RcDesigner.Tests
                 }
             });
         }
+
+        [Fact]
+        public void Summary_ConcreteVolumeAndRebarWeightPerDiameterOfASmallModel()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = new DrawingPanel())
+                {
+                    // 柱600角・高さ3500・主筋4-D25、梁300x700・長さ6000・主筋上下3-D22、スラブ6000x5000・t150・D13@200上下2方向。帯筋・あばら筋はピッチ0(本数0)
+                    rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+                    rcd.SecColumns.Add(new SecColumn { Id = 1, Name = "C1", Floor = "1", Fc = "FC24", Size = new SizeF(600, 600), Kn = 40, Ke = 40, Ks = 40, Kw = 40 });
+                    rcd.SecColumns[0].Bar = new BarColumn { MainBar = new Rebar("D25", "SD345"), NofMainX1 = 2, NofMainY1 = 2, BandBar = new Rebar("D10", "SD295") };
+                    rcd.SecBeams.Add(new SecBeam { Id = 2, Name = "G1", Floor = "2", Fc = "FC24", Size = new SizeF(300, 700), Kt = 40, Kb = 40, Kl = 40, Kr = 40 });
+                    rcd.SecBeams[0].Bar = new BarBeam { MainBar = new Rebar("D22", "SD345"), NofMainTop1 = 3, NofMainBottom1 = 3, StirrupBar = new Rebar("D10", "SD295") };
+                    SecSlab slab = new SecSlab { Id = 3, Name = "S1", Fc = "FC24", t = 150, Ku = 30, Kl = 30 };
+                    slab.BarDouble.SUpper = slab.BarDouble.SLower = slab.BarDouble.LUpper = slab.BarDouble.LLower = new Rebar("D13", "SD295") { Pitch = 200 };
+                    rcd.SecSlabs.Add(slab);
+
+                    PointObject column = new PointObject(new PointF(0, 0), "", PointShapeEnum.Rectangle, new SizeF(600, 600), Color.Red, 1, DashStyle.Solid, "Column_1");
+                    LineObject beam = new LineObject(new PointF(0, 0), new PointF(6000, 0), "", Color.Blue, 1, DashStyle.Solid, "Beam_2");
+                    PolygonObject floor = new PolygonObject(new[] { new PointF(0, 0), new PointF(6000, 0), new PointF(6000, 5000), new PointF(0, 5000) }, "", Color.Purple, 1, DashStyle.Solid, "Slab_2");
+                    object[][] info =
+                    {
+                        new object[] { "Code", "C1", "SX", 0, "SY", 0, "SZ", 0, "EX", 0, "EY", 0, "EZ", 3500 },
+                        new object[] { "Code", "G1", "SX", 0, "SY", 0, "SZ", 3500, "EX", 6000, "EY", 0, "EZ", 3500 },
+                        new object[] { "Code", "S1", "Floor", "2", "Level", 3500 },
+                    };
+                    DrawingObject[] members = { column, beam, floor };
+                    for (int i = 0; i < members.Length; i++)
+                        for (int j = 0; j < info[i].Length; j += 2) members[i].Info.Set(info[i][j].ToString(), info[i][j + 1]);
+                    dp.Points.Add(column);
+                    dp.Lines.Add(beam);
+                    dp.Polygons.Add(floor);
+
+                    // mnuSummary_Click
+                    using (frmSummary frm = new frmSummary(rcd, dp))
+                    {
+                        frm.Show();
+                        DataTable table = Field<DataTable>(frm, "m_Table");
+                        Func<string, string, double> sum = (col, filter) => Math.Round(Convert.ToDouble(table.Compute("Sum(" + col + ")", filter)), 3);
+
+                        // 0.6x0.6x3.5 + 0.3x0.7x6.0 + 6.0x5.0x0.15 (m3)、2300kg/m3
+                        Assert.Equal(1.26 + 1.26 + 4.5, sum("SumVolume", "Type = 'ｺﾝｸﾘｰﾄ'"));
+                        Assert.Equal(Math.Round(2300 * 7.02, 3), sum("SumWeight", "Type = 'ｺﾝｸﾘｰﾄ'"), 1);
+                        // D25: 4本x3.5m x3.98kg/m、D22: 6本x6.0m x3.04kg/m、D13: (X方向25本x6.0m + Y方向30本x5.0m)x上下2 x0.995kg/m
+                        Assert.Equal(55.72, sum("SumWeight", "Bar = 'D25'"));
+                        Assert.Equal(109.44, sum("SumWeight", "Bar = 'D22'"));
+                        Assert.Equal(597.0, sum("SumWeight", "Bar = 'D13'"));
+                        Assert.Equal(0.0, sum("SumWeight", "Bar = 'D10'"));
+                        frm.Close();
+                    }
+                }
+            });
+        }
     }
 }
