@@ -14,7 +14,7 @@ namespace RcDesigner.Tests
         private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
 
         /// <summary>AppData\Rcd のファイルを退避して test を実行し、元に戻す</summary>
-        private static void KeepUserFiles(string[] names, Action test)
+        internal static void KeepUserFiles(string[] names, Action test)
         {
             Dictionary<string, byte[]> saved = names.ToDictionary(n => n, n => File.Exists(Path.Combine(AppData, n)) ? File.ReadAllBytes(Path.Combine(AppData, n)) : null);
             try { test(); }

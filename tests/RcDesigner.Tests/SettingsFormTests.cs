@@ -54,6 +54,22 @@ namespace RcDesigner.Tests
             if (error != null) throw new Exception(error.ToString());
         }
 
+        /// <summary>画面が開いているモーダルダイアログ T が表示されたら input を実行する(開いたままなら閉じる)</summary>
+        private static void WhenShown<T>(Action<T> input, List<Exception> errors) where T : Form
+        {
+            EventHandler idle = null;
+            idle = (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                Application.Idle -= idle;
+                try { input(dialog); }
+                catch (Exception ex) { errors.Add(ex); }
+                if (dialog.Visible) dialog.Close();
+            };
+            Application.Idle += idle;
+        }
+
         /// <summary>画面のprivateフィールド(コントロール、表)</summary>
         private static T Field<T>(object form, string name)
         {
@@ -101,26 +117,19 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>
-        /// AppData\Rcd のファイルを退避して test を実行し、元に戻す。
+        /// AppData\Rcd の Config.xml、Parameter.xml を退避して test を実行し、元に戻す。
         /// 無いファイルは初回起動と同じく同梱のファイル(テストの出力先にある)をコピーしておく
         /// </summary>
         private static void KeepUserFiles(Action test)
         {
             string[] names = { "Config.xml", "Parameter.xml" };
-            Dictionary<string, byte[]> saved = names.ToDictionary(n => n, n => File.Exists(Path.Combine(AppData, n)) ? File.ReadAllBytes(Path.Combine(AppData, n)) : null);
-            Directory.CreateDirectory(AppData);
-            foreach (var s in saved.Where(s => s.Value == null))
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, s.Key), Path.Combine(AppData, s.Key));
-            try { test(); }
-            finally
+            RcdTests.KeepUserFiles(names, () =>
             {
-                foreach (var s in saved)
-                {
-                    string file = Path.Combine(AppData, s.Key);
-                    if (s.Value != null) File.WriteAllBytes(file, s.Value);
-                    else if (File.Exists(file)) File.Delete(file);
-                }
-            }
+                Directory.CreateDirectory(AppData);
+                foreach (string name in names.Where(n => !File.Exists(Path.Combine(AppData, n))))
+                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), Path.Combine(AppData, name));
+                test();
+            });
         }
 
         [Fact]
@@ -241,17 +250,10 @@ namespace RcDesigner.Tests
                 using (Rcd rcd = new Rcd())
                 using (frmAddStructuralBar frm = new frmAddStructuralBar())
                 {
-                    SecColumn column = new SecColumn();
-                    column.Bar.MainBar = new Rebar("D22", "SD345");
-                    column.Bar.NofMainX1 = 3; column.Bar.NofMainY1 = 3;
-                    column.Bar.BandBar = new Rebar("D10", "SD295");
-                    column.Bar.NofBandX = 2; column.Bar.NofBandY = 2;
+                    // 配筋済みの柱・梁の断面と、配筋の無い断面
+                    SecColumn column = new SecColumn { Bar = new BarColumn { MainBar = new Rebar("D22", "SD345"), NofMainX1 = 3, NofMainY1 = 3, BandBar = new Rebar("D10", "SD295"), NofBandX = 2, NofBandY = 2 } };
+                    SecBeam beam = new SecBeam { Bar = new BarBeam { MainBar = new Rebar("D22", "SD345"), NofMainTop1 = 3, NofMainBottom1 = 3, StirrupBar = new Rebar("D10", "SD295"), NofStirrup = 2, StirrupPitch = 200 } };
                     rcd.SecColumns.AddRange(new[] { column, new SecColumn() });
-                    SecBeam beam = new SecBeam();
-                    beam.Bar.MainBar = new Rebar("D22", "SD345");
-                    beam.Bar.NofMainTop1 = 3; beam.Bar.NofMainBottom1 = 3;
-                    beam.Bar.StirrupBar = new Rebar("D10", "SD295");
-                    beam.Bar.NofStirrup = 2; beam.Bar.StirrupPitch = 200;
                     rcd.SecBeams.AddRange(new[] { beam, new SecBeam() });
 
                     ShowDialog(frm, () =>
@@ -387,6 +389,89 @@ namespace RcDesigner.Tests
                         Assert.Equal(0.0, sum("SumWeight", "Bar = 'D10'"));
                         frm.Close();
                     }
+                }
+            });
+        }
+
+        [Fact]
+        public void FixAndFixData_RuleEditedAndSavedIsReadBackByGetFixTable()
+        {
+            RunSta(() =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".Fix.xml");
+                try
+                {
+                    using (Rcd rcd = new Rcd())
+                    using (DrawingPanel dp = new DrawingPanel())
+                    using (frmFix frm = new frmFix(rcd, dp))
+                    {
+                        // mnuEditFix_Click (モードレス)
+                        frm.Show();
+                        SYRALIO.FlexGridEx fg = Field<SYRALIO.FlexGridEx>(frm, "fg");
+                        Assert.Equal(("柱", "上端", "柱", "101"), (fg[1, "Member"], fg[1, "Position"], fg[1, "Destination"], fg[1, "Order"]));
+
+                        // 1行目の形式のボタン → frmFixData で外曲げ、b=L2h、c=10、補強筋D13
+                        List<Exception> errors = new List<Exception>();
+                        WhenShown<frmFixData>(d =>
+                        {
+                            Input(d, "cboType", "外曲げ", "cboB", "L2h", "cboC", "10", "cboReinforcedBar", "D13");
+                            Click(d, "btnOk");
+                        }, errors);
+                        Call(frm, "fg_CellButtonClick", fg, new C1.Win.FlexGrid.RowColEventArgs(1, 5));
+                        Assert.Empty(errors);
+                        Assert.Equal(("外曲げ", "0", "L2h", "10", "D13"), (fg[1, "Type"], fg[1, "A"], fg[1, "B"], fg[1, "C"], fg[1, "ReinforcedBar"]));
+
+                        // [名前を付けて保存]のファイル選択の後
+                        Call(frm, "SaveData", file);
+                        frm.Close();
+
+                        DataRow rule = rcd.GetFixTable(file).Select("Order = '101'")[0];
+                        Assert.Equal(("柱", "上端", "柱", "外曲げ", "0", "L2h", "10", "D13"),
+                            (rule["Member"], rule["Position"], rule["Destination"], rule["Type"], rule["A"], rule["B"], rule["C"], rule["ReinforcedBar"]));
+                    }
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+        }
+
+        [Fact]
+        public void SlabOpen_OpeningDrawnAndUpdatedIsAddedToTheMainPanelOnTheSlabOpenLayer()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = new DrawingPanel())
+                using (frmSlabOpen frm = new frmSlabOpen(rcd, dp))
+                {
+                    rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+                    PolygonObject slab = new PolygonObject(new[] { new PointF(1000, 2000), new PointF(7000, 2000), new PointF(7000, 7000), new PointF(1000, 7000) }, "", Color.Purple, 1, DashStyle.Solid, "Slab_2");
+                    dp.Polygons.Add(slab);
+
+                    // frmSlab.ctmOpen_Click
+                    frm.Opens = new List<PolygonObject>();
+                    frm.Object = slab;
+                    frm.Show();
+
+                    // [追加]で開口の矩形をスラブ左下から(1000,1000)～(2000,1800)にドラッグする
+                    Click(frm, "btnAdd");
+                    DrawingPanel plan = Field<DrawingPanel>(frm, "dp");
+                    Point a = plan.ConvertToUcs(new PointF(1000, 1000)), b = plan.ConvertToUcs(new PointF(2000, 1800));
+                    MethodInfo mouse(string name) => typeof(DrawingPanel).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance);
+                    mouse("OnMouseDown").Invoke(plan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, a.X, a.Y, 0) });
+                    mouse("OnMouseMove").Invoke(plan, new object[] { new MouseEventArgs(MouseButtons.Left, 0, b.X, b.Y, 0) });
+                    mouse("OnMouseUp").Invoke(plan, new object[] { new MouseEventArgs(MouseButtons.Left, 1, b.X, b.Y, 0) });
+                    PolygonObject drawn = plan.Polygons.SearchByLayer("Open")[0];
+                    float[] awth = new[] { "A", "W", "T", "H" }.Select(k => Convert.ToSingle(drawn.Info[k])).ToArray();
+                    Assert.Equal(new float[] { 1000, 1000, 1000, 800 }, awth.Select(v => (float)Math.Round(v / 100) * 100));
+
+                    Click(frm, "btnUpdate");
+                    PolygonObject open = Assert.Single(dp.Polygons.SearchByLayer("SlabOpen_2").Cast<PolygonObject>());
+                    Assert.Equal(drawn.Points.Select(p => new PointF(p.X + 1000, p.Y + 2000)), open.Points);
+                    Assert.Equal("矩形,壁始端,壁下端|" + string.Join(",", awth) + ",0|0,,|0,,|0,,", open.Info["Open"]);
+                    frm.Close();
                 }
             });
         }
