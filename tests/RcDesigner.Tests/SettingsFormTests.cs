@@ -82,6 +82,7 @@ namespace RcDesigner.Tests
             return form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
         }
 
+        /// <summary>ボタンを押す</summary>
         private static void Click(Form form, string button)
         {
             Field<Button>(form, button).PerformClick();
@@ -92,7 +93,7 @@ namespace RcDesigner.Tests
         {
             for (int i = 0; i < nameValue.Length; i += 2)
             {
-                object c = form.GetType().GetField(nameValue[i], BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                object c = Field<object>(form, nameValue[i]);
                 if (c is NumericUpDown nud) nud.Value = Convert.ToDecimal(nameValue[i + 1]);
                 else if (c is CheckBox chk) chk.Checked = Convert.ToBoolean(nameValue[i + 1]);
                 else ((Control)c).Text = nameValue[i + 1];
@@ -145,10 +146,7 @@ namespace RcDesigner.Tests
                     frm.FloorListString = dp.JobInfo["FloorList"].ToString();
                     ShowDialog(frm, () =>
                     {
-                        Field<TextBox>(frm, "txtStaff").Text = "担当";
-                        Field<TextBox>(frm, "txtJobTitle").Text = "事務所棟";
-                        Field<TextBox>(frm, "txtX").Text = "20000";
-                        Field<TextBox>(frm, "txtY").Text = "15000";
+                        Input(frm, "txtStaff", "担当", "txtJobTitle", "事務所棟", "txtX", "20000", "txtY", "15000");
                         DataTable table = Field<DataTable>(frm, "m_Table");
                         DataRow blank = table.Select("Name = ''")[0];
                         blank["Name"] = "R";
@@ -189,10 +187,7 @@ namespace RcDesigner.Tests
                 {
                     ShowDialog(frm, () =>
                     {
-                        Field<TextBox>(frm, "txtCompanyName").Text = "構造設計室";
-                        Field<TextBox>(frm, "txtUserName").Text = "担当";
-                        Field<TextBox>(frm, "txtJobFolder").Text = folder;
-                        Field<ComboBox>(frm, "cboCad").Text = "AutoCad";
+                        Input(frm, "txtCompanyName", "構造設計室", "txtUserName", "担当", "txtJobFolder", folder, "cboCad", "AutoCad");
                         Click(frm, "btnOk");
                         Assert.False(frm.Visible);
                     });
@@ -308,32 +303,26 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
-        public void SetDepthCover_CoverSetForOneFloorReachesOnlyTheMembersOfThatFloor()
+        public void SetStrength_GradeSetForOneBarReachesOnlyThoseBars()
         {
             RunSta(() =>
             {
                 using (Rcd rcd = new Rcd())
-                using (DrawingPanel dp = TwoFloorColumns(rcd))
-                using (frmSetDepthCover frm = new frmSetDepthCover(rcd, "かぶり"))
+                using (frmSetFcStrength frm = new frmSetFcStrength(rcd, "鋼種"))
                 {
+                    rcd.SecColumns.Add(new SecColumn { Name = "C1", Floor = "1", Bar = new BarColumn { MainBar = new Rebar("D25", "SD345"), BandBar = new Rebar("D13", "SD295") } });
                     ShowDialog(frm, () =>
                     {
-                        Field<DataTable>(frm, "m_Table").Select("Floor = '1'")[0]["Select"] = false;
-                        Input(frm, "txtBulk", "50");
-                        Click(frm, "btnBulk");
+                        // 柱の鉄筋径ごとの行(D13、D25): D25の主筋をSD390にしてD13の適用を外す
+                        DataTable table = Field<DataTable>(frm, "m_Table");
+                        table.Select("Bar = 'D25'")[0]["Strength1"] = "SD390";
+                        table.Select("Bar = 'D13'")[0]["Select"] = false;
                         Click(frm, "btnOk");
                     });
 
-                    // mnuSetDepthCover_Click
-                    Assert.Equal((false, "柱"), (frm.Cancel, frm.Part));
-                    foreach (string floor in rcd.GetFloorList(SortOrder.Descending))
-                    {
-                        float[] depth = frm.GetDepth(floor);
-                        if (depth != null) rcd.SetDepthCover(dp, frm.Part, floor, depth);
-                    }
-                    SecColumn first = rcd.SecColumns[0], second = rcd.SecColumns[1];
-                    Assert.Equal((40f, 40f, 40f, 40f), (first.Kn, first.Ke, first.Ks, first.Kw));
-                    Assert.Equal((50f, 50f, 50f, 50f), (second.Kn, second.Ke, second.Ks, second.Kw));
+                    // mnuSetStrength_Click
+                    Assert.Equal(1, rcd.SetStrength(frm.Part, frm.GetStrength()));
+                    Assert.Equal(("SD390", "SD295"), (rcd.SecColumns[0].Bar.MainBar.Strength, rcd.SecColumns[0].Bar.BandBar.Strength));
                 }
             });
         }
@@ -390,6 +379,57 @@ namespace RcDesigner.Tests
                         frm.Close();
                     }
                 }
+            });
+        }
+
+        /// <summary>
+        /// frmSetDepthCover(target)の柱の表で1階の適用を外して50を一括入力してOKし、
+        /// メニュー(mnuSetDepthCover_Click、mnuSetThicknessAdd_Click)と同じく階ごとに set(部材, 階, 値) を呼ぶ
+        /// </summary>
+        private static void SetDepthExceptFirstFloor(string target, Action<Rcd, DrawingPanel, string, string, float[]> set, Action<Rcd, DrawingPanel> check)
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = TwoFloorColumns(rcd))
+                using (frmSetDepthCover frm = new frmSetDepthCover(rcd, target))
+                {
+                    ShowDialog(frm, () =>
+                    {
+                        Field<DataTable>(frm, "m_Table").Select("Floor = '1'")[0]["Select"] = false;
+                        Input(frm, "txtBulk", "50");
+                        Click(frm, "btnBulk");
+                        Click(frm, "btnOk");
+                    });
+                    Assert.Equal((false, "柱"), (frm.Cancel, frm.Part));
+                    foreach (string floor in rcd.GetFloorList(SortOrder.Descending))
+                    {
+                        float[] depth = frm.GetDepth(floor);
+                        if (depth != null) set(rcd, dp, frm.Part, floor, depth);
+                    }
+                    check(rcd, dp);
+                }
+            });
+        }
+
+        [Fact]
+        public void SetDepthCover_CoverSetForOneFloorReachesOnlyTheMembersOfThatFloor()
+        {
+            SetDepthExceptFirstFloor("かぶり", (rcd, dp, part, floor, depth) => rcd.SetDepthCover(dp, part, floor, depth), (rcd, dp) =>
+            {
+                SecColumn first = rcd.SecColumns[0], second = rcd.SecColumns[1];
+                Assert.Equal((40f, 40f, 40f, 40f), (first.Kn, first.Ke, first.Ks, first.Kw));
+                Assert.Equal((50f, 50f, 50f, 50f), (second.Kn, second.Ke, second.Ks, second.Kw));
+            });
+        }
+
+        [Fact]
+        public void SetThicknessAdd_AddedThicknessSetForOneFloorReachesOnlyTheMembersOfThatFloor()
+        {
+            SetDepthExceptFirstFloor("ふかし", (rcd, dp, part, floor, depth) => rcd.SetThicknessAdd(dp, part, floor, depth), (rcd, dp) =>
+            {
+                Assert.False(dp.Points[0].Info.ContainsKey("AddNorth"));
+                Assert.Equal(new object[] { 50f, 50f, 50f, 50f }, new[] { "AddNorth", "AddEast", "AddSouth", "AddWest" }.Select(k => dp.Points[1].Info[k]));
             });
         }
 
