@@ -277,6 +277,43 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
+        public void AddNonStructuralBar_OkFillsSpacingAndFootingTopBarsOfSectionsThatHadNone()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (frmAddNonStructuralBar frm = new frmAddNonStructuralBar())
+                {
+                    // 巾止筋のある柱と無い柱、上端筋のある基礎と無い基礎(下端筋はX5本、Y7本)
+                    rcd.SecColumns.AddRange(new[] { new SecColumn { Bar = new BarColumn { SpacingBar = new Rebar("D10", "SD295"), NofSpacingX = 1, NofSpacingY = 1 } }, new SecColumn() });
+                    SecFooting footing = new SecFooting();
+                    footing.Bar.BottomBarX = new Rebar("D19", "SD345") { N = 5 };
+                    footing.Bar.BottomBarY = new Rebar("D19", "SD345") { N = 7 };
+                    SecFooting done = new SecFooting();
+                    done.Bar.TopBarX = done.Bar.TopBarY = new Rebar("D13", "SD295");
+                    rcd.SecFootings.AddRange(new[] { done, footing });
+
+                    ShowDialog(frm, () =>
+                    {
+                        Input(frm, "chkColumnSpacing", "true", "cboColumnSpacingBar", "D13", "cboColumnSpacingStrength", "SD295", "cboColumnSpacingShape", "135,135", "txtColumnSpacingPitch", "1000",
+                            "chkFootingTop", "true", "cboFootingTopBar", "D16", "cboFootingTopStrength", "SD295", "cboFootingTopShape", "直線");
+                        Click(frm, "btnOk");
+                    });
+
+                    // mnuAddNonStructuralBar_Click
+                    Assert.Equal((false, 2, true, true), (frm.Cancel, frm.NofSelected, frm.SetColumnSpacing, frm.SetFootingTop));
+                    Assert.Equal(1, rcd.SetColumnSpacingBar(frm.ColumnSpacingBar, frm.ColumnSpacingShape, frm.ColumnSpacingPitch, frm.OverWrite));
+                    Assert.Equal(1, rcd.SetFootingTopBar(frm.FootingTopBar, frm.FootingTopShape, frm.FootingTopHook, frm.OverWrite));
+
+                    BarColumn filled = rcd.SecColumns[1].Bar;
+                    Assert.Equal(("D10", "D13", "135,135", 1000f, 1, 1), (rcd.SecColumns[0].Bar.SpacingBar.Bar, filled.SpacingBar.Bar, filled.SpacingShape, filled.SpacingPitch, filled.NofSpacingX, filled.NofSpacingY));
+                    // 上端筋の本数は同じ方向の下端筋の本数
+                    Assert.Equal(("D13", "D16", 5, "D16", 7), (done.Bar.TopBarX.Bar, footing.Bar.TopBarX.Bar, footing.Bar.TopBarX.N, footing.Bar.TopBarY.Bar, footing.Bar.TopBarY.N));
+                }
+            });
+        }
+
+        [Fact]
         public void SetFc_FcSetForOneFloorReachesOnlyTheSectionsOfThatFloor()
         {
             RunSta(() =>
