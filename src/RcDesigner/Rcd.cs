@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Text;
-using DxfCore;
 
 namespace RcDesigner
 {
@@ -598,7 +597,7 @@ namespace RcDesigner
                         {
                             if (vBars[j].Bar == string.Empty || vBars[j].Pitch == 0)
                             {
-                                vBars[j] = vBar;
+                                vBars[j].Bar = vBar.Bar; vBars[j].Strength = vBar.Strength;
                                 vBars[j].Pitch = vPitch;
                                 isUpd = true;
                             }
@@ -608,7 +607,7 @@ namespace RcDesigner
                         {
                             if (hBars[j].Bar == string.Empty || hBars[j].Pitch == 0)
                             {
-                                hBars[j] = hBar;
+                                hBars[j].Bar = hBar.Bar; hBars[j].Strength = hBar.Strength;
                                 hBars[j].Pitch = hPitch;
                                 isUpd = true;
                             }
@@ -1067,7 +1066,7 @@ namespace RcDesigner
                             float dh1 = GetBarDiameter(sec.Bar.BottomBarY.Bar);
                             float dt1 = GetBarDiameter(rebar.Bar);
 
-                            bar.TopBarX = rebar;
+                            bar.TopBarX = rebar.Clone();
                             // The top bar count in each direction is copied from the bottom bar
                             // count in the same direction.
                             bar.TopBarX.N = sec.Bar.BottomBarX.N;
@@ -1087,7 +1086,7 @@ namespace RcDesigner
                             float dh2 = GetBarDiameter(sec.Bar.BottomBarY.Bar);
                             float dt2 = GetBarDiameter(rebar.Bar);
 
-                            bar.TopBarY = rebar;
+                            bar.TopBarY = rebar.Clone();
                             bar.TopBarY.N = sec.Bar.BottomBarY.N;
                             bar.TopBarShapeY = shape;
 

@@ -9,8 +9,6 @@ using System.IO;
 using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 
-using DrawingPanelCore;
-using DxfCore;
 using SYRALIO;
 
 namespace RcDesigner
