@@ -1049,12 +1049,10 @@ namespace RcDesigner
         /// <param name="ctl">コントロール</param>
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
-            // The recursion clears the nested children but not ctl itself.
-            foreach (Control item in new System.Collections.ArrayList(ctl.Controls))
-            {
-                err.SetError(item, "");
-                ClearErrIcon(err, item);
-            }
+            // Mono's ErrorProvider adds an icon control beside each control it is given, so walking
+            // the children adds icons at every call and refuses a TabPage (its icon cannot go into
+            // the TabControl); Clear resets every error the provider holds.
+            err.Clear();
         }
 
         /// <summary>グリッドに表示されているエラーを解除する</summary>
