@@ -10,6 +10,7 @@ using Xunit;
 namespace RcDesigner.Tests
 {
     /// <summary>断面リストと断面編集画面(柱・梁・壁・スラブ・基礎)</summary>
+    [Collection("Forms")]
     public class SectionFormTests
     {
         #region 補助
@@ -40,7 +41,7 @@ namespace RcDesigner.Tests
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(60000));
             if (error != null) throw new Exception(error.ToString());
         }
 
