@@ -18,7 +18,7 @@ namespace RcDesigner.Tests
     public class MainWindowTests : IDisposable
     {
         private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
-        private static readonly string[] UserFiles = { "Config.xml", "Setup.xml", "Profile.xml" };
+        private static readonly string[] UserFiles = { "Setup.xml", "Profile.xml" };
         private readonly Dictionary<string, byte[]> m_Saved;
         private readonly Rcd m_Rcd;
         private readonly frmDesigner m_Frm;
@@ -32,8 +32,6 @@ namespace RcDesigner.Tests
 
         public void Dispose()
         {
-            Dp.Changed = false;
-            m_Frm.Close();
             m_Frm.Dispose();
             m_Rcd.Dispose();
             foreach (var s in m_Saved)
