@@ -12,20 +12,16 @@ namespace RcDesigner.Tests
 {
     /// <summary>
     /// メイン画面。Program.cs と同じく Rcd と frmDesigner を作って表示し、メニュー・ボタン・図面のマウス操作で動かす。
-    /// 開くダイアログ(モーダル)はテストが答える。AppData\Rcd のファイルは元に戻す
+    /// 開くダイアログ(モーダル)はテストが答える
     /// </summary>
     [Collection("Forms")]
     public class MainWindowTests : IDisposable
     {
-        private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
-        private static readonly string[] UserFiles = { "Setup.xml", "Profile.xml" };
-        private readonly Dictionary<string, byte[]> m_Saved;
         private readonly Rcd m_Rcd;
         private readonly frmDesigner m_Frm;
 
         public MainWindowTests()
         {
-            m_Saved = UserFiles.ToDictionary(n => n, n => File.Exists(Path.Combine(AppData, n)) ? File.ReadAllBytes(Path.Combine(AppData, n)) : null);
             m_Rcd = new Rcd();
             m_Frm = new frmDesigner(m_Rcd);
         }
@@ -34,12 +30,6 @@ namespace RcDesigner.Tests
         {
             m_Frm.Dispose();
             m_Rcd.Dispose();
-            foreach (var s in m_Saved)
-            {
-                string file = Path.Combine(AppData, s.Key);
-                if (s.Value != null) File.WriteAllBytes(file, s.Value);
-                else if (File.Exists(file)) File.Delete(file);
-            }
         }
 
         #region 操作
@@ -172,18 +162,22 @@ namespace RcDesigner.Tests
         [Fact]
         public void StartWithNoKeyStoredIsRefusedAndDoesNotOpenTheMainWindow()
         {
-            // 初回起動: AppData\Rcd にキーもシリアルコードもない
-            foreach (string name in UserFiles) File.Delete(Path.Combine(AppData, name));
-            Rcd.SerialCode = string.Empty;
             List<string> opened = new List<string>();
+            List<string> messages = null;
             string result = null;
-            List<string> messages = Answer(() => typeof(frmDesigner).Assembly.GetType("RcDesigner.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }), f =>
+            // 初回起動: AppData\Rcd にキーもシリアルコードもない
+            RcdTests.KeepUserFiles(new[] { "Setup.xml", "Profile.xml" }, () =>
             {
-                opened.Add(f.GetType().Name);
-                if (!(f is frmLicenseKey)) return;
-                Ok("txtLicenseKey", "ABCD-EFGH-IJKL-MNOP")(f);
-                result = f.Controls.Find("lblResult", true)[0].Text;
-                ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+                foreach (string name in new[] { "Setup.xml", "Profile.xml" }) File.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd", name));
+                Rcd.SerialCode = string.Empty;
+                messages = Answer(() => typeof(frmDesigner).Assembly.GetType("RcDesigner.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { new string[0] }), f =>
+                {
+                    opened.Add(f.GetType().Name);
+                    if (!(f is frmLicenseKey)) return;
+                    Ok("txtLicenseKey", "ABCD-EFGH-IJKL-MNOP")(f);
+                    result = f.Controls.Find("lblResult", true)[0].Text;
+                    ((Button)f.Controls.Find("btnCancel", true)[0]).PerformClick();
+                });
             });
             Assert.DoesNotContain("frmDesigner", opened);
             // LANとネットワークがあればライセンスキーの入力まで進み、キーは拒否される
