@@ -86,19 +86,9 @@ namespace RcDesigner
 		#endregion
 
 		#region Windows フォーム デザイナで生成されたコード
-		private System.ComponentModel.IContainer components = null;
 		private Label lblStatus;
 		private ProgressBar pgb;
 		private Button btnCancel;
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
 
 		private void InitializeComponent()
 		{
