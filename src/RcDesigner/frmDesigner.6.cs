@@ -9,10 +9,8 @@ using System.IO;
 using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 
-using DrawingPanelCore;
 using DxfCore;
 using SYRALIO;
-using FlexGridExCore;
 
 namespace RcDesigner
 {
