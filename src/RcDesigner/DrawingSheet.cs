@@ -76,7 +76,7 @@ namespace RcDesigner
 
 				DrawMembers(area);
 
-				m_Cd.AddText(title + "  S=1/" + m_Cd.Scale.ToString(), new PointF(m_Origin.X, m_Origin.Y - 28f * m_Cd.Scale), 0f, false, "List");
+				m_Cd.AddText(title + "  S=1/" + m_Cd.Scale.ToString(), new PointF(m_Origin.X, m_Origin.Y - 42f * m_Cd.Scale), 0f, false, "List");
 				if (m_DrawList) DrawMemberList(new PointF(m_Origin.X + area.Area.Width + 30f * m_Cd.Scale, m_Origin.Y + area.Area.Height));
 			}
 			catch (Exception e)
@@ -96,6 +96,14 @@ namespace RcDesigner
 		/// 通り芯と部材を描く
 		/// </summary>
 		protected abstract void DrawMembers(DrawingArea area);
+
+		/// <summary>
+		/// 実寸の点を図面の座標にする
+		/// </summary>
+		protected PointF ToSheet(PointF p)
+		{
+			return new PointF(p.X + m_Shift.X, p.Y + m_Shift.Y);
+		}
 
 		/// <summary>
 		/// 通り芯を線で描き、始点の外側に符号の丸を付ける(図面の座標)
@@ -135,7 +143,7 @@ namespace RcDesigner
 			float x = 0f, y = 0f;
 			for (int i = 0; i < points.Length; i++)
 			{
-				ps[i] = new PointF(points[i].X + m_Shift.X, points[i].Y + m_Shift.Y);
+				ps[i] = ToSheet(points[i]);
 				x += ps[i].X / points.Length;
 				y += ps[i].Y / points.Length;
 			}
@@ -152,7 +160,7 @@ namespace RcDesigner
 		{
 			foreach (LineObject l in bars)
 			{
-				m_Cd.AddLine(new PointF(l.Sx + m_Shift.X, l.Sy + m_Shift.Y), new PointF(l.Ex + m_Shift.X, l.Ey + m_Shift.Y), "Rebar");
+				m_Cd.AddLine(ToSheet(l.Start), ToSheet(l.End), "Rebar");
 			}
 		}
 

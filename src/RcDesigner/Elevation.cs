@@ -83,10 +83,11 @@ namespace RcDesigner
 			{
 				if (l.Name == string.Empty) continue;
 				float x = (l.IsHorizontal ? l.Sy : l.Sx) + m_Shift.X;
-				DrawBaseLine(new PointF(x, Origin.Y - m), new PointF(x, area.Ey + m_Shift.Y + m), l.Name);
+				//梁・基礎は下がるので、下側は25mm離す
+				DrawBaseLine(new PointF(x, Origin.Y - 25f * m_Cd.Scale), new PointF(x, area.Ey + m_Shift.Y + m), l.Name);
 				if (xs.Contains(x) == false) xs.Add(x);
 			}
-			DrawSpans(xs, true, Origin.Y - 2f * m_Cd.Scale);
+			DrawSpans(xs, true, Origin.Y - 15f * m_Cd.Scale);
 
 			string layer = LayerEnum.BaseLine.ToString();
 			List<float> zs = new List<float>();
@@ -94,11 +95,11 @@ namespace RcDesigner
 			{
 				SYRALIO.Floor fl = m_Rcd.FloorList[i];
 				float z = fl.Level + m_Shift.Y;
-				m_Cd.AddLine(new PointF(Origin.X - m, z), new PointF(right, z), layer);
+				m_Cd.AddLine(new PointF(Origin.X - 2f * m, z), new PointF(right, z), layer);
 				m_Cd.AddText("▽" + fl.Name + "FL", new PointF(right, z), 0f, false, layer);
 				if (zs.Contains(z) == false) zs.Add(z);
 			}
-			DrawSpans(zs, false, Origin.X - 2f * m_Cd.Scale);
+			DrawSpans(zs, false, Origin.X - 4f * m_Cd.Scale);
 		}
 
 		/// <summary>
@@ -136,7 +137,8 @@ namespace RcDesigner
 					{
 						PointF[] cs = Rect(Along(lo.Start) - b / 2f, Along(lo.Start) + b / 2f, bottom, top);
 						DrawOutline(cs, "Beam", string.Empty, null);
-						DrawBarLines(new LineObject[] { new LineObject(cs[0], cs[2]), new LineObject(cs[1], cs[3]) });
+						m_Cd.AddLine(ToSheet(cs[0]), ToSheet(cs[2]), "Beam");
+						m_Cd.AddLine(ToSheet(cs[1]), ToSheet(cs[3]), "Beam");
 						continue;
 					}
 					DrawOutline(Rect(Along(lo.Bottom), Along(lo.Top), bottom, top), "Beam", lo.Layer.Replace("Beam_", "") + GetCode(lo), lo.Info["Size"].ToString());

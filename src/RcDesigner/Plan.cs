@@ -53,7 +53,7 @@ namespace RcDesigner
 		/// </summary>
 		private void DrawBaseLines(DrawingArea area)
 		{
-			float m = 10f * m_Cd.Scale;
+			float m = 15f * m_Cd.Scale;
 			List<float> xs = new List<float>();
 			List<float> ys = new List<float>();
 			for (int i = 0; i < m_Dp.BaseLines.Count; i++)
@@ -75,10 +75,10 @@ namespace RcDesigner
 					ep = new PointF(area.Ex + m, l.Sy);
 					ys.Add(l.Sy + m_Shift.Y);
 				}
-				DrawBaseLine(new PointF(sp.X + m_Shift.X, sp.Y + m_Shift.Y), new PointF(ep.X + m_Shift.X, ep.Y + m_Shift.Y), l.Name);
+				DrawBaseLine(ToSheet(sp), ToSheet(ep), l.Name);
 			}
-			DrawSpans(xs, true, Origin.Y - 2f * m_Cd.Scale);
-			DrawSpans(ys, false, Origin.X - 2f * m_Cd.Scale);
+			DrawSpans(xs, true, Origin.Y - 4f * m_Cd.Scale);
+			DrawSpans(ys, false, Origin.X - 4f * m_Cd.Scale);
 		}
 
 		/// <summary>
@@ -101,7 +101,7 @@ namespace RcDesigner
 				foreach (PointObject bar in sec.GetMainBarList(true))
 				{
 					PointF p = DrawingPanel.GetRotatedPoint(new PointF(pt.X + bar.X, pt.Y + bar.Y), pt.Point, r);
-					m_Cd.AddCircle(new PointF(p.X + m_Shift.X, p.Y + m_Shift.Y), bar.Size.Width / 2f, "Rebar");
+					m_Cd.AddCircle(ToSheet(p), bar.Size.Width / 2f, "Rebar");
 				}
 			}
 		}

@@ -1051,7 +1051,8 @@ namespace RcDesigner
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
             // The recursion clears the nested children but not ctl itself.
-            foreach (Control item in ctl.Controls)
+            // 写しを回す(MonoのErrorProviderはSetErrorで親にErrorWindowを加え、元の一覧のままでは終わらない)
+            foreach (Control item in new System.Collections.ArrayList(ctl.Controls))
             {
                 err.SetError(item, "");
                 ClearErrIcon(err, item);

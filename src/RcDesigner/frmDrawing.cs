@@ -954,7 +954,7 @@ namespace RcDesigner
             // 
             // fbd
             // 
-            this.fbd.AutoUpgradeEnabled = false;
+            // this.fbd.AutoUpgradeEnabled = false; (.NET 8のﾌﾟﾛﾊﾟﾃｨ、net48のFolderBrowserDialogには無い)
             // 
             // fg
             // 

@@ -1,0 +1,217 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using SYRALIO;
+using Xunit;
+
+namespace RcDesigner.Tests
+{
+    public class DrawingDxfTests
+    {
+        /// <summary>
+        /// 階1(0)、2(3500)。通り芯X1(x=0)、X2(x=6000)、Y1(y=0)、Y2(y=5000)。1階の柱C1 4本(600角、主筋12本)、
+        /// 1階の基礎梁FG1と2階の梁G1 各4本(300x600)、2階のスラブS1
+        /// </summary>
+        private static DrawingPanel SmallModel(Rcd rcd)
+        {
+            rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+            SecColumn sec = new SecColumn { Name = "C1", Floor = "1", Size = new SizeF(600, 600) };
+            sec.Ks = sec.Ke = sec.Kn = sec.Kw = 40;
+            sec.Bar.MainBar = new Rebar("D25", "SD345");
+            sec.Bar.NofMainX1 = sec.Bar.NofMainY1 = 4;
+            sec.Bar.BandBar = new Rebar("D13", "SD295");
+            rcd.SecColumns.Add(sec);
+
+            DrawingPanel dp = new DrawingPanel();
+            string[] names = { "X1", "X2", "Y1", "Y2" };
+            for (int i = 0; i < 4; i++)
+            {
+                float c = (i % 2) * (i < 2 ? 6000 : 5000);
+                PointF sp = i < 2 ? new PointF(c, -1000) : new PointF(-1000, c);
+                PointF ep = i < 2 ? new PointF(c, 6000) : new PointF(7000, c);
+                dp.BaseLines.Add(new LineObject(sp, ep, names[i], Color.SkyBlue, 1, DashStyle.DashDot, "BaseLine"));
+            }
+            PointF[] p = { new PointF(0, 0), new PointF(6000, 0), new PointF(6000, 5000), new PointF(0, 5000) };
+            for (int i = 0; i < 4; i++)
+            {
+                PointObject column = new PointObject(p[i], "", PointShapeEnum.Rectangle, new SizeF(600, 600), Color.Red, 1, DashStyle.Solid, "Column_1");
+                column.Info.Set("Code", "C1");
+                column.Info.Set("SZ", 0f);
+                column.Info.Set("EZ", 3500f);
+                dp.Points.Add(column);
+                foreach (string floor in new[] { "1", "2" })
+                {
+                    LineObject beam = new LineObject(p[i], p[(i + 1) % 4], "", Color.Blue, 1, DashStyle.Solid, "Beam_" + floor);
+                    beam.Thickness = 300;
+                    beam.Info.Set("Code", floor == "1" ? "FG1" : "G1");
+                    beam.Info.Set("Size", "300x600");
+                    beam.Info.Set("SZ", floor == "1" ? 0f : 3500f);
+                    beam.Info.Set("EZ", floor == "1" ? 0f : 3500f);
+                    dp.Lines.Add(beam);
+                }
+            }
+            PolygonObject slab = new PolygonObject(p, "", Color.Purple, 1, DashStyle.Solid, "Slab_2");
+            slab.Info.Set("Code", "S1");
+            dp.Polygons.Add(slab);
+            return dp;
+        }
+
+        /// <summary>
+        /// 配筋図の出力を全ての図面にOKで実行し、開いたﾓｰﾀﾞﾙの画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
+        /// </summary>
+        /// <remarks>
+        /// frmDrawingは図枠をApplication.StartupPath\Templateから読むので、ﾃｽﾄﾎｽﾄの場所に無ければ出力先の図枠を置き、後で消す。
+        /// </remarks>
+        private static List<string> RunOutput(Rcd rcd, DrawingPanel dp, string folder)
+        {
+            List<string> answered = new List<string>();
+            string template = Path.Combine(Application.StartupPath, "Template");
+            bool copied = !Directory.Exists(template);
+            if (copied)
+            {
+                Directory.CreateDirectory(template);
+                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template"), "A3_*.dxf"))
+                    File.Copy(file, Path.Combine(template, Path.GetFileName(file)));
+            }
+            rcd.RecentOutputFolder = folder;
+            try
+            {
+                using (frmDrawing f = new frmDrawing(rcd, dp))
+                using (Timer t = new Timer { Interval = 200 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => !(o is frmDrawing) && !(o is frmWaiting)).ToList())
+                        {
+                            answered.Add(o.GetType().Name);
+                            if (o is frmOverWrite) ((Button)o.Controls["btnNo"]).PerformClick();
+                            else o.DialogResult = DialogResult.OK;
+                        }
+                    };
+                    t.Start();
+                    f.Show();
+                    ((Button)f.Controls["btnOk"]).PerformClick();
+                }
+            }
+            finally
+            {
+                if (copied) Directory.Delete(template, true);
+            }
+            return answered;
+        }
+
+        /// <summary>
+        /// DXFをｸﾞﾙｰﾌﾟｺｰﾄﾞと値の組で読み、ｾｸｼｮﾝが全て閉じてEOFで終わることを確かめ、ENTITIESの図形(ｺｰﾄﾞ→値、0は種類)を返す
+        /// </summary>
+        private static List<Dictionary<int, string>> ReadEntities(string file)
+        {
+            string[] lines = File.ReadAllLines(file, Encoding.GetEncoding(932));
+            List<string> sections = new List<string>();
+            List<Dictionary<int, string>> entities = new List<Dictionary<int, string>>();
+            string open = null;
+            for (int i = 0; i + 1 < lines.Length; i += 2)
+            {
+                int code = int.Parse(lines[i].Trim());
+                string value = lines[i + 1].Trim();
+                if (code == 0 && value == "SECTION") { Assert.Null(open); open = lines[i + 3].Trim(); sections.Add(open); }
+                else if (code == 0 && value == "ENDSEC") { Assert.NotNull(open); open = null; }
+                else if (open == "ENTITIES" && code == 0) entities.Add(new Dictionary<int, string> { { 0, value } });
+                else if (open == "ENTITIES" && entities.Count > 0) entities.Last()[code] = value;
+            }
+            Assert.Null(open);
+            Assert.Equal("EOF", lines.Last(l => l.Trim() != string.Empty).Trim());
+            Assert.Equal(new[] { "HEADER", "TABLES", "BLOCKS", "ENTITIES" }, sections);
+            return entities;
+        }
+
+        /// <summary>層の文字</summary>
+        private static List<string> Texts(List<Dictionary<int, string>> es, string layer)
+        {
+            return es.Where(e => e[0] == "TEXT" && e[8] == layer).Select(e => e[1]).ToList();
+        }
+
+        /// <summary>層のﾎﾟﾘﾗｲﾝの頂点のX座標の幅</summary>
+        private static List<float> PolylineWidths(List<Dictionary<int, string>> es, string layer)
+        {
+            List<float> widths = new List<float>();
+            for (int i = 0; i < es.Count; i++)
+            {
+                if (es[i][0] != "POLYLINE" || es[i][8] != layer) continue;
+                List<float> xs = es.Skip(i + 1).TakeWhile(e => e[0] == "VERTEX").Select(e => float.Parse(e[10])).ToList();
+                widths.Add(xs.Max() - xs.Min());
+            }
+            return widths;
+        }
+
+        [Fact]
+        public void OutputWritesThePlanAndTheElevationSheetsAsDxfAtTheirScale()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DrawingDxfTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = SmallModel(rcd))
+                {
+                    // Only the folder is asked for; a message box would mean the run failed.
+                    Assert.Equal(new[] { "DialogForm" }, RunOutput(rcd, dp, folder));
+                }
+
+                // A 6 m x 5 m model fits A3 at 1/50: the frame is 420 mm x 50 wide and texts are 2.5 mm x 50 high.
+                List<Dictionary<int, string>> plan = ReadEntities(Path.Combine(folder, "1階伏図.dxf"));
+                Assert.Equal(new[] { "X1", "X2", "Y1", "Y2" }, Texts(plan, "BaseLine").OrderBy(s => s));
+                Assert.Equal(new[] { "C1", "C1", "C1", "C1", "FG1", "FG1", "FG1", "FG1" }, Texts(plan, "Code").OrderBy(s => s));
+                Assert.Contains(21000f, PolylineWidths(plan, "Frame"));
+                Assert.All(plan.Where(e => e[0] == "TEXT" && e[8] != "Frame"), e => Assert.Equal("125", e[40]));
+                Assert.Equal(new[] { 600f, 600f, 600f, 600f }, PolylineWidths(plan, "Column"));
+                Assert.Equal(48, plan.Count(e => e[0] == "CIRCLE" && e[8] == "Rebar"));
+                Assert.Equal(new[] { "5000", "6000" }, plan.Where(e => e[0] == "DIMENSION").Select(e => e[1]).OrderBy(s => s));
+                List<float> gridX = plan.Where(e => e[0] == "LINE" && e[8] == "BaseLine" && e[10] == e[11]).Select(e => float.Parse(e[10])).ToList();
+                Assert.Equal(6000f, gridX.Max() - gridX.Min());
+
+                // Along X1 the elevation runs over Y: columns 600 wide from 0 to 3500, beams on both floors, level lines.
+                List<Dictionary<int, string>> elevation = ReadEntities(Path.Combine(folder, "X1通り軸組図.dxf"));
+                Assert.Equal(new[] { "Y1", "Y2", "▽1FL", "▽2FL" }, Texts(elevation, "BaseLine").OrderBy(s => s, StringComparer.Ordinal));
+                Assert.Equal(new[] { "1C1", "1C1", "1FG1", "2G1" }, Texts(elevation, "Code").OrderBy(s => s));
+                Assert.Equal(new[] { 600f, 600f }, PolylineWidths(elevation, "Column"));
+                Assert.Equal(new[] { "3500", "5000" }, elevation.Where(e => e[0] == "DIMENSION").Select(e => e[1]).OrderBy(s => s));
+                // C1's 4 main bar positions across Y on each of the two columns, each bar from 0 to 3500.
+                List<Dictionary<int, string>> bars = elevation.Where(e => e[0] == "LINE" && e[8] == "Rebar").ToList();
+                Assert.Equal(8, bars.Count);
+                Assert.All(bars, e => Assert.Equal(3500f, float.Parse(e[21]) - float.Parse(e[20])));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void ASheetWhoseFileExistsAsksToOverwrite_AndNoKeepsTheOldFile()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DrawingDxfTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try
+            {
+                string old = Path.Combine(folder, "X1通り軸組図.dxf");
+                File.WriteAllText(old, "old");
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = SmallModel(rcd))
+                {
+                    Assert.Equal(new[] { "DialogForm", "frmOverWrite" }, RunOutput(rcd, dp, folder));
+                }
+                Assert.Equal("old", File.ReadAllText(old));
+                Assert.True(File.Exists(Path.Combine(folder, "X2通り軸組図.dxf")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
