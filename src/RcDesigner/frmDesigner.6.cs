@@ -9,7 +9,6 @@ using System.IO;
 using C1.Win.FlexGrid;
 using Microsoft.VisualBasic;
 
-using DxfCore;
 using SYRALIO;
 
 namespace RcDesigner

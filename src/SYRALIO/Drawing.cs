@@ -8,16 +8,6 @@ using System.Text;
 namespace SYRALIO
 {
 	/// <summary>
-	/// 出力先のCAD
-	/// </summary>
-	public enum CadEnum
-	{
-		Jww,
-		AutoCad,
-		DynaCad
-	}
-
-	/// <summary>
 	/// 図面(DXF)作成クラス
 	/// </summary>
 	/// <remarks>

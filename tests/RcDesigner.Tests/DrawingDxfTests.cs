@@ -11,6 +11,7 @@ using Xunit;
 
 namespace RcDesigner.Tests
 {
+    [Collection("Forms")]
     public class DrawingDxfTests
     {
         /// <summary>
@@ -62,45 +63,52 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>
-        /// 配筋図の出力を全ての図面にOKで実行し、開いたﾓｰﾀﾞﾙの画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
+        /// 配筋図の出力を全ての図面にOKで実行し(STAｽﾚｯﾄﾞ)、開いた画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
         /// </summary>
         /// <remarks>
-        /// frmDrawingは図枠をApplication.StartupPath\Templateから読むので、ﾃｽﾄﾎｽﾄの場所に無ければ出力先の図枠を置き、後で消す。
+        /// frmDrawingは図枠をApplication.StartupPath\Templateから読むので、ﾃｽﾄﾎｽﾄの場所に無い図枠をﾃｽﾄの出力先から置き、後で消す。
         /// </remarks>
         private static List<string> RunOutput(Rcd rcd, DrawingPanel dp, string folder)
         {
             List<string> answered = new List<string>();
             string template = Path.Combine(Application.StartupPath, "Template");
-            bool copied = !Directory.Exists(template);
-            if (copied)
+            bool created = !Directory.Exists(template);
+            Directory.CreateDirectory(template);
+            List<string> copied = new List<string>();
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template"), "A3_*.dxf"))
             {
-                Directory.CreateDirectory(template);
-                foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Template"), "A3_*.dxf"))
-                    File.Copy(file, Path.Combine(template, Path.GetFileName(file)));
+                string to = Path.Combine(template, Path.GetFileName(file));
+                if (File.Exists(to)) continue;
+                File.Copy(file, to);
+                copied.Add(to);
             }
             rcd.RecentOutputFolder = folder;
             try
             {
-                using (frmDrawing f = new frmDrawing(rcd, dp))
-                using (Timer t = new Timer { Interval = 200 })
+                SettingsFormTests.RunSta(() =>
                 {
-                    t.Tick += (s, e) =>
+                    using (frmDrawing f = new frmDrawing(rcd, dp))
+                    using (Timer t = new Timer { Interval = 200 })
                     {
-                        foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => !(o is frmDrawing) && !(o is frmWaiting)).ToList())
+                        t.Tick += (s, e) =>
                         {
-                            answered.Add(o.GetType().Name);
-                            if (o is frmOverWrite) ((Button)o.Controls["btnNo"]).PerformClick();
-                            else o.DialogResult = DialogResult.OK;
-                        }
-                    };
-                    t.Start();
-                    f.Show();
-                    ((Button)f.Controls["btnOk"]).PerformClick();
-                }
+                            foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => !(o is frmDrawing) && !(o is frmWaiting)).ToList())
+                            {
+                                answered.Add(o.GetType().Name);
+                                if (o is frmOverWrite) ((Button)o.Controls["btnNo"]).PerformClick();
+                                else o.DialogResult = DialogResult.OK;
+                            }
+                        };
+                        t.Start();
+                        f.Show();
+                        ((Button)f.Controls["btnOk"]).PerformClick();
+                    }
+                });
             }
             finally
             {
-                if (copied) Directory.Delete(template, true);
+                copied.ForEach(File.Delete);
+                if (created && Directory.GetFileSystemEntries(template).Length == 0) Directory.Delete(template);
             }
             return answered;
         }
