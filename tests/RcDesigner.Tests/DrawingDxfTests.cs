@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -63,12 +64,12 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>
-        /// 配筋図の出力を全ての図面にOKで実行し(STAｽﾚｯﾄﾞ)、開いた画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
+        /// 小さなﾓﾃﾞﾙの配筋図の出力を全ての図面にOKで実行し(STAｽﾚｯﾄﾞ)、開いた画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
         /// </summary>
         /// <remarks>
         /// frmDrawingは図枠をApplication.StartupPath\Templateから読むので、ﾃｽﾄﾎｽﾄの場所に無い図枠をﾃｽﾄの出力先から置き、後で消す。
         /// </remarks>
-        private static List<string> RunOutput(Rcd rcd, DrawingPanel dp, string folder)
+        private static List<string> RunOutput(string folder)
         {
             List<string> answered = new List<string>();
             string template = Path.Combine(Application.StartupPath, "Template");
@@ -82,11 +83,12 @@ namespace RcDesigner.Tests
                 File.Copy(file, to);
                 copied.Add(to);
             }
-            rcd.RecentOutputFolder = folder;
             try
             {
                 SettingsFormTests.RunSta(() =>
                 {
+                    using (Rcd rcd = new Rcd { RecentOutputFolder = folder })
+                    using (DrawingPanel dp = SmallModel(rcd))
                     using (frmDrawing f = new frmDrawing(rcd, dp))
                     using (Timer t = new Timer { Interval = 200 })
                     {
@@ -137,6 +139,20 @@ namespace RcDesigner.Tests
             return entities;
         }
 
+        /// <summary>一時ﾌｫﾙﾀﾞで test を実行し、後で消す</summary>
+        private static void InTempFolder(Action<string> test)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "DrawingDxfTests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            try { test(folder); }
+            finally { Directory.Delete(folder, true); }
+        }
+
+        private static float F(string value)
+        {
+            return float.Parse(value, CultureInfo.InvariantCulture);
+        }
+
         /// <summary>層の文字</summary>
         private static List<string> Texts(List<Dictionary<int, string>> es, string layer)
         {
@@ -150,7 +166,7 @@ namespace RcDesigner.Tests
             for (int i = 0; i < es.Count; i++)
             {
                 if (es[i][0] != "POLYLINE" || es[i][8] != layer) continue;
-                List<float> xs = es.Skip(i + 1).TakeWhile(e => e[0] == "VERTEX").Select(e => float.Parse(e[10])).ToList();
+                List<float> xs = es.Skip(i + 1).TakeWhile(e => e[0] == "VERTEX").Select(e => F(e[10])).ToList();
                 widths.Add(xs.Max() - xs.Min());
             }
             return widths;
@@ -159,16 +175,10 @@ namespace RcDesigner.Tests
         [Fact]
         public void OutputWritesThePlanAndTheElevationSheetsAsDxfAtTheirScale()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "DrawingDxfTests." + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
+            InTempFolder(folder =>
             {
-                using (Rcd rcd = new Rcd())
-                using (DrawingPanel dp = SmallModel(rcd))
-                {
-                    // Only the folder is asked for; a message box would mean the run failed.
-                    Assert.Equal(new[] { "DialogForm" }, RunOutput(rcd, dp, folder));
-                }
+                // Only the folder is asked for; a message box would mean the run failed.
+                Assert.Equal(new[] { "DialogForm" }, RunOutput(folder));
 
                 // A 6 m x 5 m model fits A3 at 1/50: the frame is 420 mm x 50 wide and texts are 2.5 mm x 50 high.
                 List<Dictionary<int, string>> plan = ReadEntities(Path.Combine(folder, "1階伏図.dxf"));
@@ -179,7 +189,7 @@ namespace RcDesigner.Tests
                 Assert.Equal(new[] { 600f, 600f, 600f, 600f }, PolylineWidths(plan, "Column"));
                 Assert.Equal(48, plan.Count(e => e[0] == "CIRCLE" && e[8] == "Rebar"));
                 Assert.Equal(new[] { "5000", "6000" }, plan.Where(e => e[0] == "DIMENSION").Select(e => e[1]).OrderBy(s => s));
-                List<float> gridX = plan.Where(e => e[0] == "LINE" && e[8] == "BaseLine" && e[10] == e[11]).Select(e => float.Parse(e[10])).ToList();
+                List<float> gridX = plan.Where(e => e[0] == "LINE" && e[8] == "BaseLine" && e[10] == e[11]).Select(e => F(e[10])).ToList();
                 Assert.Equal(6000f, gridX.Max() - gridX.Min());
 
                 // Along X1 the elevation runs over Y: columns 600 wide from 0 to 3500, beams on both floors, level lines.
@@ -191,35 +201,21 @@ namespace RcDesigner.Tests
                 // C1's 4 main bar positions across Y on each of the two columns, each bar from 0 to 3500.
                 List<Dictionary<int, string>> bars = elevation.Where(e => e[0] == "LINE" && e[8] == "Rebar").ToList();
                 Assert.Equal(8, bars.Count);
-                Assert.All(bars, e => Assert.Equal(3500f, float.Parse(e[21]) - float.Parse(e[20])));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+                Assert.All(bars, e => Assert.Equal(3500f, F(e[21]) - F(e[20])));
+            });
         }
 
         [Fact]
         public void ASheetWhoseFileExistsAsksToOverwrite_AndNoKeepsTheOldFile()
         {
-            string folder = Path.Combine(Path.GetTempPath(), "DrawingDxfTests." + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            try
+            InTempFolder(folder =>
             {
                 string old = Path.Combine(folder, "X1通り軸組図.dxf");
                 File.WriteAllText(old, "old");
-                using (Rcd rcd = new Rcd())
-                using (DrawingPanel dp = SmallModel(rcd))
-                {
-                    Assert.Equal(new[] { "DialogForm", "frmOverWrite" }, RunOutput(rcd, dp, folder));
-                }
+                Assert.Equal(new[] { "DialogForm", "frmOverWrite" }, RunOutput(folder));
                 Assert.Equal("old", File.ReadAllText(old));
                 Assert.True(File.Exists(Path.Combine(folder, "X2通り軸組図.dxf")));
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+            });
         }
     }
 }
