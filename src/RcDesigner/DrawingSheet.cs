@@ -127,10 +127,11 @@ namespace RcDesigner
 			positions.Sort();
 			for (int i = 0; i + 1 < positions.Count; i++)
 			{
-				float span = positions[i + 1] - positions[i];
-				if (span == 0f) continue;
-				if (horizontal) m_Cd.AddDimension(new PointF(positions[i], at), new PointF(positions[i + 1], at), -5f, span.ToString(), "Dimension");
-				else m_Cd.AddDimension(new PointF(at, positions[i]), new PointF(at, positions[i + 1]), 5f, span.ToString(), "Dimension");
+				//図面の座標の差なので、移動の丸め誤差を除く
+				string span = Math.Round(positions[i + 1] - positions[i], 1).ToString();
+				if (span == "0") continue;
+				if (horizontal) m_Cd.AddDimension(new PointF(positions[i], at), new PointF(positions[i + 1], at), -5f, span, "Dimension");
+				else m_Cd.AddDimension(new PointF(at, positions[i]), new PointF(at, positions[i + 1]), 5f, span, "Dimension");
 			}
 		}
 
