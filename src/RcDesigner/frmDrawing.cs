@@ -954,7 +954,6 @@ namespace RcDesigner
             // 
             // fbd
             // 
-            // this.fbd.AutoUpgradeEnabled = false; (.NET 8のﾌﾟﾛﾊﾟﾃｨ、net48のFolderBrowserDialogには無い)
             // 
             // fg
             // 
