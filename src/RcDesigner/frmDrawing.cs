@@ -954,7 +954,6 @@ namespace RcDesigner
             // 
             // fbd
             // 
-            this.fbd.AutoUpgradeEnabled = false;
             // 
             // fg
             // 

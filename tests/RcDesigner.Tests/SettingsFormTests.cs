@@ -26,7 +26,7 @@ namespace RcDesigner.Tests
         private static readonly string AppData = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Rcd");
 
         /// <summary>STAスレッドで test を実行する</summary>
-        private static void RunSta(Action test)
+        internal static void RunSta(Action test)
         {
             Exception error = null;
             Thread thread = new Thread(() =>
