@@ -92,9 +92,11 @@ namespace RcDesigner.Tests
                     using (frmDrawing f = new frmDrawing(rcd, dp))
                     using (Timer t = new Timer { Interval = 200 })
                     {
+                        // 他のﾃｽﾄが開いたままにした画面は答えない
+                        Form[] before = Application.OpenForms.Cast<Form>().ToArray();
                         t.Tick += (s, e) =>
                         {
-                            foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => !(o is frmDrawing) && !(o is frmWaiting)).ToList())
+                            foreach (Form o in Application.OpenForms.Cast<Form>().Where(o => !(o is frmDrawing) && !(o is frmWaiting) && !before.Contains(o)).ToList())
                             {
                                 answered.Add(o.GetType().Name);
                                 if (o is frmOverWrite) ((Button)o.Controls["btnNo"]).PerformClick();

@@ -28,6 +28,8 @@ namespace RcDesigner.Tests
 
         public void Dispose()
         {
+            // 部材の画面、メッセージ(モードレス)も閉じる
+            foreach (Form f in m_Frm.OwnedForms) f.Dispose();
             m_Frm.Dispose();
             m_Rcd.Dispose();
         }
