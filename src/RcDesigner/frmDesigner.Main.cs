@@ -109,11 +109,11 @@ namespace RcDesigner
         }
 
         /// <summary>
-        /// サイズ変更時：凡例をステータスバーの上に置く
+        /// サイズ変更時：凡例をステータスバーの上に置く(コマンドの下より上には上げない)
         /// </summary>
         private void frmDesigner_Resize(object sender, EventArgs e)
         {
-            dpLegend.Top = ClientSize.Height - sts.Height - dpLegend.Height - 4;
+            dpLegend.Top = Math.Max(grpCommand.Bottom + 5, ClientSize.Height - sts.Height - dpLegend.Height - 4);
         }
 
         /// <summary>
