@@ -36,7 +36,6 @@ namespace SYRALIO
         public PointF End { get { return m_End; } }
         public string Text { get { return m_Text; } }
         public DimLayoutEnum Layout { get { return m_Layout; } }
-        public DimTextLocationEnum TextLocation { get { return m_TextLocation; } }
         /// <summary>
         /// 測点から寸法線までの距離
         /// </summary>

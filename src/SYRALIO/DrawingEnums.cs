@@ -132,7 +132,6 @@ namespace SYRALIO
         PointOctagon,
         FilledSquare,
         Sq,
-        cRectangle1,
         Cross,
         x,
         X,

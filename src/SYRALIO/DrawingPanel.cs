@@ -45,7 +45,6 @@ namespace SYRALIO
         private bool m_AvoidUndo = false;
         private ArrayList m_UndoStack = new ArrayList();
         private ArrayList m_RedoStack = new ArrayList();
-        private bool m_Initializing = false;
 
         #region イベント
         /// <summary>通り芯を選択した(e.IndexはBaseLines内の位置)</summary>
@@ -162,11 +161,9 @@ namespace SYRALIO
         #region メソッド
         public void BeginInit()
         {
-            m_Initializing = true;
         }
         public void EndInit()
         {
-            m_Initializing = false;
         }
         /// <summary>
         /// 新規にする(すべてのオブジェクトと物件情報を消す)

@@ -13,7 +13,6 @@ namespace SYRALIO
     {
         #region privateメンバ
         private string m_ClassName = "HoopGLX";
-        private string m_Shape = string.Empty;                      // 形状("O型")
         private List<object> m_Pieces = new List<object>();         // 直線(PipeGLX)と曲げ(TaurusGLX)
         #endregion
 
@@ -25,7 +24,6 @@ namespace SYRALIO
         {
             try
             {
-                m_Shape = shape;
                 Point3D[] c = (Point3D[])corner.Clone();
                 if (ThreeD.IsClockwise(c)) Array.Reverse(c);
                 int n = c.Length;
@@ -74,7 +72,6 @@ namespace SYRALIO
         /// </summary>
         public HoopGLX(Point3D center, float radius, float diameter, float bendR, Color color, float hookAngle, float hookFactor, string shape)
         {
-            m_Shape = shape;
             m_Pieces.Add(new TaurusGLX(center, radius, diameter, color, 0, 0, 0, hookAngle, hookAngle + 360));
             AddHook(center, radius, hookAngle, -hookFactor * diameter, diameter, color, 135);
             AddHook(center, radius, hookAngle, hookFactor * diameter, diameter, color, 135);

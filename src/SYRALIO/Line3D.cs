@@ -24,10 +24,6 @@ namespace SYRALIO
             m_Start = start;
             m_End = end;
         }
-        public Line3D(float sx, float sy, float sz, float ex, float ey, float ez)
-            : this(new Point3D(sx, sy, sz), new Point3D(ex, ey, ez))
-        {
-        }
 
         #region プロパティ
         public float Sx { get { return m_Start.X; } }
@@ -37,7 +33,6 @@ namespace SYRALIO
         public float Ey { get { return m_End.Y; } }
         public float Ez { get { return m_End.Z; } }
         public Point3D Start { get { return m_Start; } }
-        public Point3D End { get { return m_End; } }
         public Color Color
         {
             get { return m_Color; }

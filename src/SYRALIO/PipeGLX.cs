@@ -16,7 +16,6 @@ namespace SYRALIO
         private Point3D m_Start = Point3D.Empty;    // 始点(軸上)
         private Point3D m_End = Point3D.Empty;      // 終点(軸上)
         private float m_Diameter = 0;               // 直径
-        private Color m_Color = Color.Black;        // 色
         private bool m_CloseStart = false;          // 始端にふたをする
         private bool m_CloseEnd = false;            // 終端にふたをする
         private int m_Division = 24;                // 円周の分割数
@@ -28,7 +27,6 @@ namespace SYRALIO
             m_Start = start;
             m_End = end;
             m_Diameter = diameter;
-            m_Color = color;
             m_CloseStart = closeStart;
             m_CloseEnd = closeEnd;
             m_Division = division;

@@ -3,7 +3,7 @@ using System;
 namespace SYRALIO
 {
     /// <summary>
-    /// 3次元の点(float)。IsNullで「点なし」を原点と区別する。
+    /// 3次元の点(float)。「点なし」を原点と区別する。
     /// 値型なので、Equals(Point3D.Null)で未設定を判定できる。
     /// </summary>
     public struct Point3D
@@ -34,11 +34,6 @@ namespace SYRALIO
         {
             get { return m_Z; }
             set { m_Z = value; }
-        }
-        public bool IsNull
-        {
-            get { return m_IsNull; }
-            set { m_IsNull = value; }
         }
         /// <summary>
         /// 原点(実在する点)

@@ -44,13 +44,6 @@ namespace SYRALIO
         }
         public float X { get { return m_Point.X; } }
         public float Y { get { return m_Point.Y; } }
-        /// <summary>
-        /// 回転角(度、反時計回り)
-        /// </summary>
-        public float Angle
-        {
-            get { return m_Angle; }
-        }
         public PointShapeEnum Shape
         {
             get { return m_Shape; }

@@ -6,11 +6,6 @@ namespace SYRALIO
     public class StbJoint
     {
         #region privateメンバ
-        /// <summary>
-        /// 種類("ColumnShapeH"、"BeamShapeH"、"BraceShapeH")
-        /// </summary>
-        private string m_Type = string.Empty;
-        private int m_Id = 0;
         private string m_Guid = string.Empty;
         private string m_Name = string.Empty;
         private string m_Mark = string.Empty;
@@ -27,13 +22,9 @@ namespace SYRALIO
 
         public StbJoint(string type, int id)
         {
-            m_Type = type;
-            m_Id = id;
         }
 
         #region publicプロパティ
-        public string Type { get { return m_Type; } set { m_Type = value; } }
-        public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
         public string Name { get { return m_Name; } set { m_Name = value; } }
         public string Mark { get { return m_Mark; } set { m_Mark = value; } }

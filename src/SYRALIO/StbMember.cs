@@ -8,7 +8,6 @@ namespace SYRALIO
         #region privateメンバ
         private int m_Id = 0;
         private string m_Guid = string.Empty;
-        private string m_Name = string.Empty;
         /// <summary>
         /// 種類("COLUMN"、"POST")。間柱は読み込み時に"POST"になる
         /// </summary>
@@ -47,7 +46,6 @@ namespace SYRALIO
         public StbColumn(int id, string name, int idBottom, int idTop, int idSection, string structure)
         {
             m_Id = id;
-            m_Name = name;
             m_IdBottom = idBottom;
             m_IdTop = idTop;
             m_IdSection = idSection;
@@ -57,7 +55,6 @@ namespace SYRALIO
         #region publicプロパティ
         public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
-        public string Name { get { return m_Name; } set { m_Name = value; } }
         public string Kind { get { return m_Kind; } set { m_Kind = value; } }
         public int IdBottom { get { return m_IdBottom; } set { m_IdBottom = value; } }
         public int IdTop { get { return m_IdTop; } set { m_IdTop = value; } }
@@ -96,7 +93,6 @@ namespace SYRALIO
         #region privateメンバ
         private int m_Id = 0;
         private string m_Guid = string.Empty;
-        private string m_Name = string.Empty;
         private int m_IdStart = 0;
         private int m_IdEnd = 0;
         private int m_IdSection = 0;
@@ -121,7 +117,6 @@ namespace SYRALIO
         public StbLineMember(int id, string name, int idStart, int idEnd, int idSection, string structure)
         {
             m_Id = id;
-            m_Name = name;
             m_IdStart = idStart;
             m_IdEnd = idEnd;
             m_IdSection = idSection;
@@ -131,7 +126,6 @@ namespace SYRALIO
         #region publicプロパティ
         public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
-        public string Name { get { return m_Name; } set { m_Name = value; } }
         public int IdStart { get { return m_IdStart; } set { m_IdStart = value; } }
         public int IdEnd { get { return m_IdEnd; } set { m_IdEnd = value; } }
         public int IdSection { get { return m_IdSection; } set { m_IdSection = value; } }
@@ -160,7 +154,6 @@ namespace SYRALIO
     public class StbBeam : StbLineMember
     {
         #region privateメンバ
-        private bool m_IsFoundation = false;
         private string m_IoStart = string.Empty;
         private string m_IoEnd = string.Empty;
         private string m_Fc = string.Empty;
@@ -181,11 +174,9 @@ namespace SYRALIO
         public StbBeam(int id, string name, int idStart, int idEnd, int idSection, string structure, bool isFoundation)
             : base(id, name, idStart, idEnd, idSection, structure)
         {
-            m_IsFoundation = isFoundation;
         }
 
         #region publicプロパティ
-        public bool IsFoundation { get { return m_IsFoundation; } set { m_IsFoundation = value; } }
         public string IoStart { get { return m_IoStart; } set { m_IoStart = value; } }
         public string IoEnd { get { return m_IoEnd; } set { m_IoEnd = value; } }
         public string Fc { get { return m_Fc; } set { m_Fc = value; } }

@@ -11,10 +11,8 @@ namespace SYRALIO
         #region privateメンバ
         private int m_Id = 0;
         private string m_Guid = string.Empty;
-        private string m_Name = string.Empty;
         private int m_IdSection = 0;
         private string m_Structure = string.Empty;
-        private string m_KindLayout = string.Empty;
         private string m_Fc = string.Empty;
         private double m_AddLeft = 0.0;
         private double m_AddRight = 0.0;
@@ -36,19 +34,15 @@ namespace SYRALIO
         public StbWall(int id, string name, int idSection, string structure, string kindLayout)
         {
             m_Id = id;
-            m_Name = name;
             m_IdSection = idSection;
             m_Structure = structure;
-            m_KindLayout = kindLayout;
         }
 
         #region publicプロパティ
         public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
-        public string Name { get { return m_Name; } set { m_Name = value; } }
         public int IdSection { get { return m_IdSection; } set { m_IdSection = value; } }
         public string Structure { get { return m_Structure; } set { m_Structure = value; } }
-        public string KindLayout { get { return m_KindLayout; } set { m_KindLayout = value; } }
         public string Fc { get { return m_Fc; } set { m_Fc = value; } }
         public double AddLeft { get { return m_AddLeft; } set { m_AddLeft = value; } }
         public double AddRight { get { return m_AddRight; } set { m_AddRight = value; } }
@@ -73,11 +67,8 @@ namespace SYRALIO
         #region privateメンバ
         private int m_Id = 0;
         private string m_Guid = string.Empty;
-        private string m_Name = string.Empty;
         private int m_IdSection = 0;
         private string m_Structure = string.Empty;
-        private string m_Kind = string.Empty;
-        private bool m_IsFoundation = false;
         private string m_Fc = string.Empty;
         private double m_AddTop = 0.0;
         private double m_AddBottom = 0.0;
@@ -97,21 +88,15 @@ namespace SYRALIO
         public StbSlab(int id, string name, int idSection, string structure, string kind, bool isFoundation)
         {
             m_Id = id;
-            m_Name = name;
             m_IdSection = idSection;
             m_Structure = structure;
-            m_Kind = kind;
-            m_IsFoundation = isFoundation;
         }
 
         #region publicプロパティ
         public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
-        public string Name { get { return m_Name; } set { m_Name = value; } }
         public int IdSection { get { return m_IdSection; } set { m_IdSection = value; } }
         public string Structure { get { return m_Structure; } set { m_Structure = value; } }
-        public string Kind { get { return m_Kind; } set { m_Kind = value; } }
-        public bool IsFoundation { get { return m_IsFoundation; } set { m_IsFoundation = value; } }
         public string Fc { get { return m_Fc; } set { m_Fc = value; } }
         public double AddTop { get { return m_AddTop; } set { m_AddTop = value; } }
         public double AddBottom { get { return m_AddBottom; } set { m_AddBottom = value; } }
@@ -150,7 +135,6 @@ namespace SYRALIO
         #region privateメンバ
         private int m_Id = 0;
         private string m_Guid = string.Empty;
-        private string m_Name = string.Empty;
         private int m_IdNode = 0;
         private int m_IdStart = 0;
         private int m_IdEnd = 0;
@@ -175,14 +159,12 @@ namespace SYRALIO
         public StbFooting(int id, string name, int idNode, int idSection)
         {
             m_Id = id;
-            m_Name = name;
             m_IdNode = idNode;
             m_IdSection = idSection;
         }
         public StbFooting(int id, string name, int idNodeStart, int idNodeEnd, int idSection)
         {
             m_Id = id;
-            m_Name = name;
             m_IdStart = idNodeStart;
             m_IdEnd = idNodeEnd;
             m_IdSection = idSection;
@@ -191,7 +173,6 @@ namespace SYRALIO
         #region publicプロパティ
         public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
-        public string Name { get { return m_Name; } set { m_Name = value; } }
         public int IdNode { get { return m_IdNode; } set { m_IdNode = value; } }
         public int IdStart { get { return m_IdStart; } set { m_IdStart = value; } }
         public int IdEnd { get { return m_IdEnd; } set { m_IdEnd = value; } }

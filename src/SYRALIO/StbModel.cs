@@ -14,7 +14,6 @@ namespace SYRALIO
         private double m_X = 0.0;
         private double m_Y = 0.0;
         private double m_Z = 0.0;
-        private string m_Kind = string.Empty;
         private int m_IdMember = 0;
         #endregion
 
@@ -24,7 +23,6 @@ namespace SYRALIO
             m_X = x;
             m_Y = y;
             m_Z = z;
-            m_Kind = kind;
         }
 
         #region publicプロパティ
@@ -32,7 +30,6 @@ namespace SYRALIO
         public double X { get { return m_X; } set { m_X = value; } }
         public double Y { get { return m_Y; } set { m_Y = value; } }
         public double Z { get { return m_Z; } set { m_Z = value; } }
-        public string Kind { get { return m_Kind; } set { m_Kind = value; } }
         public int IdMember { get { return m_IdMember; } set { m_IdMember = value; } }
         #endregion
     }
@@ -43,7 +40,6 @@ namespace SYRALIO
     public class StbAxis
     {
         #region privateメンバ
-        private int m_Id = 0;
         private string m_Guid = string.Empty;
         private string m_Name = string.Empty;
         private double m_Distance = 0.0;
@@ -55,13 +51,11 @@ namespace SYRALIO
 
         public StbAxis(int id, string name, double distance)
         {
-            m_Id = id;
             m_Name = name;
             m_Distance = distance;
         }
 
         #region publicプロパティ
-        public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
         public string Name { get { return m_Name; } set { m_Name = value; } }
         public double Distance { get { return m_Distance; } set { m_Distance = value; } }
@@ -75,7 +69,6 @@ namespace SYRALIO
     public class StbStory
     {
         #region privateメンバ
-        private int m_Id = 0;
         private string m_Guid = string.Empty;
         private string m_Name = string.Empty;
         private double m_Height = 0.0;
@@ -90,14 +83,12 @@ namespace SYRALIO
 
         public StbStory(int id, string name, double height, string kind)
         {
-            m_Id = id;
             m_Name = name;
             m_Height = height;
             m_Kind = kind;
         }
 
         #region publicプロパティ
-        public int Id { get { return m_Id; } set { m_Id = value; } }
         public string Guid { get { return m_Guid; } set { m_Guid = value; } }
         public string Name { get { return m_Name; } set { m_Name = value; } }
         public double Height { get { return m_Height; } set { m_Height = value; } }

@@ -17,7 +17,6 @@ namespace SYRALIO
         private Point3D m_Center = Point3D.Empty;   // 曲げの中心
         private float m_BendR = 0;                  // 曲げ半径(鉄筋の軸まで)
         private float m_Diameter = 0;               // 鉄筋の直径
-        private Color m_Color = Color.Black;        // 色
         private float m_RotateX = 0;                // 回転角(度)
         private float m_RotateY = 0;
         private float m_RotateZ = 0;
@@ -37,7 +36,6 @@ namespace SYRALIO
             m_Center = center;
             m_BendR = bendR;
             m_Diameter = diameter;
-            m_Color = color;
             m_RotateX = rotateX;
             m_RotateY = rotateY;
             m_RotateZ = rotateZ;

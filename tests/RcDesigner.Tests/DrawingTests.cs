@@ -127,7 +127,7 @@ namespace RcDesigner.Tests
                 Assert.Equal(new object[] { 3000.25, 3, "左･上が外" }, new[] { w.Info["SZ"], w.Info["IdSection"], w.Info["Outside"] });
                 Assert.Equal(new object[] { 1000f, 900f, 180f, wall.Opens[0].Tag }, new object[] { w.Opens[0].Start, w.Opens[0].Length, w.Opens[0].Thickness, w.Opens[0].Tag });
                 PointObject p = loaded.Points[0];
-                Assert.Equal(new object[] { 7, 15f, PointShapeEnum.Circle, new SizeF(600, 600), "Column_1" }, new object[] { p.Id, p.Angle, p.Shape, p.Size, p.Layer });
+                Assert.Equal(new object[] { 7, PointShapeEnum.Circle, new SizeF(600, 600), "Column_1" }, new object[] { p.Id, p.Shape, p.Size, p.Layer });
                 Assert.Equal(3, loaded.Polygons[0].Side.Length);
                 Assert.True(loaded.Polygons[0].ShowCrossLine);
                 Assert.Equal(new SizeF(30, 40), loaded.Rectangles[0].Size);
@@ -136,7 +136,7 @@ namespace RcDesigner.Tests
                 Assert.Equal(new[] { 270f, 0f }, new[] { loaded.Arcs[0].StartAngle, loaded.Arcs[0].EndAngle });
                 Assert.Equal(5f, loaded.Circles[0].Radius);
                 DimensionObject d = loaded.Dimensions[0];
-                Assert.Equal(new object[] { "500", DimLayoutEnum.Vertical, DimTextLocationEnum.Front, 100f, "Dim" }, new object[] { d.Text, d.Layout, d.TextLocation, d.LineOffset, d.Layer });
+                Assert.Equal(new object[] { "500", DimLayoutEnum.Vertical, 100f, "Dim" }, new object[] { d.Text, d.Layout, d.LineOffset, d.Layer });
                 Assert.Equal(7, loaded.GetMaxId());
             }
             finally

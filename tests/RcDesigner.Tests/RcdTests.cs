@@ -218,8 +218,8 @@ namespace RcDesigner.Tests
         [Fact]
         public void BarLengthCountsTheBendArcAndTheBarTablesGiveD25()
         {
-            Line3D l1 = new Line3D(0, 0, 0, 1000, 0, 0) { Info1 = "D25", Info2 = "SD345" };
-            Line3D l2 = new Line3D(1000, 0, 0, 1000, 500, 0) { Info1 = "D25", Info2 = "SD345" };
+            Line3D l1 = new Line3D(new Point3D(0, 0, 0), new Point3D(1000, 0, 0)) { Info1 = "D25", Info2 = "SD345" };
+            Line3D l2 = new Line3D(new Point3D(1000, 0, 0), new Point3D(1000, 500, 0)) { Info1 = "D25", Info2 = "SD345" };
             using (Rcd rcd = new Rcd())
             {
                 float r = Rcd.GetBarBendR("D25", "SD345");
