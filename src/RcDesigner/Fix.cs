@@ -15,7 +15,6 @@ namespace RcDesigner
         private string m_B = "0";
         private string m_C = "0";
         private string m_ReinforcedBar = string.Empty;
-        private string m_Order = string.Empty;
 
         //Property ----------------------------------------------------------
         /// <summary>部材(柱、梁、壁、スラブ)</summary>
@@ -36,8 +35,6 @@ namespace RcDesigner
         public string C { get { return m_C; } set { m_C = value; } }
         /// <summary>補強筋</summary>
         public string ReinforcedBar { get { return m_ReinforcedBar; } set { m_ReinforcedBar = value; } }
-        /// <summary>表示順</summary>
-        public string Order { get { return m_Order; } set { m_Order = value; } }
 
         //Constructor -------------------------------------------------------
         /// <summary>Fixクラスのコンストラクタ</summary>

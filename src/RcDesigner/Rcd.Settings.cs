@@ -334,7 +334,6 @@ namespace RcDesigner
                 fix.B = row["B"].ToString();
                 fix.C = row["C"].ToString();
                 fix.ReinforcedBar = row["ReinforcedBar"].ToString();
-                fix.Order = row["Order"].ToString();
                 list.Add(fix);
             }
             return list;
