@@ -11,6 +11,9 @@ using System.Windows.Forms;
 using SYRALIO;
 using Xunit;
 
+// Mono の WinForms は複数の画面スレッドを並行して動かせず、AppData\Rcd のファイルも共有なので、テストは順に実行する
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace RcDesigner.Tests
 {
     /// <summary>画面を表示するテストと AppData\Rcd のファイルを書き換えるテストは他のテストと並行させない</summary>
