@@ -54,7 +54,9 @@ namespace SYRALIO
         MoveLine = MoveMemberLines,
         MovePolygons,
         MovePolygon = MovePolygons,
+        /// <summary>文字列は範囲選択して移動する(ObjectSelected)</summary>
         MoveStrings,
+        Move = MoveStrings,
         #endregion
 
         #region 複写
@@ -67,6 +69,7 @@ namespace SYRALIO
         CopyPolygons,
         CopyPolygon = CopyPolygons,
         CopyStrings,
+        Copy = CopyStrings,
         #endregion
 
         #region 削除
@@ -79,6 +82,7 @@ namespace SYRALIO
         DeletePolygons,
         RemovePolygon = DeletePolygons,
         DeleteStrings,
+        Remove = DeleteStrings,
         #endregion
 
         #region 計測(メニュー)と計測終了時の処理
@@ -96,10 +100,7 @@ namespace SYRALIO
         Area = AreaLeft,
         #endregion
 
-        #region 選択オブジェクトの移動・複写・削除・ストレッチ(ObjectSelected)
-        Move,
-        Copy,
-        Remove,
+        #region 選択オブジェクトの移動・複写・削除(Move、Copy、Removeは上)・ストレッチ(ObjectSelected)
         Stretch,
         #endregion
 

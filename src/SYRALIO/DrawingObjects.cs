@@ -16,13 +16,13 @@ namespace SYRALIO
         private DrawingPanel m_Owner = null;
         protected List<T> m_List = new List<T>();
 
-        // 表示: 全体の既定値、レイヤごとの指定、表示するサブレイヤ
+        // 表示: 全体の既定値、レイヤごとの指定(prefixならLayerで始まるレイヤすべて。後の指定が優先)、表示するサブレイヤ
         private bool m_Visible = true;
-        private Dictionary<string, bool> m_LayerVisible = new Dictionary<string, bool>();
+        private List<(string Layer, bool Prefix, bool Value)> m_LayerVisible = new List<(string Layer, bool Prefix, bool Value)>();
         private HashSet<string> m_SubLayerVisible = new HashSet<string>();
         // 選択可否: 全体の既定値、レイヤごとの指定
         private bool m_Enabled = true;
-        private Dictionary<string, bool> m_LayerEnabled = new Dictionary<string, bool>();
+        private List<(string Layer, bool Prefix, bool Value)> m_LayerEnabled = new List<(string Layer, bool Prefix, bool Value)>();
 
         /// <summary>
         /// ownerは変更時にChangedを立てる描画パネル(なければnull)
@@ -134,6 +134,13 @@ namespace SYRALIO
         {
             if (m_Owner != null) m_Owner.Changed = true;
         }
+        /// <summary>
+        /// レイヤの表示が変わったら描画パネルを描き直す
+        /// </summary>
+        private void OnVisibleChanged()
+        {
+            if (m_Owner != null) m_Owner.OnDrawingChanged();
+        }
         #endregion
 
         #region レイヤの表示・選択可否
@@ -143,18 +150,19 @@ namespace SYRALIO
         public void HideLayer()
         {
             SetVisible(false);
+            OnVisibleChanged();
         }
         public void HideLayer(string layer)
         {
             HideLayer(layer, false);
         }
         /// <summary>
-        /// レイヤを非表示にする(exclusiveなら他のレイヤはすべて表示にする)
+        /// レイヤを非表示にする(prefixならlayerで始まるレイヤすべて)
         /// </summary>
-        public void HideLayer(string layer, bool exclusive)
+        public void HideLayer(string layer, bool prefix)
         {
-            if (exclusive) SetVisible(true);
-            m_LayerVisible[layer] = false;
+            SetLayer(m_LayerVisible, layer, prefix, false);
+            OnVisibleChanged();
         }
         /// <summary>
         /// すべてのレイヤを表示する
@@ -162,18 +170,19 @@ namespace SYRALIO
         public void ShowLayer()
         {
             SetVisible(true);
+            OnVisibleChanged();
         }
         public void ShowLayer(string layer)
         {
             ShowLayer(layer, false);
         }
         /// <summary>
-        /// レイヤを表示する(exclusiveなら他のレイヤはすべて非表示にする)
+        /// レイヤを表示する(prefixならlayerで始まるレイヤすべて)
         /// </summary>
-        public void ShowLayer(string layer, bool exclusive)
+        public void ShowLayer(string layer, bool prefix)
         {
-            if (exclusive) SetVisible(false);
-            m_LayerVisible[layer] = true;
+            SetLayer(m_LayerVisible, layer, prefix, true);
+            OnVisibleChanged();
         }
         /// <summary>
         /// サブレイヤにsubLayerを含むオブジェクトを表示する
@@ -181,6 +190,7 @@ namespace SYRALIO
         public void ShowSubLayer(string subLayer)
         {
             m_SubLayerVisible.Add(subLayer);
+            OnVisibleChanged();
         }
         /// <summary>
         /// すべてのオブジェクトの選択可否を設定する
@@ -195,36 +205,44 @@ namespace SYRALIO
             SetEnabled(layer, enabled, false);
         }
         /// <summary>
-        /// レイヤの選択可否を設定する(exclusiveなら他のレイヤは逆にする)
+        /// レイヤの選択可否を設定する(prefixならlayerで始まるレイヤすべて)
         /// </summary>
-        public void SetEnabled(string layer, bool enabled, bool exclusive)
+        public void SetEnabled(string layer, bool enabled, bool prefix)
         {
-            if (exclusive) SetEnabled(!enabled);
-            m_LayerEnabled[layer] = enabled;
+            SetLayer(m_LayerEnabled, layer, prefix, enabled);
         }
         /// <summary>
         /// オブジェクトが表示されるか
         /// </summary>
         public bool IsVisible(T item)
         {
-            bool visible;
-            if (!m_LayerVisible.TryGetValue(item.Layer, out visible)) visible = m_Visible;
-            return visible || item.SubLayer.Split(',').Any(s => m_SubLayerVisible.Contains(s));
+            return GetLayer(m_LayerVisible, item.Layer, m_Visible) || item.SubLayer.Split(',').Any(s => m_SubLayerVisible.Contains(s));
         }
         /// <summary>
         /// オブジェクトが選択できるか(表示されていて選択可のレイヤ)
         /// </summary>
         public bool IsEnabled(T item)
         {
-            bool enabled;
-            if (!m_LayerEnabled.TryGetValue(item.Layer, out enabled)) enabled = m_Enabled;
-            return enabled && IsVisible(item);
+            return GetLayer(m_LayerEnabled, item.Layer, m_Enabled) && IsVisible(item);
         }
         private void SetVisible(bool visible)
         {
             m_Visible = visible;
             m_LayerVisible.Clear();
             m_SubLayerVisible.Clear();
+        }
+        private static void SetLayer(List<(string Layer, bool Prefix, bool Value)> layers, string layer, bool prefix, bool value)
+        {
+            layers.RemoveAll(l => l.Layer == layer && l.Prefix == prefix);
+            layers.Add((layer, prefix, value));
+        }
+        /// <summary>
+        /// レイヤに当たる最後の指定の値(なければ既定値)
+        /// </summary>
+        private static bool GetLayer(List<(string Layer, bool Prefix, bool Value)> layers, string layer, bool value)
+        {
+            foreach (var l in layers) if (l.Prefix ? layer.StartsWith(l.Layer) : layer == l.Layer) value = l.Value;
+            return value;
         }
         #endregion
 

@@ -36,6 +36,8 @@ namespace SYRALIO
         #region マウス
         protected override void OnMouseDown(MouseEventArgs e)
         {
+            // Home、矢印キーを受ける
+            Focus();
             if (e.Button == MouseButtons.Left)
             {
                 m_DownPoint = e.Location;
@@ -163,6 +165,12 @@ namespace SYRALIO
                 case ModeEnum.ObjectDelete:
                     w = ToWcs(p);
                     Select(m_Polygons, m_SelectedPolygons, o => o.IsInsideOrOnline(w) ? 0 : o.Side.Min(GetDistance(w)), PolygonSelected);
+                    break;
+                case ModeEnum.Move:
+                case ModeEnum.Copy:
+                case ModeEnum.Remove:
+                    // クリックした点の周り(選択の距離)を範囲選択する
+                    SelectArea(GetArea(ToWcs(p - new Size(PickSize, PickSize)), ToWcs(p + new Size(PickSize, PickSize))), false);
                     break;
             }
         }

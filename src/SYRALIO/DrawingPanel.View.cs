@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Windows.Forms;
 
 namespace SYRALIO
 {
@@ -134,6 +135,28 @@ namespace SYRALIO
             X += dx;
             Y += dy;
             Invalidate();
+        }
+        /// <summary>
+        /// 矢印キーをパネルで受ける
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return (keyData >= Keys.Left && keyData <= Keys.Down) || base.IsInputKey(keyData);
+        }
+        /// <summary>
+        /// Home: 全画面表示(等倍、原点)、矢印: 表示をグリッド1つ分ずらす(左キーで図形が右へ動く)
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.Home: Zoom(Point.Empty, 0, 1.2f, 0.833f); break;
+                case Keys.Left: Shift(XPitch, 0); break;
+                case Keys.Right: Shift(-XPitch, 0); break;
+                case Keys.Up: Shift(0, -YPitch); break;
+                case Keys.Down: Shift(0, YPitch); break;
+            }
+            base.OnKeyDown(e);
         }
         /// <summary>
         /// 実寸の範囲(左下と大きさ)がパネルいっぱいになるように拡大する

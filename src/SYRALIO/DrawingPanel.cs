@@ -136,12 +136,16 @@ namespace SYRALIO
             set { m_SelectMode = value; }
         }
         /// <summary>
-        /// オブジェクトが変更されたか(保存・読込・新規で戻す)
+        /// オブジェクトが変更されたか(保存・読込・新規で戻す)。変更されたらRedrawのとき描き直す
         /// </summary>
         public bool Changed
         {
             get { return m_Changed; }
-            set { m_Changed = value; }
+            set
+            {
+                m_Changed = value;
+                if (value) OnDrawingChanged();
+            }
         }
         /// <summary>
         /// 呼び出し側が元に戻す用の保存をしている間true
@@ -164,6 +168,13 @@ namespace SYRALIO
         }
         public void EndInit()
         {
+        }
+        /// <summary>
+        /// オブジェクトかレイヤの表示が変わった時、Redrawなら描き直す
+        /// </summary>
+        internal void OnDrawingChanged()
+        {
+            if (Redraw) Invalidate();
         }
         /// <summary>
         /// 新規にする(すべてのオブジェクトと物件情報を消す)
@@ -261,7 +272,7 @@ namespace SYRALIO
         public void MoveSelectedObjects(float dx, float dy)
         {
             foreach (DrawingObject obj in GetSelectedObjects()) obj.Move(dx, dy);
-            m_Changed = true;
+            Changed = true;
         }
         /// <summary>
         /// 選択したオブジェクトを複写して(dx, dy)移動し、元と同じコレクションに追加する。追加したものを返す

@@ -305,6 +305,28 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
+        public void ALayerCheckBoxRepaintsThePlanWithoutItsLayer()
+        {
+            Model();
+            int painted = 0;
+            Dp.Paint += (s, e) => painted++;
+            Application.DoEvents();
+            Rectangle column = Dp.ConvertToUcs(new RectangleF(-300, 300, 600, 600));
+            Func<int> red = () =>
+            {
+                Bitmap image = (Bitmap)Dp.GetImage();
+                return Enumerable.Range(column.Left, column.Width).Sum(x => Enumerable.Range(column.Top, column.Height).Count(y => image.GetPixel(x, y).ToArgb() == Color.Red.ToArgb()));
+            };
+            Assert.NotEqual(0, red());
+
+            painted = 0;
+            Field<CheckBox>(m_Frm, "chkColumn").Checked = false;
+            Application.DoEvents();
+            Assert.NotEqual(0, painted);
+            Assert.Equal(0, red());
+        }
+
+        [Fact]
         public void SearchByCodeGoesToTheMembersFloorAndMarksIt()
         {
             Model();
@@ -339,6 +361,22 @@ namespace RcDesigner.Tests
             Assert.Equal(0f, x());
             Handle("mnuRedo_Click");
             Assert.Equal(1000f, x());
+        }
+
+        [Fact]
+        public void MoveCopyAndDeleteAFramedText()
+        {
+            Model();
+            Dp.Strings.Add(new StringObject("A1", new PointF(3000, 3000), 0, new Font("ＭＳ ゴシック", 9f), Color.Black, "Text_1"));
+            Answer(() => Click("rdoText"));
+            Click("btnMove");
+            Answer(() => Drag(2500, 2500, 3500, 3500), Ok("txtX", "1000", "txtY", "-500"));
+            Click("btnCopy");
+            Answer(() => Drag(3500, 2000, 4500, 3000), Ok("txtX", "0", "txtY", "1000"));
+            Assert.Equal(new[] { "A1 4000,2500", "A1 4000,3500" }, Dp.Strings.Cast<StringObject>().Select(t => t.Text + " " + t.Point.X + "," + t.Point.Y));
+            Click("btnDelete");
+            Answer(() => Drag(3500, 2000, 4500, 3000));
+            Assert.Equal("A1 4000,3500", Dp.Strings.Cast<StringObject>().Select(t => t.Text + " " + t.Point.X + "," + t.Point.Y).Single());
         }
 
         /// <summary>ファイルを最近使用したファイルの先頭にし、ファイルメニューを開いてそれを選ぶ</summary>

@@ -159,12 +159,14 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
-        public void ElevationOfX1DrawsItsMembersAtTheirLevelsAndABeamClickOpensFrmBeam()
+        public void ElevationOfX1ShowsItsMembersAtTheirLevelsAndAClickOpensTheirWindows()
         {
             using (Rcd rcd = new Rcd())
             using (DrawingPanel dp = SmallModel(rcd))
-            using (frmElevation frm = new frmElevation(rcd, dp, null))
+            using (frmDesigner designer = new frmDesigner(rcd))
+            using (frmElevation frm = new frmElevation(rcd, dp, designer))
             {
+                frm.Show();
                 ComboBox cbo = Field<ComboBox>(frm, "cboBaseLine");
                 cbo.SelectedItem = "X1";
                 Handle(frm, "cboBaseLine_SelectedIndexChanged", cbo, EventArgs.Empty);
@@ -179,6 +181,15 @@ namespace RcDesigner.Tests
                 Assert.Equal(new[] { -300f, 6300f, 0f, 3500f }, extent("Column_1"));
                 Assert.Equal(new[] { 0f, 6000f, 2800f, 3500f }, extent("Beam_2"));
                 Assert.Equal(new[] { 0f, 6000f, 0f, 2800f }, extent("Wall_1"));
+                // 柱、梁、壁とその符号はレイヤ名の先頭(Column_など)で表示される
+                Assert.All(drawn.Where(p => p.Tag != string.Empty), p => Assert.True(frm.Dp.Polygons.IsVisible(p), p.Layer));
+
+                // 柱を選択するモードで柱をクリックすると、その柱でfrmColumnが開く
+                Field<RadioButton>(frm, "rdoColumn").Checked = true;
+                Point click = frm.Dp.ConvertToUcs(new PointF(-150, 1000));
+                foreach (string mouse in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(DrawingPanel).GetMethod(mouse, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm.Dp, new object[] { new MouseEventArgs(MouseButtons.Left, 1, click.X, click.Y, 0) });
+                Assert.Equal(1, Field<frmColumn>(frm, "m_FormColumn").Object.Id);
 
                 // 梁を選択するモードで梁をクリックすると、その梁でfrmBeamが開く
                 Handle(frm, "Mode_Changed", Field<RadioButton>(frm, "rdoBeam"), EventArgs.Empty);
