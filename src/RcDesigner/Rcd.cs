@@ -451,14 +451,14 @@ namespace RcDesigner
                                 // whole main-bar group is replaced.
                                 if ((bars[j].MainBar.Bar == string.Empty || bars[j].NofMainX1 == 0) || bars[j].NofMainY1 == 0)
                                 {
-                                    bars[j].MainBar = main;
+                                    bars[j].MainBar = main.Clone();
                                     bars[j].NofMainX1 = mainNx;
                                     bars[j].NofMainY1 = mainNy;
                                     isUpd = true;
                                 }
                                 if ((bars[j].BandBar.Bar == string.Empty || bars[j].NofBandX == 0) || bars[j].NofBandY == 0)
                                 {
-                                    bars[j].BandBar = band;
+                                    bars[j].BandBar = band.Clone();
                                     bars[j].BandShape = bandShape;
                                     bars[j].CoreShape = coreShape;
                                     bars[j].NofBandX = bandNx;
@@ -470,13 +470,13 @@ namespace RcDesigner
                             {
                                 if (bars[j].MainBar.Bar == string.Empty || bars[j].NofMain == 0)
                                 {
-                                    bars[j].MainBar = main;
+                                    bars[j].MainBar = main.Clone();
                                     bars[j].NofMain = mainNx;
                                     isUpd = true;
                                 }
                                 if (bars[j].BandBar.Bar == string.Empty || bars[j].NofBand == 0)
                                 {
-                                    bars[j].BandBar = band;
+                                    bars[j].BandBar = band.Clone();
                                     bars[j].BandShape = bandShape;
                                     bars[j].CoreShape = coreShape;
                                     bars[j].NofBand = bandNx;
@@ -531,7 +531,7 @@ namespace RcDesigner
                         {
                             if ((bars[j].MainBar.Bar == string.Empty || bars[j].NofMainTop1 == 0) || bars[j].NofMainBottom1 == 0)
                             {
-                                bars[j].MainBar = main;
+                                bars[j].MainBar = main.Clone();
                                 bars[j].NofMainTop1 = mainTop;
                                 bars[j].NofMainBottom1 = mainBottom;
                                 isUpd = true;
@@ -540,7 +540,7 @@ namespace RcDesigner
                             // bar or count.
                             if ((bars[j].StirrupBar.Bar == string.Empty || bars[j].NofStirrup == 0) || bars[j].StirrupPitch == 0)
                             {
-                                bars[j].StirrupBar = stirrup;
+                                bars[j].StirrupBar = stirrup.Clone();
                                 bars[j].StirrupShape = stirrupShape;
                                 bars[j].CoreShape = coreShape;
                                 bars[j].NofStirrup = stirrupN;
@@ -656,25 +656,25 @@ namespace RcDesigner
                         {
                             if (bars[j].SUpper.Bar == string.Empty || bars[j].SUpper.Pitch == 0)
                             {
-                                bars[j].SUpper = sBar;
+                                bars[j].SUpper = sBar.Clone();
                                 bars[j].SUpper.Pitch = sPitch;
                                 isUpd = true;
                             }
                             if (bars[j].SLower.Bar == string.Empty || bars[j].SLower.Pitch == 0)
                             {
-                                bars[j].SLower = sBar;
+                                bars[j].SLower = sBar.Clone();
                                 bars[j].SLower.Pitch = sPitch;
                                 isUpd = true;
                             }
                             if (bars[j].LUpper.Bar == string.Empty || bars[j].LUpper.Pitch == 0)
                             {
-                                bars[j].LUpper = lBar;
+                                bars[j].LUpper = lBar.Clone();
                                 bars[j].LUpper.Pitch = lPitch;
                                 isUpd = true;
                             }
                             if (bars[j].LLower.Bar == string.Empty || bars[j].LLower.Pitch == 0)
                             {
-                                bars[j].LLower = lBar;
+                                bars[j].LLower = lBar.Clone();
                                 bars[j].LLower.Pitch = lPitch;
                                 isUpd = true;
                             }
@@ -736,7 +736,7 @@ namespace RcDesigner
                             {
                                 if (overWrite || barColumn.NofSpacingY == 0)
                                 {
-                                    barColumn.SpacingBar = rebar;
+                                    barColumn.SpacingBar = rebar.Clone();
                                     barColumn.SpacingShape = shape;
                                     barColumn.SpacingPitch = pitch;
                                     barColumn.NofSpacingY = 1;
@@ -813,7 +813,7 @@ namespace RcDesigner
                                     if (overWrite || barBeam.NofWeb == 0)
                                     {
                                         // 上部，下部それぞれ count であり，左右でその2倍
-                                        barBeam.WebBar = rebar;
+                                        barBeam.WebBar = rebar.Clone();
                                         barBeam.NofWeb = 2 * count;
                                         isUpd = true;
                                     }
@@ -865,7 +865,7 @@ namespace RcDesigner
                                 // 上書きしない場合は、繋ぎ筋が指定されていないもの
                                 if (overWrite || barBeam.NofSpacing == 0)
                                 {
-                                    barBeam.SpacingBar = rebar;
+                                    barBeam.SpacingBar = rebar.Clone();
                                     barBeam.SpacingShape = shape;
                                     barBeam.SpacingPitch = pitch;
                                     // There is one spacing bar for each pair of web bars on

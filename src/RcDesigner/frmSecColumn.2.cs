@@ -69,6 +69,7 @@ namespace RcDesigner
                 m_Column.Name = txtCode.Text;
 
                 m_Column.Kind = cboKind.Text;
+                m_Column.Fc = cboFc.Text;
 
                 m_Column.Shape = cboShape.Text;
 

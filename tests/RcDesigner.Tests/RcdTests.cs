@@ -173,17 +173,20 @@ namespace RcDesigner.Tests
                 rcd.SecWalls.AddRange(new[] { wall, new SecWall() });
                 SecSlab slab = new SecSlab();
                 foreach (Rebar r in new[] { slab.BarDouble.SUpper, slab.BarDouble.SLower, slab.BarDouble.LUpper, slab.BarDouble.LLower }) { r.Bar = "D13"; r.Pitch = 150; }
-                rcd.SecSlabs.AddRange(new[] { slab, new SecSlab() });
+                rcd.SecSlabs.AddRange(new[] { slab, new SecSlab(), new SecSlab() });
 
                 Assert.Equal(1, rcd.SetColumnBar(new Rebar("D25", "SD345"), 4, 4, new Rebar("D13", "SD295"), "O型", "135,135", 2, 2, 100));
                 Assert.Equal(1, rcd.SetBeamBar(new Rebar("D25", "SD345"), 4, 3, new Rebar("D13", "SD295"), "O型", "135,135", 2, 200));
                 Assert.Equal(1, rcd.SetWallBar(new Rebar("D10", "SD295"), 200, new Rebar("D10", "SD295"), 200));
-                Assert.Equal(1, rcd.SetSlabBar(new Rebar("D10", "SD295"), 200, new Rebar("D10", "SD295"), 250));
+                Assert.Equal(2, rcd.SetSlabBar(new Rebar("D10", "SD295"), 200, new Rebar("D10", "SD295"), 250));
 
                 Assert.Equal(("D22", "D25", 4), (column.Bar.MainBar.Bar, rcd.SecColumns[1].Bar.MainBar.Bar, rcd.SecColumns[1].Bar.NofMainX1));
                 Assert.Equal(("D22", "D25", 200f), (beam.Bar.MainBar.Bar, rcd.SecBeams[1].Bar.MainBar.Bar, rcd.SecBeams[1].Bar.StirrupPitch));
                 Assert.Equal(("D13", "D10", 200f), (wall.Bar.BarV.Bar, rcd.SecWalls[1].Bar.BarV.Bar, rcd.SecWalls[1].Bar.BarV.Pitch));
                 Assert.Equal(("D13", "D10", 250f), (slab.BarDouble.LUpper.Bar, rcd.SecSlabs[1].BarDouble.LUpper.Bar, rcd.SecSlabs[1].BarDouble.LUpper.Pitch));
+                // 設定した鉄筋は断面ごと、段ごとの別のもの: 1つのピッチを変えても他は変わらない
+                rcd.SecSlabs[1].BarDouble.LUpper.Pitch = 150;
+                Assert.Equal((250f, 250f), (rcd.SecSlabs[1].BarDouble.LLower.Pitch, rcd.SecSlabs[2].BarDouble.LUpper.Pitch));
             }
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -207,11 +209,18 @@ namespace RcDesigner.Tests
                         Get<NumericUpDown>(frm, "nudBMainX1").Value = 5;
                         Set(frm, "txtX", "700");
                         Set(frm, "cboMainBar", "D25");
+                        Set(frm, "cboFc", "FC30");
                     },
                     () => rcd.ColumnChanged);
                 Assert.Equal(new SizeF(700, 600), c.Size);
                 Assert.Equal("D25", c.Bar.MainBar.Bar);
                 Assert.Equal(5, c.Bar.NofMainX1);
+                // Fc も断面に入り、保存して読み直しても残る
+                string file = Path.GetTempFileName();
+                rcd.WriteSection(file);
+                rcd.ReadSection(file);
+                File.Delete(file);
+                Assert.Equal("FC30", rcd.SecColumns.Single().Fc);
             });
         }
 
