@@ -132,7 +132,7 @@ namespace RcDesigner {
         public LineObject Line {
             // The drawn line is both the source and the working copy, so Object reads no Fix keys
             // left from an earlier beam.
-            set { m_Source = value; m_Object = value; }
+            set { m_Source = value; m_Object = value; m_Object.Info.Set("Floor", value.Layer.Replace("Beam_", "")); }
         }
 
         // 線オブジェクト

@@ -80,14 +80,14 @@ namespace RcDesigner
 					}
 				}
 
-				// This is set for imported files as well as design files, so a later overwrite
-				// targets the path that was opened.
-				m_FileName = fileName;
+				// As in mnuOpenStb_Click, an imported file is saved to the .rcds of the same name,
+				// so a later overwrite does not write over the STB; the recent list keeps the STB.
+				m_FileName = (ext.ToUpper() == ".RCDS") ? fileName : Path.ChangeExtension(fileName, ".rcds");
 
 				// Remove then Add moves an existing entry to the end, so the newest file is last
 				// and the path is not listed twice.
-				if (m_Rcd.RecentFiles.Contains(m_FileName)) m_Rcd.RecentFiles.Remove(m_FileName);
-				m_Rcd.RecentFiles.Add(m_FileName);
+				if (m_Rcd.RecentFiles.Contains(fileName)) m_Rcd.RecentFiles.Remove(fileName);
+				m_Rcd.RecentFiles.Add(fileName);
 
 				// This is cleared after loading, so the load itself does not leave the drawing
 				// marked as changed. The undo and redo stacks are emptied so undo cannot step back
@@ -262,7 +262,7 @@ namespace RcDesigner
 
 		/// <summary>
 		/// Always prints a single page: the floor label at the top-left, then the drawing image
-		/// drawn from the same origin.
+		/// below it.
 		/// </summary>
 		private void pd_PrintPage(object sender, PrintPageEventArgs e)
 		{
@@ -279,7 +279,7 @@ namespace RcDesigner
 
 				//図面の描画
 				sb.Dispose();
-				e.Graphics.DrawImage(dp.GetImage(), 0, 0);
+				e.Graphics.DrawImage(dp.GetImage(), 0, ft.GetHeight(e.Graphics));
 				//ﾍﾟｰｼﾞは1ﾍﾟｰｼﾞで終了
 				e.HasMorePages = false;
 			}

@@ -724,11 +724,11 @@ namespace RcDesigner
 						{
 							string code = sb.Info["Code"].ToString();
 							float level = 0.0f;
-							if (sb.Info.ContainsKey("Level") == true)
+							if (sb.Info.ContainsKey("LevelString") == true)
 							{
-								// "Level" is stored as two parts split by '|'. Only the second
+								// "LevelString" is stored as two parts split by '|'. Only the second
 								// part is used, and any other shape leaves the level at 0.
-								string[] ss = sb.Info["Level"].ToString().Split('|');
+								string[] ss = sb.Info["LevelString"].ToString().Split('|');
 								if (ss.Length == 2) level = Convert.ToSingle(ss[1]);
 							}
 							// The level is appended to the label. For example, 50 gives "S1[+50]",

@@ -472,7 +472,7 @@ namespace RcDesigner {
                 e.Graphics.DrawString(s , f , brush , p);
                 brush.Dispose();
 
-                e.Graphics.DrawImage(dp.GetImage() , 0 , 0);
+                e.Graphics.DrawImage(dp.GetImage() , 0 , f.GetHeight(e.Graphics));
 
                 e.HasMorePages = false;
             }

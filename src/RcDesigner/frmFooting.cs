@@ -31,7 +31,7 @@ namespace RcDesigner {
 			set { txtY.Text = value.ToString(); }
 		}
 		public PointF Center { set { m_Center = value; } }
-		public PolygonObject Polygon { set { m_Object = value; } }
+		public PolygonObject Polygon { set { m_Object = value; m_Object.Info.Set("Floor", cboLevel.Text); } }
 		public PolygonObject Object {
 			get {
 				// The getter writes the current control values into the working copy before

@@ -59,6 +59,8 @@ namespace RcDesigner
             {
                 m_Source = value;
                 m_Object = value;
+                // 所属階は取込み・所属階変更と同じくレイヤの階
+                m_Object.Info.Set("Floor", value.Layer.Replace("Slab_", ""));
             }
         }
 
@@ -86,8 +88,10 @@ namespace RcDesigner
                 // The key is present only when the box is checked. Readers test for the key, not
                 // its value.
                 if (chkIsLeftBase.Checked) m_Object.Info.Set("IsLeftBase", true); else m_Object.Info.Remove("IsLeftBase");
-                // Stored as "floor|offset", for example floor "2F" with offset 150 gives "2F|150".
-                m_Object.Info.Set("Level", cboLevel.Text + "|" + txtLevel.Text);
+                // Stored as the ST-Bridge import does: Level as a number, and LevelString as
+                // "floor|offset", for example floor "2F" with offset 150 gives "2F|150".
+                m_Object.Info.Set("Level", m_Rcd.GetLevel(cboLevel.Text, txtLevel.Text));
+                m_Object.Info.Set("LevelString", cboLevel.Text + "|" + txtLevel.Text);
                 // Stored as "X,Y" in mm, for example "100,200".
                 m_Object.Info.Set("BasePoint", txtBasePointX.Text + "," + txtBasePointY.Text);
                 return m_Object;

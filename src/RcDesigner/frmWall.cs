@@ -214,6 +214,8 @@ namespace RcDesigner
 			{
 				m_Source = value;
 				m_Object = value;
+				// 所属階は取込み・所属階変更と同じくレイヤの階
+				m_Object.Info.Set( "Floor", value.Layer.Replace( "Wall_", "" ) );
 			}
 		}
 

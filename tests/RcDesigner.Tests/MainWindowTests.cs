@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -404,6 +405,43 @@ namespace RcDesigner.Tests
             File.WriteAllText(file, string.Format(model, "1.4.00", ""));
             Assert.StartsWith("ﾊﾞｰｼﾞｮﾝ 1.4.00は読み込めません。", OpenRecent(file, Ok()).Single());
             File.Delete(file);
+        }
+
+        [Fact]
+        public void SummaryListsAWallAndASlabPlacedThroughTheirWindows()
+        {
+            Show();
+            m_Rcd.SecSlabs[0].t = 150;
+            Click("btnAdd");
+            Click("rdoWall");
+            Input(Window("Wall"), "cboCode", "W18", "cboBottom", "1", "cboTop", "2");
+            ClickAt(0, 0);
+            ClickAt(6000, 0);
+            Click("rdoSlab");
+            Input(Window("Slab"), "cboCode", "S1", "cboDirection", "水平", "cboLevel", "2", "txtLevel", "-50");
+            Drag(0, 0, 6000, 5000);
+
+            Assert.Empty(Answer(() => Click("mnuSummary")));
+            DataView shown = (DataView)Field<FlexGridEx>(m_Frm.OwnedForms.OfType<frmSummary>().Single(), "fg").DataSource;
+            // 壁 6m×高さ3.5m×厚さ0.18m、スラブ 6m×5m×厚さ0.15m
+            Assert.Equal(new[] { "1 壁 W18 3.78", "1 ｽﾗﾌﾞ S1 4.5" }, shown.Cast<DataRowView>().Select(r => r["Floor"] + " " + r["Member"] + " " + r["Code"] + " " + Math.Round(Convert.ToDouble(r["SumVolume"]), 3)));
+        }
+
+        [Fact]
+        public void OverwritingAnStBridgeFileOpenedFromTheRecentListKeepsTheStb()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "MainWindowTests_Recent.stb");
+            string rcds = Path.ChangeExtension(file, ".rcds");
+            string model = string.Format((string)typeof(StbTests).GetField("Model", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null), "2.0.2", "");
+            File.WriteAllText(file, model);
+            File.Delete(rcds);
+            Show();
+            OpenRecent(file, Ok());
+            Answer(() => Click("mnuOverWrite"), FileName("sfd", rcds));
+            Assert.Equal(model, File.ReadAllText(file));
+            Assert.True(File.Exists(rcds));
+            // 保存が書いて残すXMLも消す
+            foreach (string f in new[] { file, rcds, Path.ChangeExtension(file, ".xml"), Path.ChangeExtension(file, null) + "_sec.xml" }) File.Delete(f);
         }
     }
 }
