@@ -6,8 +6,12 @@
 // - grid column 0 is the fixed column (the row headers); column j of the table is grid column j + 1.
 // - equal captions merge in flagged rows and columns; with RestrictCols equal data cells of
 //   flagged columns merge too, as long as the column on their left merges.
-// - ComboList lists are edited in a drop-down laid over the cell, "..." draws a button that
-//   raises CellButtonClick; AfterEdit is raised once the value is in the bound table.
+// - a Boolean column shows check boxes; ComboList lists are edited in a drop-down laid over the
+//   cell (a list is kept to its choices unless it starts with "|"), "..." draws a button that
+//   raises CellButtonClick.
+// - a typed value goes into the bound table once the DataGridView has ended the edit, so the row
+//   of a sorted view stays where it is while it is edited and then moves to its place with the
+//   cursor; AfterEdit is raised once the value is in the bound table.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -29,12 +33,14 @@ namespace C1.Win.FlexGrid
         private readonly GridPrinter m_Printer = new GridPrinter();
         private readonly List<object[]> m_Subtotals = new List<object[]>();
         private readonly List<string> m_SubtotalKeys = new List<string>();
-        private CellRange m_Selection = new CellRange(0, 0, -1, -1);
+        private static readonly CellRange NoSelection = new CellRange(-1, -1, -1, -1);
+        private CellRange m_Selection = NoSelection;
         private bool m_Selecting;
         private bool m_Redraw = true;
         private readonly ComboBox m_Combo = new ComboBox();
         private int m_ComboRow = -1;
         private int m_ComboCol;
+        private readonly List<(DataRowView Row, int Column, object Value)> m_Held = new List<(DataRowView, int, object)>();
         #endregion
 
         #region イベント
@@ -63,6 +69,7 @@ namespace C1.Win.FlexGrid
             m_Combo.Visible = false;
             m_Combo.SelectionChangeCommitted += (s, e) => EndComboEdit(true);
             m_Combo.Leave += (s, e) => EndComboEdit(true);
+            m_Combo.PreviewKeyDown += (s, e) => e.IsInputKey |= e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape;
             m_Combo.KeyDown += (s, e) =>
             {
                 if (e.KeyCode != Keys.Enter && e.KeyCode != Keys.Escape) return;
@@ -89,13 +96,12 @@ namespace C1.Win.FlexGrid
                 {
                     foreach (DataColumn dc in view.Table.Columns)
                     {
-                        Columns.Add(new DataGridViewTextBoxColumn
-                        {
-                            Name = dc.ColumnName,
-                            DataPropertyName = dc.ColumnName,
-                            SortMode = DataGridViewColumnSortMode.NotSortable,
-                            MinimumWidth = 2,
-                        });
+                        DataGridViewColumn column = dc.DataType == typeof(bool) ? new DataGridViewCheckBoxColumn { CellTemplate = new CheckCell() } : new DataGridViewTextBoxColumn { CellTemplate = new TextCell() };
+                        column.Name = dc.ColumnName;
+                        column.DataPropertyName = dc.ColumnName;
+                        column.SortMode = DataGridViewColumnSortMode.NotSortable;
+                        column.MinimumWidth = 2;
+                        Columns.Add(column);
                     }
                 }
                 m_Cols = new ColumnCollection(this);
@@ -443,11 +449,12 @@ namespace C1.Win.FlexGrid
             e.Handled = true;
         }
 
-        /// <summary>選択肢の編集を始める</summary>
+        /// <summary>選択肢の編集を始める(先頭が "|" の一覧は入力もでき、他は選択肢のどれかを選ぶ)</summary>
         private void BeginComboEdit(int row, int column, string list)
         {
             m_ComboRow = row;
             m_ComboCol = column;
+            m_Combo.DropDownStyle = list.StartsWith("|") ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
             m_Combo.Items.Clear();
             m_Combo.Items.AddRange(list.Split('|'));
             m_Combo.Text = Convert.ToString(View[row][column]);
@@ -463,8 +470,10 @@ namespace C1.Win.FlexGrid
             int row = m_ComboRow;
             m_ComboRow = -1;
             m_Combo.Visible = false;
-            if (!commit || m_Combo.Text == Convert.ToString(View[row][m_ComboCol])) return;
-            this[row + HeadRows, m_ComboCol + 1] = m_Combo.Text;
+            // 選択肢のどれも選ばれていない一覧はセルの値を変えない
+            string text = m_Combo.DropDownStyle == ComboBoxStyle.DropDown ? m_Combo.Text : (string)m_Combo.SelectedItem;
+            if (!commit || text == null || text == Convert.ToString(View[row][m_ComboCol])) return;
+            this[row + HeadRows, m_ComboCol + 1] = text;
             AfterEdit?.Invoke(this, new RowColEventArgs(row + HeadRows, m_ComboCol + 1));
         }
         #endregion
@@ -504,17 +513,48 @@ namespace C1.Win.FlexGrid
         protected override void OnCellBeginEdit(DataGridViewCellCancelEventArgs e)
         {
             Column col = m_Cols[e.ColumnIndex + 1];
-            if (AllowEditing && col.AllowEditing) BeforeEdit?.Invoke(this, new RowColEventArgs(e.RowIndex + HeadRows, e.ColumnIndex + 1));
-            e.Cancel = !AllowEditing || !col.AllowEditing || col.ComboList != "";
-            if (AllowEditing && col.AllowEditing && col.ComboList != "" && col.ComboList != "...") BeginComboEdit(e.RowIndex, e.ColumnIndex, col.ComboList);
+            bool editable = CanEdit(e.ColumnIndex + 1);
+            if (editable) BeforeEdit?.Invoke(this, new RowColEventArgs(e.RowIndex + HeadRows, e.ColumnIndex + 1));
+            e.Cancel = !editable || col.ComboList != "";
+            if (editable && col.ComboList != "" && col.ComboList != "...") BeginComboEdit(e.RowIndex, e.ColumnIndex, col.ComboList);
             base.OnCellBeginEdit(e);
         }
 
-        protected override void OnCellEndEdit(DataGridViewCellEventArgs e)
+        protected override void OnCellContentClick(DataGridViewCellEventArgs e)
         {
-            base.OnCellEndEdit(e);
-            BindingContext[base.DataSource].EndCurrentEdit();
-            AfterEdit?.Invoke(this, new RowColEventArgs(e.RowIndex + HeadRows, e.ColumnIndex + 1));
+            // チェックボックスはクリックで切り替わったら値を入れる
+            base.OnCellContentClick(e);
+            if (CurrentCell is CheckCell && IsCurrentCellInEditMode) EndEdit();
+        }
+
+        protected override void OnKeyUp(KeyEventArgs e)
+        {
+            // スペースキーで切り替わったチェックボックスも同じ
+            base.OnKeyUp(e);
+            if (CurrentCell is CheckCell && IsCurrentCellInEditMode) EndEdit();
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // 右ボタンは選択範囲を変えない(選択したセルをコンテキストメニューでコピーできるように)
+            if (e.Button != MouseButtons.Right) base.OnMouseDown(e);
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right) base.OnMouseUp(e);
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right) base.OnMouseClick(e);
+        }
+
+        protected override void OnLeave(EventArgs e)
+        {
+            // フォーカスを移したボタン(OK など)が表を読む前に、入力を表に入れる
+            base.OnLeave(e);
+            ApplyHeld();
         }
 
         protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
@@ -548,7 +588,7 @@ namespace C1.Win.FlexGrid
         {
             base.OnSelectionChanged(e);
             if (m_Selecting) return;
-            CellRange range = new CellRange(0, 0, -1, -1);
+            CellRange range = NoSelection;
             foreach (DataGridViewCell cell in SelectedCells)
             {
                 int r = cell.RowIndex + HeadRows;
@@ -557,6 +597,73 @@ namespace C1.Win.FlexGrid
             }
             m_Selection = range;
         }
+
+        /// <summary>
+        /// 編集で入力された値を預かり、DataGridView が編集を終えてから連結先の行に入れる
+        /// (編集を終える途中で並べ替えた表の行が動くと、DataGridView は行を見失う)
+        /// </summary>
+        private bool Hold(int row, int column, object value)
+        {
+            if (!IsHandleCreated || row < 0 || row >= DataCount) return false;
+            if (m_Held.Count == 0) BeginInvoke((MethodInvoker)ApplyHeld);
+            m_Held.Add((View[row], column, value ?? DBNull.Value));
+            return true;
+        }
+
+        /// <summary>預かった値を行に入れ、カーソルを並べ替えで動いた行に合わせて AfterEdit を起こす</summary>
+        private void ApplyHeld()
+        {
+            if (m_Held.Count == 0) return;
+            var held = m_Held.ToArray();
+            m_Held.Clear();
+            Point cell = CurrentCellAddress;
+            DataRowView current = cell.Y >= 0 && cell.Y < DataCount ? View[cell.Y] : null;
+            foreach (var h in held)
+            {
+                if (h.Row.Row.RowState != DataRowState.Detached && h.Row.Row.RowState != DataRowState.Deleted && !Equals(h.Row[h.Column], h.Value)) h.Row[h.Column] = h.Value;
+            }
+            int r = IndexOf(current);
+            if (r >= 0 && cell.X >= 0) CurrentCell = base.Rows[r].Cells[cell.X];
+            foreach (var h in held)
+            {
+                r = IndexOf(h.Row);
+                if (r >= 0) AfterEdit?.Invoke(this, new RowColEventArgs(r + HeadRows, h.Column + 1));
+            }
+        }
+
+        /// <summary>グリッドと列(グリッドの列)が編集を許すか</summary>
+        private bool CanEdit(int col) => AllowEditing && col < m_Cols.Count && m_Cols[col].AllowEditing;
+
+        /// <summary>行のビュー上の位置(無ければ -1)</summary>
+        private int IndexOf(DataRowView row)
+        {
+            for (int i = 0; row != null && i < DataCount; i++) if (View[i].Row == row.Row) return i;
+            return -1;
+        }
         #endregion
+
+        /// <summary>入力された値をグリッドに預ける文字のセル</summary>
+        private sealed class TextCell : DataGridViewTextBoxCell
+        {
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                return (DataGridView as C1FlexGrid)?.Hold(rowIndex, ColumnIndex, value) == true || base.SetValue(rowIndex, value);
+            }
+        }
+
+        /// <summary>入力された値をグリッドに預けるチェックボックスのセル(編集できない列ではクリックしても切り替わらない)</summary>
+        private sealed class CheckCell : DataGridViewCheckBoxCell
+        {
+            public override bool ReadOnly
+            {
+                get { return base.ReadOnly || (DataGridView as C1FlexGrid)?.CanEdit(ColumnIndex + 1) == false; }
+                set { base.ReadOnly = value; }
+            }
+
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                return (DataGridView as C1FlexGrid)?.Hold(rowIndex, ColumnIndex, value) == true || base.SetValue(rowIndex, value);
+            }
+        }
     }
 }

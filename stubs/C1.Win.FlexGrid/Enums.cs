@@ -53,7 +53,7 @@ namespace C1.Win.FlexGrid
     /// <summary>行・列を渡すイベントのハンドラ</summary>
     public delegate void RowColEventHandler(object sender, RowColEventArgs e);
 
-    /// <summary>セル範囲(r1≦r2、c1≦c2。何も選択されていなければ r2、c2 が -1)</summary>
+    /// <summary>セル範囲(r1≦r2、c1≦c2。何も選択されていなければ全て -1)</summary>
     public struct CellRange
     {
         public int r1;

@@ -49,20 +49,29 @@ namespace C1.Win.FlexGrid
         private readonly DataGridViewColumn m_Column;
         private readonly List<object> m_Captions = new List<object>();
         private TextAlignEnum m_TextAlign;
+        private int m_Width;
 
         internal Column(C1FlexGrid grid, DataGridViewColumn column)
         {
             m_Grid = grid;
             m_Column = column;
+            if (column != null) m_Width = column.Width;
         }
 
-        /// <summary>列幅(固定列の0は非表示)</summary>
+        /// <summary>
+        /// 列幅(固定列の0は非表示)。隠した列は DataGridView では最小幅にしておく
+        /// (DataGridView は隠した列の幅も表示中の列の幅に数え、右の列を見えないものとして横に送る)
+        /// </summary>
         public int Width
         {
-            get { return m_Column == null ? (m_Grid.RowHeadersVisible ? m_Grid.RowHeadersWidth : 0) : m_Column.Width; }
+            get { return m_Column == null ? (m_Grid.RowHeadersVisible ? m_Grid.RowHeadersWidth : 0) : m_Column.Visible ? m_Column.Width : m_Width; }
             set
             {
-                if (m_Column != null) m_Column.Width = Math.Max(value, m_Column.MinimumWidth);
+                if (m_Column != null)
+                {
+                    m_Width = value;
+                    SetColumnWidth();
+                }
                 else if (value <= 0) m_Grid.RowHeadersVisible = false;
                 else m_Grid.RowHeadersWidth = Math.Max(value, 4);
             }
@@ -75,7 +84,11 @@ namespace C1.Win.FlexGrid
             set
             {
                 if (m_Column == null) m_Grid.RowHeadersVisible = value;
-                else m_Column.Visible = value;
+                else
+                {
+                    m_Column.Visible = value;
+                    SetColumnWidth();
+                }
             }
         }
 
@@ -109,6 +122,11 @@ namespace C1.Win.FlexGrid
         {
             get { return m_Column == null ? "" : m_Column.DefaultCellStyle.Format; }
             set { if (m_Column != null) m_Column.DefaultCellStyle.Format = value; }
+        }
+
+        private void SetColumnWidth()
+        {
+            m_Column.Width = m_Column.Visible ? Math.Max(m_Width, m_Column.MinimumWidth) : m_Column.MinimumWidth;
         }
 
         internal object GetCaption(int row) => row < m_Captions.Count ? m_Captions[row] : null;

@@ -5,6 +5,7 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using SYRALIO;
@@ -64,12 +65,12 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>
-        /// 小さなﾓﾃﾞﾙの配筋図の出力を全ての図面にOKで実行し(STAｽﾚｯﾄﾞ)、開いた画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
+        /// 小さなﾓﾃﾞﾙの配筋図の出力を全ての図面(input があれば画面への入力の後)にOKで実行し(STAｽﾚｯﾄﾞ)、開いた画面に答える(上書き確認はいいえ、他はOK)。答えた画面の型名を返す
         /// </summary>
         /// <remarks>
         /// frmDrawingは図枠をApplication.StartupPath\Templateから読むので、ﾃｽﾄﾎｽﾄの場所に無い図枠をﾃｽﾄの出力先から置き、後で消す。
         /// </remarks>
-        private static List<string> RunOutput(string folder)
+        private static List<string> RunOutput(string folder, Action<frmDrawing> input = null)
         {
             List<string> answered = new List<string>();
             string template = Path.Combine(Application.StartupPath, "Template");
@@ -105,6 +106,7 @@ namespace RcDesigner.Tests
                         };
                         t.Start();
                         f.Show();
+                        input?.Invoke(f);
                         ((Button)f.Controls["btnOk"]).PerformClick();
                     }
                 });
@@ -204,6 +206,31 @@ namespace RcDesigner.Tests
                 List<Dictionary<int, string>> bars = elevation.Where(e => e[0] == "LINE" && e[8] == "Rebar").ToList();
                 Assert.Equal(8, bars.Count);
                 Assert.All(bars, e => Assert.Equal(3500f, F(e[21]) - F(e[20])));
+            });
+        }
+
+        [Fact]
+        public void TheOutputColumnTakesACheck_AndOnlyTheCheckedSheetIsWritten()
+        {
+            InTempFolder(folder =>
+            {
+                RunOutput(folder, f =>
+                {
+                    // 全てﾁｪｯｸｵﾌの後、X1通りの行の出力のﾁｪｯｸﾎﾞｯｸｽをｸﾘｯｸする
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f.Controls["lnkCheckOff"], new object[] { EventArgs.Empty });
+                    FlexGridEx fg = (FlexGridEx)f.Controls["fg"];
+                    DataGridView grid = fg;
+                    int row = Enumerable.Range(1, fg.Rows.Count - 1).Single(r => fg[r, "Title"].ToString() == "X1通り軸組図");
+                    Assert.IsAssignableFrom<DataGridViewCheckBoxCell>(grid.Rows[row - 1].Cells[4]);
+                    SettingsFormTests.ClickCell(fg, row, 5, MouseButtons.Left);
+                    Application.DoEvents();
+                    Assert.Equal(true, fg[row, "Output"]);
+
+                    // 次の行の出力へ移っても、列は横にずれない
+                    grid.CurrentCell = grid.Rows[row].Cells[4];
+                    Assert.Equal((0, 0), (grid.FirstDisplayedScrollingColumnIndex, grid.HorizontalScrollingOffset));
+                });
+                Assert.Equal(new[] { "X1通り軸組図.dxf" }, Directory.GetFiles(folder).Select(Path.GetFileName));
             });
         }
 

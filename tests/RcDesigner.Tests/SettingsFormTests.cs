@@ -103,6 +103,24 @@ namespace RcDesigner.Tests
             }
         }
 
+        /// <summary>グリッドのセル(グリッドの行・列)の中央をマウスでクリックする</summary>
+        internal static void ClickCell(FlexGridEx fg, int row, int col, MouseButtons button)
+        {
+            Rectangle cell = ((DataGridView)fg).GetCellDisplayRectangle(col - 1, row - fg.Rows.Fixed, false);
+            MouseEventArgs e = new MouseEventArgs(button, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            foreach (string on in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(on, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fg, new object[] { e });
+        }
+
+        /// <summary>グリッドのセル(グリッドの行・列)に文字を打つ(編集中のまま)</summary>
+        private static void TypeInCell(FlexGridEx fg, int row, int col, string text)
+        {
+            DataGridView grid = fg;
+            grid.CurrentCell = grid.Rows[row - fg.Rows.Fixed].Cells[col - 1];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+        }
+
         /// <summary>
         /// 階1(0)、2(3500)。各階に柱C1(600角、Fc24、かぶり40)の断面と(0,0)の柱を置いた図面
         /// </summary>
@@ -180,6 +198,45 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
+        public void Info_ALevelTypedInTheFloorGridLandsOnItsRowAndOkKeepsIt()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (frmInfo frm = new frmInfo(rcd))
+                {
+                    frm.FloorListString = "2,3500,一般階|1,0,一般階";
+                    ShowDialog(frm, () =>
+                    {
+                        Input(frm, "txtStaff", "担当", "txtJobTitle", "事務所棟", "txtX", "20000", "txtY", "15000");
+                        FlexGridEx fg = Field<FlexGridEx>(frm, "fg");
+                        DataGridView grid = fg;
+
+                        // 階の下の空き行(レベル順で3行目)に名称とレベルを打ち、Tab で次のセルへ
+                        TypeInCell(fg, 3, 1, "R");
+                        grid.CurrentCell = grid.Rows[2].Cells[1];
+                        TypeInCell(fg, 3, 2, "7000");
+                        grid.CurrentCell = grid.Rows[2].Cells[2];
+                        Application.DoEvents();
+                        // 編集を終えた行がレベル順の先頭に移り、カーソルもその行に付いて行く。他の階のレベルはそのまま
+                        Assert.Equal(("R", 7000f, "2", 3500f, "1", 0f), (fg[1, "Name"], fg[1, "Height"], fg[2, "Name"], fg[2, "Height"], fg[3, "Name"], fg[3, "Height"]));
+                        Assert.Equal(new Point(2, 0), grid.CurrentCellAddress);
+
+                        // 次の空き行に地下階を打ち、編集中のまま OK を押す
+                        TypeInCell(fg, 4, 1, "B1");
+                        grid.CurrentCell = grid.Rows[3].Cells[1];
+                        TypeInCell(fg, 4, 2, "-3000");
+                        Button ok = Field<Button>(frm, "btnOk");
+                        ok.Select();
+                        ok.PerformClick();
+                    });
+                    Assert.False(frm.Cancel);
+                    Assert.Equal("R,7000,|2,3500,一般階|1,0,一般階|B1,-3000,", frm.FloorListString);
+                }
+            });
+        }
+
+        [Fact]
         public void Config_OkWritesConfigFileReadBackByANewRcd()
         {
             KeepUserFiles(() => RunSta(() =>
@@ -236,6 +293,31 @@ namespace RcDesigner.Tests
                 {
                     Rcd.CoverDefaultBeam = cover;
                     Rcd.MinLengthBar = minLength;
+                }
+            }));
+        }
+
+        [Fact]
+        public void Parameter_CopyAfterASelectionGivesTheSelectedCellsText()
+        {
+            KeepUserFiles(() => RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (frmParameter frm = new frmParameter(rcd))
+                {
+                    ShowDialog(frm, () =>
+                    {
+                        FlexGridEx fg = Field<FlexGridEx>(frm, "fg");
+
+                        // 2行目の項目をクリックして Shift+→ で設定まで選び、選択の外で右クリックしてコピー
+                        ClickCell(fg, 2, 2, MouseButtons.Left);
+                        typeof(DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(fg, new object[] { new KeyEventArgs(Keys.Right | Keys.Shift) });
+                        ClickCell(fg, 6, 3, MouseButtons.Right);
+                        Field<ToolStripMenuItem>(frm, "ctmCopy").PerformClick();
+
+                        // 見出しの後に選んだセル。列はタブ、行は改行で区切る
+                        Assert.Equal("項目\t設定\r\n" + fg[2, "Name"] + "\t" + fg[2, "Value"], Clipboard.GetText());
+                    });
                 }
             }));
         }
