@@ -167,11 +167,12 @@ namespace RcDesigner {
                 m_Object.Info.Set("AddLeft", txtAl.Text);
                 #endregion
 
-                // Thickness follows the width of the section's START size whenever a section is
-                // found for the current code. Otherwise the previous thickness stays.
+                // Thickness and Size ("WxD", as the import writes it) follow the section's START
+                // size whenever a section is found for the current code. Otherwise they stay.
                 SecBeam secBeam = m_Rcd.GetSecBeam(m_Object);
                 if (secBeam != null) {
                     m_Object.Thickness = secBeam.GetSize("START").Width;
+                    m_Object.Info.Set("Size", secBeam.GetSize("START").Width.ToString() + "x" + secBeam.GetSize("START").Height.ToString());
                 }
 
                 return m_Object;

@@ -48,8 +48,8 @@ namespace RcDesigner
 									if (m_FormElevation != null && m_FormElevation.IsDisposed == false) m_FormColumn.FormElevation = m_FormElevation;
 									m_FormColumn.Owner = this;
 									m_FormColumn.Location = PointToScreen(new Point(dp.Left + dp.Width - m_FormColumn.Width, dp.Top));
-									m_FormColumn.HideUpdateButton = false;
 								}
+								m_FormColumn.HideUpdateButton = false;
 								// Index is set before Object, so the form knows which list slot
 								// the edited column belongs to.
 								m_FormColumn.Index = e.Index;
@@ -294,8 +294,8 @@ namespace RcDesigner
 									if (m_FormElevation != null && m_FormElevation.IsDisposed == false) m_FormBeam.FormElevation = m_FormElevation;
 									m_FormBeam.Owner = this;
 									m_FormBeam.Location = PointToScreen(new Point(dp.Left + dp.Width - m_FormBeam.Width, dp.Top));
-									m_FormBeam.HideUpdateButton = false;
 								}
+								m_FormBeam.HideUpdateButton = false;
 								m_FormBeam.Index = e.Index;
 								m_FormBeam.Object = ln;
 								m_FormBeam.Show();
@@ -312,8 +312,8 @@ namespace RcDesigner
 									if (m_FormElevation != null && m_FormElevation.IsDisposed == false) m_FormWall.FormElevation = m_FormElevation;
 									m_FormWall.Owner = this;
 									m_FormWall.Location = PointToScreen(new Point(dp.Left + dp.Width - m_FormWall.Width, dp.Top));
-									m_FormWall.HideUpdateButton = false;
 								}
+								m_FormWall.HideUpdateButton = false;
 								m_FormWall.Index = e.Index;
 								m_FormWall.Object = ln;
 								m_FormWall.Show();
@@ -630,8 +630,8 @@ namespace RcDesigner
 									m_FormSlab = new frmSlab(m_Rcd, dp, this);
 									m_FormSlab.Owner = this;
 									m_FormSlab.Location = PointToScreen(new Point(dp.Left + dp.Width - m_FormSlab.Width, dp.Top));
-									m_FormSlab.HideUpdateButton = false;
 								}
+								m_FormSlab.HideUpdateButton = false;
 								m_FormSlab.Index = e.Index;
 
 								// Openings are read from the polygon before Object is set, so the
@@ -652,8 +652,8 @@ namespace RcDesigner
 									m_FormFooting = new frmFooting(m_Rcd, dp, this);
 									m_FormFooting.Owner = this;
 									m_FormFooting.Location = PointToScreen(new Point(dp.Left + dp.Width - m_FormFooting.Width, dp.Top));
-									m_FormFooting.HideUpdateButton = false;
 								}
+								m_FormFooting.HideUpdateButton = false;
 								m_FormFooting.Index = e.Index;
 								m_FormFooting.Object = py;
 								m_FormFooting.Show();
@@ -670,9 +670,11 @@ namespace RcDesigner
 								frmCh.Floor = floor;
 								frmCh.ShowDialog();
 
-								// Unlike columns, beams and walls, a slab changes only its layer
-								// here, and its "Floor" info is not updated.
-								if (frmCh.Cancel == false) py.Layer = "Slab_" + frmCh.Floor;
+								if (frmCh.Cancel == false)
+								{
+									py.Layer = "Slab_" + frmCh.Floor;
+									py.Info.Set("Floor", frmCh.Floor);
+								}
 								dp.ClearSelectedObject();
 							}
 						}

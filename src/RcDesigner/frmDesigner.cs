@@ -64,10 +64,10 @@ namespace RcDesigner
                             // Dock the window to the top-right corner of the drawing panel in
                             // screen coordinates: its right edge meets the panel's right edge.
                             this.m_FormColumn.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormColumn.Width, this.dp.Top));
-                            // In add mode the window only supplies section data for new members,
-                            // so its update button is hidden.
-                            this.m_FormColumn.HideUpdateButton = true;
                         }
+                        // In add mode the window only supplies section data for new members,
+                        // so its update button is hidden.
+                        this.m_FormColumn.HideUpdateButton = true;
                         this.m_FormColumn.Show();
                         break;
                     case SelectedModeEnum.Beam:
@@ -77,8 +77,8 @@ namespace RcDesigner
                             this.m_FormBeam = new frmBeam(this.m_Rcd, this.dp, this);
                             this.m_FormBeam.Owner = this;
                             this.m_FormBeam.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormBeam.Width, this.dp.Top));
-                            this.m_FormBeam.HideUpdateButton = true;
                         }
+                        this.m_FormBeam.HideUpdateButton = true;
                         this.m_FormBeam.Show();
                         break;
                     case SelectedModeEnum.Wall:
@@ -90,8 +90,8 @@ namespace RcDesigner
                             this.m_FormWall = new frmWall(this.m_Rcd, this.dp, this);
                             this.m_FormWall.Owner = this;
                             this.m_FormWall.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormWall.Width, this.dp.Top));
-                            this.m_FormWall.HideUpdateButton = true;
                         }
+                        this.m_FormWall.HideUpdateButton = true;
                         this.m_FormWall.Show();
                         break;
                     case SelectedModeEnum.Slab:
@@ -101,8 +101,8 @@ namespace RcDesigner
                             this.m_FormSlab = new frmSlab(this.m_Rcd, this.dp, this);
                             this.m_FormSlab.Owner = this;
                             this.m_FormSlab.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormSlab.Width, this.dp.Top));
-                            this.m_FormSlab.HideUpdateButton = true;
                         }
+                        this.m_FormSlab.HideUpdateButton = true;
                         this.m_FormSlab.Show();
                         break;
                     case SelectedModeEnum.Footing:
@@ -112,8 +112,8 @@ namespace RcDesigner
                             this.m_FormFooting = new frmFooting(this.m_Rcd, this.dp, this);
                             this.m_FormFooting.Owner = this;
                             this.m_FormFooting.Location = this.PointToScreen(new Point(this.dp.Left + this.dp.Width - this.m_FormFooting.Width, this.dp.Top));
-                            this.m_FormFooting.HideUpdateButton = true;
                         }
+                        this.m_FormFooting.HideUpdateButton = true;
                         this.m_FormFooting.Show();
                         break;
                     case SelectedModeEnum.Text:

@@ -14,7 +14,7 @@ namespace SYRALIO
 {
     /// <summary>
     /// 描画パネルのファイル入出力。
-    /// XMLは&lt;DrawingPanel&gt;の下に&lt;JobInfo&gt;と各コレクション(&lt;Lines&gt;など)を持ち、
+    /// XMLは&lt;DrawingPanel&gt;(属性にグリッド数)の下に&lt;JobInfo&gt;と各コレクション(&lt;Lines&gt;など)を持ち、
     /// オブジェクトはクラス名の要素にフィールド(m_を除く名前)を属性、付加情報と開口を子要素として書く
     /// </summary>
     public partial class DrawingPanel
@@ -34,7 +34,7 @@ namespace SYRALIO
         {
             try
             {
-                XElement root = new XElement("DrawingPanel", WriteInfo("JobInfo", m_JobInfo));
+                XElement root = new XElement("DrawingPanel", new XAttribute("XGrid", XGrid), new XAttribute("YGrid", YGrid), WriteInfo("JobInfo", m_JobInfo));
                 foreach (KeyValuePair<string, IDrawingObjects> objects in GetCollections(guides))
                 {
                     root.Add(new XElement(objects.Key, objects.Value.Cast<object>().Select(o => WriteObject(o))));
@@ -66,6 +66,8 @@ namespace SYRALIO
                 }
                 ClearAll(true);
                 ReadInfo(root.Element("JobInfo"), m_JobInfo);
+                XGrid = (int?)root.Attribute("XGrid") ?? XGrid;
+                YGrid = (int?)root.Attribute("YGrid") ?? YGrid;
                 foreach (KeyValuePair<string, IDrawingObjects> objects in GetCollections(guides))
                 {
                     XElement element = root.Element(objects.Key);

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.VisualBasic;
 
 namespace SYRALIO
 {
@@ -86,6 +88,7 @@ namespace SYRALIO
         {
             PointF w = Snap(p);
             PointF[] points;
+            RectangleF pick = GetArea(ToWcs(p - new Size(PickSize, PickSize)), ToWcs(p + new Size(PickSize, PickSize)));
             switch (m_Mode)
             {
                 case ModeEnum.AddLine:
@@ -170,7 +173,15 @@ namespace SYRALIO
                 case ModeEnum.Copy:
                 case ModeEnum.Remove:
                     // クリックした点の周り(選択の距離)を範囲選択する
-                    SelectArea(GetArea(ToWcs(p - new Size(PickSize, PickSize)), ToWcs(p + new Size(PickSize, PickSize))), false);
+                    SelectArea(pick, false);
+                    break;
+                case ModeEnum.EditString:
+                    // クリックした文字列を入力ボックスで書き換える(キャンセル、空なら元のまま)
+                    StringObject picked = m_Strings.LastOrDefault(o => m_Strings.IsEnabled(o) && IsInArea(o, pick, false));
+                    string edited = (picked == null) ? string.Empty : Interaction.InputBox("文字列を入力して下さい。", Application.ProductName, picked.Text);
+                    if (edited == string.Empty) break;
+                    picked.Text = edited;
+                    Changed = true;
                     break;
             }
         }
@@ -347,13 +358,19 @@ namespace SYRALIO
         /// </summary>
         private bool IsInArea(DrawingObject obj, RectangleF area, bool stretch)
         {
+            // 文字列は描かれる枠が範囲にかかれば全体
+            if (obj is StringObject)
+            {
+                bool hit = GetStringArea((StringObject)obj).IntersectsWith(area);
+                if (hit && stretch) m_StretchPoints.Add(obj.Move);
+                return hit;
+            }
             PointF[] vertices;
             LineObject line = obj as LineObject;
             PolygonObject polygon = obj as PolygonObject;
             if (line != null) vertices = new PointF[] { line.Start, line.End };
             else if (polygon != null) vertices = polygon.Points;
             else if (obj is PointObject) vertices = new PointF[] { ((PointObject)obj).Point };
-            else if (obj is StringObject) vertices = new PointF[] { ((StringObject)obj).Point };
             else vertices = ((RectangleObject)obj).ToPolygonObject().Points;
             bool[] inside = Array.ConvertAll(vertices, area.Contains);
             if (inside.All(b => b))
@@ -374,6 +391,24 @@ namespace SYRALIO
             if (polygon == null) return false;
             m_StretchPoints.Add((dx, dy) => polygon.Points = polygon.Points.Select((v, i) => inside[i] ? v + new SizeF(dx, dy) : v).ToArray());
             return true;
+        }
+        /// <summary>
+        /// 文字列が描かれる枠(DrawStringと同じく位置を左上にして回転した枠)を囲む実寸の範囲
+        /// </summary>
+        private RectangleF GetStringArea(StringObject text)
+        {
+            SizeF size;
+            using (Graphics g = CreateGraphics()) size = g.MeasureString(text.Text, text.Font ?? Font, PointF.Empty, StringFormat.GenericDefault);
+            PointF[] corners = { PointF.Empty, new PointF(size.Width, 0), new PointF(size.Width, size.Height), new PointF(0, size.Height) };
+            using (Matrix m = new Matrix())
+            {
+                PointF p = ToUcs(text.Point);
+                m.Translate(p.X, p.Y);
+                m.Rotate(-text.Angle);
+                m.TransformPoints(corners);
+            }
+            corners = Array.ConvertAll(corners, ToWcs);
+            return RectangleF.FromLTRB(corners.Min(c => c.X), corners.Min(c => c.Y), corners.Max(c => c.X), corners.Max(c => c.Y));
         }
         /// <summary>
         /// 選択したオブジェクトのストレッチ点を(dx, dy)移動する(redrawなら再描画する)

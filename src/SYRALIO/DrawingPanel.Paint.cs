@@ -56,15 +56,15 @@ namespace SYRALIO
             DrawAll(g, m_Dimensions);
             DrawAll(g, m_GuideStrings);
             DrawAll(g, m_Strings);
-            foreach (DrawingObject obj in GetSelectedObjects()) DrawObject(g, obj, SelectedColor, obj.Width + 2.0f);
+            foreach (DrawingObject obj in GetSelectedObjects()) DrawObject(g, obj, SelectedColor, ConvertToUcs(obj.Width) + 3.0f);
             DrawRubberBands(g);
         }
         /// <summary>
-        /// コレクションのうち表示するオブジェクトを描く
+        /// コレクションのうち表示するオブジェクトを描く(線幅は実寸(mm)をピクセルにして1を足す)
         /// </summary>
         private void DrawAll<T>(Graphics g, DrawingObjects<T> objects) where T : DrawingObject
         {
-            foreach (T obj in objects) if (objects.IsVisible(obj)) DrawObject(g, obj, obj.Color, obj.Width);
+            foreach (T obj in objects) if (objects.IsVisible(obj)) DrawObject(g, obj, obj.Color, ConvertToUcs(obj.Width) + 1.0f);
         }
         /// <summary>
         /// グリッド線を描く

@@ -33,6 +33,7 @@ namespace SYRALIO
         public string Text
         {
             get { return m_Text; }
+            set { m_Text = value; }
         }
         public PointF Point
         {

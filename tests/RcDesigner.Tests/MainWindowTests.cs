@@ -380,6 +380,49 @@ namespace RcDesigner.Tests
             Assert.Equal("A1 4000,3500", Dp.Strings.Cast<StringObject>().Select(t => t.Text + " " + t.Point.X + "," + t.Point.Y).Single());
         }
 
+        [Fact]
+        public void EditATextByClickingOnItsLetters()
+        {
+            Model();
+            Dp.Strings.Add(new StringObject("ABCDEF", new PointF(3000, 3000), 0, new Font("ＭＳ ゴシック", 9f), Color.Black, "Text_1"));
+            Dp.Changed = false;
+            Answer(() => Click("rdoText"));
+            Click("btnEdit");
+            // 挿入点(左上)から右へ20、下へ8ピクセルの文字の上をクリックし、入力ボックスで書き換える
+            Answer(() => ClickAt(3000 + Dp.ConvertToWcs(20), 3000 - Dp.ConvertToWcs(8)), f =>
+            {
+                Assert.Equal("ABCDEF", f.Controls.OfType<TextBox>().Single().Text);
+                f.Controls.OfType<TextBox>().Single().Text = "X1";
+                f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            });
+            Assert.Equal("X1", Dp.Strings[0].Text);
+            Assert.True(Dp.Changed);
+        }
+
+        [Fact]
+        public void ABeamPlacedThroughItsWindowIsDrawnInTheElevationWithItsDepthAndEditedWithUpdate()
+        {
+            Show();
+            Click("btnAdd");
+            Click("rdoBeam");
+            Input(Window("Beam"), "cboCode", "G1", "cboKind", "大梁", "cboStart", "2", "cboEnd", "2");
+            ClickAt(0, 0);
+            ClickAt(6000, 0);
+            // 追加で作った画面が編集でも使われ、更新を押せる
+            Click("btnEdit");
+            ClickAt(3000, 0);
+            Assert.True(Window("Beam").Controls.Find("btnUpdate", true)[0].Visible);
+
+            // X1通りは梁の端が、Y1通りは梁が載る
+            Assert.Empty(Answer(() => Click("mnuElevation")));
+            frmElevation frm = Field<frmElevation>(m_Frm, "m_FormElevation");
+            ComboBox cbo = Field<ComboBox>(frm, "cboBaseLine");
+            Assert.Empty(Answer(() => cbo.SelectedItem = "X1"));
+            Assert.Empty(Answer(() => cbo.SelectedItem = "Y1"));
+            PointF[] beam = Enumerable.Range(0, frm.Dp.Polygons.Count).Select(i => frm.Dp.Polygons[i]).Where(p => p.Layer == "Beam_1" && p.Tag != string.Empty).SelectMany(p => p.Points).ToArray();
+            Assert.Equal(700f, beam.Max(p => p.Y) - beam.Min(p => p.Y));
+        }
+
         /// <summary>ファイルを最近使用したファイルの先頭にし、ファイルメニューを開いてそれを選ぶ</summary>
         private List<string> OpenRecent(string file, Action<Form> answer = null)
         {
@@ -393,11 +436,11 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>ファイルダイアログ(Mono)にファイル名を入れて開く・保存を押す</summary>
-        private Action<Form> FileName(string dialog, string file)
+        private Action<Form> FileName(string dialog, string file, Form frm = null)
         {
             return f =>
             {
-                FileDialog fd = Field<FileDialog>(m_Frm, dialog);
+                FileDialog fd = Field<FileDialog>(frm ?? m_Frm, dialog);
                 Func<string, object> get = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fd);
                 ((ComboBox)get("fileNameComboBox")).Text = file;
                 ((Button)get("openSaveButton")).PerformClick();
@@ -446,7 +489,7 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
-        public void SummaryListsAWallAndASlabPlacedThroughTheirWindows()
+        public void SummaryListsAWallAndASlabPlacedThroughTheirWindowsOnTheirFloors()
         {
             Show();
             m_Rcd.SecSlabs[0].t = 150;
@@ -458,15 +501,19 @@ namespace RcDesigner.Tests
             Click("rdoSlab");
             Input(Window("Slab"), "cboCode", "S1", "cboDirection", "水平", "cboLevel", "2", "txtLevel", "-50");
             Drag(0, 0, 6000, 5000);
+            // スラブを2階へ移す
+            Click("btnEdit");
+            Answer(() => Click("mnuChangeFloor"));
+            Answer(() => ClickAt(3000, 2500), Ok("cboFloor", "2"));
 
             Assert.Empty(Answer(() => Click("mnuSummary")));
             DataView shown = (DataView)Field<FlexGridEx>(m_Frm.OwnedForms.OfType<frmSummary>().Single(), "fg").DataSource;
             // 壁 6m×高さ3.5m×厚さ0.18m、スラブ 6m×5m×厚さ0.15m
-            Assert.Equal(new[] { "1 壁 W18 3.78", "1 ｽﾗﾌﾞ S1 4.5" }, shown.Cast<DataRowView>().Select(r => r["Floor"] + " " + r["Member"] + " " + r["Code"] + " " + Math.Round(Convert.ToDouble(r["SumVolume"]), 3)));
+            Assert.Equal(new[] { "2 ｽﾗﾌﾞ S1 4.5", "1 壁 W18 3.78" }, shown.Cast<DataRowView>().Select(r => r["Floor"] + " " + r["Member"] + " " + r["Code"] + " " + Math.Round(Convert.ToDouble(r["SumVolume"]), 3)));
         }
 
         [Fact]
-        public void OverwritingAnStBridgeFileOpenedFromTheRecentListKeepsTheStb()
+        public void OverwritingAnStBridgeFileOpenedFromTheRecentListKeepsTheStbAndReopensAtItsExtent()
         {
             string file = Path.Combine(Path.GetTempPath(), "MainWindowTests_Recent.stb");
             string rcds = Path.ChangeExtension(file, ".rcds");
@@ -478,6 +525,14 @@ namespace RcDesigner.Tests
             Answer(() => Click("mnuOverWrite"), FileName("sfd", rcds));
             Assert.Equal(model, File.ReadAllText(file));
             Assert.True(File.Exists(rcds));
+            // 起動し直した画面で開いても、インポートした時のグリッド(全画面表示の範囲)になる
+            using (frmDesigner reopened = new frmDesigner(m_Rcd))
+            {
+                reopened.Show();
+                Answer(() => Field<ToolStripMenuItem>(reopened, "mnuOpen").PerformClick(), FileName("ofd", rcds, reopened));
+                DrawingPanel dp = Field<DrawingPanel>(reopened, "dp");
+                Assert.Equal(new[] { Dp.XGrid, Dp.YGrid }, new[] { dp.XGrid, dp.YGrid });
+            }
             // 保存が書いて残すXMLも消す
             foreach (string f in new[] { file, rcds, Path.ChangeExtension(file, ".xml"), Path.ChangeExtension(file, null) + "_sec.xml" }) File.Delete(f);
         }
