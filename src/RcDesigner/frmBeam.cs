@@ -171,8 +171,9 @@ namespace RcDesigner {
                 // size whenever a section is found for the current code. Otherwise they stay.
                 SecBeam secBeam = m_Rcd.GetSecBeam(m_Object);
                 if (secBeam != null) {
-                    m_Object.Thickness = secBeam.GetSize("START").Width;
-                    m_Object.Info.Set("Size", secBeam.GetSize("START").Width.ToString() + "x" + secBeam.GetSize("START").Height.ToString());
+                    SizeF size = secBeam.GetSize("START");
+                    m_Object.Thickness = size.Width;
+                    m_Object.Info.Set("Size", size.Width.ToString() + "x" + size.Height.ToString());
                 }
 
                 return m_Object;

@@ -419,7 +419,7 @@ namespace RcDesigner.Tests
             ComboBox cbo = Field<ComboBox>(frm, "cboBaseLine");
             Assert.Empty(Answer(() => cbo.SelectedItem = "X1"));
             Assert.Empty(Answer(() => cbo.SelectedItem = "Y1"));
-            PointF[] beam = Enumerable.Range(0, frm.Dp.Polygons.Count).Select(i => frm.Dp.Polygons[i]).Where(p => p.Layer == "Beam_1" && p.Tag != string.Empty).SelectMany(p => p.Points).ToArray();
+            PointF[] beam = frm.Dp.Polygons.Cast<PolygonObject>().Where(p => p.Layer == "Beam_1" && p.Tag != string.Empty).SelectMany(p => p.Points).ToArray();
             Assert.Equal(700f, beam.Max(p => p.Y) - beam.Min(p => p.Y));
         }
 
