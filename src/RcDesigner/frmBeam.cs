@@ -160,6 +160,8 @@ namespace RcDesigner {
                 // "3|-50". The setter splits on the same '|'.
                 m_Object.Info.Set("StartLevel", cboStart.Text + "|" + txtStart.Text);
                 m_Object.Info.Set("EndLevel", cboEnd.Text + "|" + txtEnd.Text);
+                m_Object.Info.Set("SZ", m_Rcd.GetLevel(cboStart.Text, txtStart.Text));
+                m_Object.Info.Set("EZ", m_Rcd.GetLevel(cboEnd.Text, txtEnd.Text));
                 m_Object.Info.Set("StirrupStart", txtStirrupStart.Text);
                 m_Object.Info.Set("AddTop", txtAt.Text);
                 m_Object.Info.Set("AddRight", txtAr.Text);

@@ -400,7 +400,7 @@ namespace RcDesigner.Tests
         }
 
         [Fact]
-        public void ABeamPlacedThroughItsWindowIsDrawnInTheElevationWithItsDepthAndEditedWithUpdate()
+        public void ABeamPlacedThroughItsWindowIsDrawnInTheElevationAtItsLevelAndEditedWithUpdate()
         {
             Show();
             Click("btnAdd");
@@ -420,7 +420,8 @@ namespace RcDesigner.Tests
             Assert.Empty(Answer(() => cbo.SelectedItem = "X1"));
             Assert.Empty(Answer(() => cbo.SelectedItem = "Y1"));
             PointF[] beam = frm.Dp.Polygons.Cast<PolygonObject>().Where(p => p.Layer == "Beam_1" && p.Tag != string.Empty).SelectMany(p => p.Points).ToArray();
-            Assert.Equal(700f, beam.Max(p => p.Y) - beam.Min(p => p.Y));
+            // 2階(3500)に載る梁成700の梁
+            Assert.Equal(new[] { 2800f, 3500f }, new[] { beam.Min(p => p.Y), beam.Max(p => p.Y) });
         }
 
         /// <summary>ファイルを最近使用したファイルの先頭にし、ファイルメニューを開いてそれを選ぶ</summary>
