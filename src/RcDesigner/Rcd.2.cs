@@ -179,8 +179,10 @@ namespace RcDesigner
                 }
                 else
                 {
-                    // Neither angle is zero, so the pair is simply put in ascending order.
-                    if (o1 < o2)
+                    // Neither angle is zero, so the pair is put in ascending order, or in
+                    // descending order when the angles are more than 180° apart so the arc keeps
+                    // to the short side across 0°.
+                    if ((o1 < o2) == (Math.Abs(o1 - o2) <= 180))
                     {
                         gstr[2] = o1;
                         gstr[3] = o2;
@@ -307,9 +309,8 @@ namespace RcDesigner
 
                             // Follows the chain by taking a neighbour that touches the current
                             // line, trying the first end and then the second. If no remaining line
-                            // touches it, nothing is removed and X.Count never falls, so the loop
-                            // does not end. This happens when some lines are not joined to the
-                            // chain.
+                            // touches it, the walk stops and the lines not joined to the chain are
+                            // left out.
                             while (X.Count > 0)
                             {
                                 var Y = lo.GetConnectLine(X, true);
@@ -321,6 +322,8 @@ namespace RcDesigner
                                     X.Remove(Y);
                                     lo = Y;
                                 }
+                                else
+                                    break;
                             }
                         }
                         return lstData;
