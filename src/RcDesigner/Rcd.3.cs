@@ -262,10 +262,12 @@ namespace RcDesigner
             {
                 if (!File.Exists(fileName)) return null;
 
-                // The stream is closed right after FromStream. GDI+ may need the stream for the
-                // image's lifetime, so some formats can fail on later use.
+                // The image is copied into a new bitmap before the stream is closed, so the
+                // returned image does not depend on the stream.
                 FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
-                Image image = Image.FromStream(fs);
+                Image src = Image.FromStream(fs);
+                Image image = new Bitmap(src);
+                src.Dispose();
                 fs.Close();
 
                 return image;
@@ -599,11 +601,11 @@ namespace RcDesigner
             else
             {
                 // A negative decimals value rounds in the integer part, scaled by 10^f and rounded
-                // to f-1 places. Example: 1234 with -2 gives 12.34, rounds to 12.3, then becomes
-                // 1230. The result keeps f-1 significant places in units of 10, not f.
+                // to a whole number. Example: 1234 with -2 gives 12.34, rounds to 12, then becomes
+                // 1200.
                 int f = -decimals;
                 decimal dc = value / (decimal)Math.Pow(10, f);
-                return Math.Round(dc, f - 1, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, f);
+                return Math.Round(dc, 0, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, f);
             }
         }
 
@@ -622,7 +624,7 @@ namespace RcDesigner
                 // The value goes through decimal to avoid float midpoint error. Values outside the
                 // decimal range throw an OverflowException.
                 decimal dc = (decimal)value / (decimal)Math.Pow(10, f);
-                return (float)(Math.Round(dc, f - 1, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, f));
+                return (float)(Math.Round(dc, 0, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, f));
             }
         }
 
