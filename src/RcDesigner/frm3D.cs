@@ -24,6 +24,7 @@ namespace RcDesigner
 
         // マウス操作関連
         private Point m_LastMousePos;
+        private Point m_MouseDownPos;
         /// <summary>
         /// A move larger than this many pixels on either axis turns a press into a drag. A press
         /// that ends at or under it counts as a click and picks a member on release.
@@ -287,9 +288,11 @@ namespace RcDesigner
             // again to keep mouse orbit consistent with them.
             UpdateSphericalFromEye();
             glc.Invalidate();
-            // Returning true reports every key as handled, including keys that move nothing. Those
-            // keys also do not reach other controls on the form.
-            return true;
+            // Only the movement keys above are reported as handled. Other keys go on to the
+            // form's normal processing and reach other controls.
+            if (key == Keys.Home || key == Keys.PageUp || key == Keys.PageDown || key == Keys.Left || key == Keys.Right || key == Keys.Up || key == Keys.Down)
+                return true;
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         private void glc_Resize(object sender, EventArgs e)
@@ -674,6 +677,7 @@ namespace RcDesigner
             // Each press resets drag detection. Whether this press becomes a drag is then decided
             // only by movement since the press.
             m_LastMousePos = e.Location;
+            m_MouseDownPos = e.Location;
             m_IsDragging = false;
 
             if (e.Button == MouseButtons.Left) m_IsRotating = true;
@@ -686,7 +690,7 @@ namespace RcDesigner
             int dy = e.Y - m_LastMousePos.Y;
 
             // ドラッグ検出（しきい値を超えたらドラッグ扱いにする）
-            if (!m_IsDragging && (Math.Abs(dx) > DRAG_THRESHOLD || Math.Abs(dy) > DRAG_THRESHOLD))
+            if (!m_IsDragging && (Math.Abs(e.X - m_MouseDownPos.X) > DRAG_THRESHOLD || Math.Abs(e.Y - m_MouseDownPos.Y) > DRAG_THRESHOLD))
             {
                 m_IsDragging = true;
             }
