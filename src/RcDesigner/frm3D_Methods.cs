@@ -237,11 +237,11 @@ namespace RcDesigner
             GL.Enable(EnableCap.DepthTest);
             GL.ShadeModel(ShadingModel.Flat);
 
-            DrawPickedObject(m_BodyColumn);
-            DrawPickedObject(m_BodyBeam);
-            DrawPickedObject(m_BodyWall);
-            DrawPickedObject(m_BodySlab);
-            DrawPickedObject(m_BodyFooting);
+            if (chkBodyColumn.Checked) DrawPickedObject(m_BodyColumn);
+            if (chkBodyBeam.Checked) DrawPickedObject(m_BodyBeam);
+            if (chkBodyWall.Checked) DrawPickedObject(m_BodyWall);
+            if (chkBodySlab.Checked) DrawPickedObject(m_BodySlab);
+            if (chkBodyFooting.Checked) DrawPickedObject(m_BodyFooting);
 
             // Unbinding keeps later client-side vertex pointers from reading the last buffer drawn
             // here.
