@@ -331,6 +331,8 @@ namespace RcDesigner
         {
             //返却用
             bool bln = true;
+            //前回のｴﾗｰ表示をｸﾘｱ
+            err.Clear();
             //会社名
             if (txtCompanyName.Text == string.Empty)
             {
