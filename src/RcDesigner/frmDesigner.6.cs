@@ -936,12 +936,12 @@ namespace RcDesigner
                         po.Info.Set("Id", ss.Id);
                         po.Info.Set("Nodes", ss.NodeString);
                         po.Info.Set("Offsets", ss.OffsetString);
-                        // Four node points are stored. Slabs with fewer than four nodes throw, and
+                        // Up to four node points are stored. A triangular slab stores three, and
                         // any nodes after the fourth are not stored.
                         po.Info.Set("NodePoint0", ps[0].PointString);
                         po.Info.Set("NodePoint1", ps[1].PointString);
                         po.Info.Set("NodePoint2", ps[2].PointString);
-                        po.Info.Set("NodePoint3", ps[3].PointString);
+                        if (ps.Length > 3) po.Info.Set("NodePoint3", ps[3].PointString);
 
                         dp.Polygons.Add(po);
                     }

@@ -486,6 +486,11 @@ namespace RcDesigner.Tests
 
             File.WriteAllText(file, string.Format(model, "1.4.00", ""));
             Assert.StartsWith("ﾊﾞｰｼﾞｮﾝ 1.4.00は読み込めません。", OpenRecent(file, Ok()).Single());
+
+            // 三角形のスラブも取り込まれる
+            File.WriteAllText(file, string.Format(model, "2.0.2", "").Replace("5 6 8 7", "5 6 8"));
+            OpenRecent(file, Ok());
+            Assert.Equal("S1", Dp.Polygons.SearchByLayer("Slab_2").Cast<PolygonObject>().Single().Info["Code"]);
             File.Delete(file);
         }
 
