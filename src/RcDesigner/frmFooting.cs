@@ -197,9 +197,11 @@ namespace RcDesigner {
 					MessageBox.Show("入力に不備があります。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					return;
 				}
-				// Object rebuilds the outline from the section definition. Only the display
+				// Object rebuilds the outline from the section definition. The outline, the display
 				// attributes and Info are copied back to m_Source.
 				PolygonObject po = Object;
+				m_Source.Points = po.Points.ToArray();
+				m_Source.SetSide();
 				m_Source.Name = po.Name;
 				m_Source.Tag = po.Tag;
 				m_Source.Color = po.Color;
@@ -216,6 +218,7 @@ namespace RcDesigner {
 				m_Source.Info = po.Info.Clone();
 				// This sets the shared change flag so the model records the modification.
 				m_Rcd.SlabChanged = true;
+				m_Dp.Refresh();
 			} catch(Exception ex) {
 				MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 			}
