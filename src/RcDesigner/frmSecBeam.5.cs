@@ -90,26 +90,32 @@ public partial class frmSecBeam : Form
             dp.BottomMargin = dp.Height / 2;
 
             //全長B[mm]、全せいD[mm]を取得
-            float b = Convert.ToSingle(txtSB.Text);
-            float d = Convert.ToSingle(txtSD.Text);
+            string sbText = txtSB.Text;
+            string sdText = txtSD.Text;
+            if (pos == "中央") { sbText = txtCB.Text; sdText = txtCD.Text; }
+            else if (pos == "終端") { sbText = txtEB.Text; sdText = txtED.Text; }
+            float b = Convert.ToSingle(sbText);
+            float d = Convert.ToSingle(sdText);
+            float gd = d;
 
             //中央部のせいが最大値になることもある。
             if (cboSection.Text.IndexOf("２種形状") != -1)
             {
-                float mb = Convert.ToSingle(txtEB.Text);
-                float md = Convert.ToSingle(txtED.Text);
-                // The depth is raised to the largest depth of the sections that take part. This
+                float sd = Information.IsNumeric(txtSD.Text) ? Convert.ToSingle(txtSD.Text) : 0f;
+                if (sd > gd) gd = sd;
+                float md = Information.IsNumeric(txtED.Text) ? Convert.ToSingle(txtED.Text) : 0f;
+                // The grid depth is raised to the largest depth of the sections that take part. This
                 // keeps the grid and scale the same across the start, centre and end drawings.
-                if (md > d) d = md;
+                if (md > gd) gd = md;
             }
             else if (cboSection.Text.IndexOf("３種形状") != -1)
             {
-                float mb = Convert.ToSingle(txtCB.Text);
-                float md = Convert.ToSingle(txtCD.Text);
-                if (md > d) d = md;
-                float nb = Convert.ToSingle(txtEB.Text);
-                float nd = Convert.ToSingle(txtED.Text);
-                if (nd > d) d = nd;
+                float sd = Information.IsNumeric(txtSD.Text) ? Convert.ToSingle(txtSD.Text) : 0f;
+                if (sd > gd) gd = sd;
+                float md = Information.IsNumeric(txtCD.Text) ? Convert.ToSingle(txtCD.Text) : 0f;
+                if (md > gd) gd = md;
+                float nd = Information.IsNumeric(txtED.Text) ? Convert.ToSingle(txtED.Text) : 0f;
+                if (nd > gd) gd = nd;
             }
 
             //X方向ピッチ、Y方向ピッチを取得
@@ -121,7 +127,7 @@ public partial class frmSecBeam : Form
 
             //X方向グリッド数、Y方向グリッド数を決める。
             int x = (int)(b / XPitch) / 2;
-            int y = (int)(d / YPitch) / 2;
+            int y = (int)(gd / YPitch) / 2;
             int gnum = x;
             if (y > x) gnum = y;
             gnum += 4;
