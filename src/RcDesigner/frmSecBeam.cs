@@ -325,7 +325,7 @@ namespace RcDesigner {
 				}
 			}
 			//
-			return base.ProcessDialogKey(keyData);
+			return base.ProcessCmdKey(ref msg,keyData);
 		}
 		//
 		private void Control_MouseEnter(object sender,EventArgs e) {
