@@ -23,12 +23,11 @@ namespace RcDesigner
                 if (cboFloor.Text != string.Empty && txtCode.Text != string.Empty)
                     m_Column = m_Rcd.SecColumns.Find(c => c.Floor == cboFloor.Text && c.Name == txtCode.Text);
 
-                // If no floor and code pair matched, fall back to the first section with the same
-                // code on any floor. An entry whose floor differs can still overwrite an existing
-                // section, and that section's floor is then replaced by the combo text below.
+                // If no floor was entered, fall back to the first section with the same code on
+                // any floor. An entry with a floor only matches a section on that same floor.
                 if (m_Column == null)
                 {
-                    if (txtCode.Text != string.Empty)
+                    if (cboFloor.Text == string.Empty && txtCode.Text != string.Empty)
                         m_Column = m_Rcd.SecColumns.Find(c => c.Name == txtCode.Text);
                 }
 
@@ -45,6 +44,7 @@ namespace RcDesigner
                     var ret = MessageBox.Show("既存断面に上書きします。よろしいですか？",
                            Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     if (ret == DialogResult.Cancel) return;
+                    m_Id = m_Column.Id;
                 }
 
                 var isNew = false;
@@ -62,8 +62,8 @@ namespace RcDesigner
                     m_Id = maxId + 1;
                 }
 
-                // For an overwrite, m_Id keeps whatever value it already had when the form was
-                // opened; only the new-section branch above assigns it here.
+                // For an overwrite, m_Id is taken from the matched section; the new-section
+                // branch above assigns a fresh one.
                 m_Column.Id = m_Id;
                 m_Column.Floor = cboFloor.Text;
                 m_Column.Name = txtCode.Text;

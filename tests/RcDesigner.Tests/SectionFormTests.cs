@@ -221,6 +221,19 @@ namespace RcDesigner.Tests
                 rcd.ReadSection(file);
                 File.Delete(file);
                 Assert.Equal("FC30", rcd.SecColumns.Single().Fc);
+
+                // ほかの階にない符号なのでその階の断面が加わり、元の階に戻すと元の断面が自分の Id のまま上書きされる
+                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
+                {
+                    s_Messages = null;
+                    frmSecColumn frm = Edit<frmSecColumn>(list, 0);
+                    Set(frm, "cboFloor", "2");
+                    Assert.Equal("新規断面として追加します。よろしいですか？", Click(frm, "btnUpdate"));
+                    Set(frm, "cboFloor", "1");
+                    Set(frm, "txtX", "800");
+                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
+                }
+                Assert.Equal(new[] { "1:1", "2:2" }, rcd.SecColumns.Select(s => s.Floor + ":" + s.Id));
             });
         }
 
