@@ -245,27 +245,29 @@ namespace RcDesigner
                         // Pans move 50 units per key press; Up shifts by positive Y and Down by
                         // negative Y.
                         DP.Shift(-50, 0);
-                        break;
+                        return true;
                     case Keys.Right:
                         DP.Shift(50, 0);
-                        break;
+                        return true;
                     case Keys.Up:
                         DP.Shift(0, 50);
-                        break;
+                        return true;
                     case Keys.Down:
                         DP.Shift(0, -50);
-                        break;
+                        return true;
                 }
             }
-            // Every key still passes to the base dialog key handling, so Tab, Enter and arrow
-            // moves between controls keep working after a pan.
-            return base.ProcessDialogKey(keyData);
+            // Other keys pass to the base command key handling, so shortcuts, Tab and Enter keep
+            // working.
+            return base.ProcessCmdKey(ref msg, keyData);
         }
         private void Control_MouseEnter(object sender, EventArgs e)
         {
-            // These subscriptions run again on each mouse entry, so the two pitch boxes gain one
-            // more handler every time any control is entered.
+            // These subscriptions run again on each mouse entry; each is removed first so the two
+            // pitch boxes keep a single handler.
+            txtBSpacingPitch.MouseEnter -= Control_MouseEnter;
             txtBSpacingPitch.MouseEnter += Control_MouseEnter;
+            txtTSpacingPitch.MouseEnter -= Control_MouseEnter;
             txtTSpacingPitch.MouseEnter += Control_MouseEnter;
             Control C = (Control)sender;
             // Hints are matched by control name; a renamed control falls through to the default
