@@ -300,6 +300,10 @@ namespace RcDesigner
                     int maxId = m_Rcd.GetMaxSectionId();
                     m_Id = maxId + 1;
                 }
+                else
+                {
+                    m_Id = m_Footing.Id;
+                }
 
                 // ID
                 m_Footing.Id = m_Id;
