@@ -698,6 +698,7 @@ namespace RcDesigner {
                 // typing an existing code overwrites it instead of adding a new one.
                 if (txtCode.Text != string.Empty) { m_Slab = m_Rcd.SecSlabs.Find(new Predicate<SecSlab>(
                             delegate(SecSlab s) { return s.Name == txtCode.Text; })); }
+                if (m_Slab != null) { m_Id = m_Slab.Id; }
                 if (m_Slab == null) {
 					DialogResult ret =MessageBox.Show("新規断面として追加します。よろしいですか？", Application.ProductName,
 						MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
@@ -823,6 +824,36 @@ namespace RcDesigner {
 								else {
 									m_Slab.BarDouble.LLower.Bar = bar1;
 									m_Slab.BarDouble.LLower.Pitch = pitch1;
+								}
+							}
+						}
+						else {
+							// Under 1方向2分割, main bars keep base and tip pairs, and distribution
+							// bars keep one pair.
+							if(direction == "主筋"){
+								string bar2 = row["Bar2"].ToString();
+								float pitch2 = System.Convert.ToSingle(row["Pitch2"]);
+								if(side == "上端筋") {
+									m_Slab.BarBase.SUpper.Bar = bar1;
+									m_Slab.BarBase.SUpper.Pitch = pitch1;
+									m_Slab.BarTip.SUpper.Bar = bar2;
+									m_Slab.BarTip.SUpper.Pitch = pitch2;
+								}
+								else {
+									m_Slab.BarBase.SLower.Bar = bar1;
+									m_Slab.BarBase.SLower.Pitch = pitch1;
+									m_Slab.BarTip.SLower.Bar = bar2;
+									m_Slab.BarTip.SLower.Pitch = pitch2;
+								}
+							}
+							else {
+								if(side == "上端筋") {
+									m_Slab.BarTransverse.LUpper.Bar = bar1;
+									m_Slab.BarTransverse.LUpper.Pitch = pitch1;
+								}
+								else {
+									m_Slab.BarTransverse.LLower.Bar = bar1;
+									m_Slab.BarTransverse.LLower.Pitch = pitch1;
 								}
 							}
 						}
@@ -1217,6 +1248,22 @@ namespace RcDesigner {
                             rowsSelect[0]["Pitch1"] = m_Slab.BarTransverse.LLower.Pitch;
                         }
 					}
+					// Single-layer rows have no side, so they are filled by direction only.
+					if (m_Slab.BarType == "ｼﾝｸﾞﾙ")
+					{
+						rowsSelect = m_Table.Select("Direction = '短辺'");
+						if (rowsSelect.Length > 0)
+						{
+							rowsSelect[0]["Bar1"] = m_Slab.BarSingle.SUpper.Bar;
+							rowsSelect[0]["Pitch1"] = m_Slab.BarSingle.SUpper.Pitch;
+						}
+						rowsSelect = m_Table.Select("Direction = '長辺'");
+						if (rowsSelect.Length > 0)
+						{
+							rowsSelect[0]["Bar1"] = m_Slab.BarSingle.LUpper.Bar;
+							rowsSelect[0]["Pitch1"] = m_Slab.BarSingle.LUpper.Pitch;
+						}
+					}
 				}
 			}
 			catch (Exception ex)
@@ -1331,7 +1378,7 @@ namespace RcDesigner {
 				else if (cboBarForm.Text == "1方向"){
 					string[] directions = {"主筋","配力筋"};
 					string[] sides = {"上端筋","下端筋"};
-					if(cboBarType.Text == "ｼﾝｸﾞﾙ") { sides = (new string[] { "上端筋" }); }
+					if(cboBarType.Text == "ｼﾝｸﾞﾙ") { sides = (new string[] { "上端筋" }); directions = (new string[] { "短辺", "長辺" }); }
 					int order = 0;
 					for(int i=0; i<directions.Length; i++){
 						string direction = directions[i];
@@ -1355,7 +1402,7 @@ namespace RcDesigner {
 				else {
 					string[] directions = {"主筋","配力筋"};
 					string[] sides = {"上端筋","下端筋"};
-					if(cboBarType.Text == "ｼﾝｸﾞﾙ") { sides = (new string[] { "上端筋" }); }
+					if(cboBarType.Text == "ｼﾝｸﾞﾙ") { sides = (new string[] { "上端筋" }); directions = (new string[] { "短辺", "長辺" }); }
 					int order = 0;
 					for(int i=0; i<directions.Length; i++){
 						string direction = directions[i];

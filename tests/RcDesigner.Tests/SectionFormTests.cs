@@ -314,6 +314,54 @@ namespace RcDesigner.Tests
         }
 
         /// <summary>
+        /// スラブ断面：1方向2分割の先端筋を変えると断面に入る。ｼﾝｸﾞﾙの1方向の断面は開くと配筋表に鉄筋が出て、更新すると断面リストに明細が載る
+        /// </summary>
+        [Fact]
+        public void SlabEditorKeepsTheTipBarsOfASplitSlabAndTheBarsOfASingleSlab()
+        {
+            RunSta(() =>
+            {
+                Rcd rcd = NewRcd();
+                SecSlab s = new SecSlab { Id = 1, Name = "S1", t = 150, Ku = 30, Kl = 30, BarForm = "1方向2分割", BarType = "ﾀﾞﾌﾞﾙ", Fc = "FC24", BarStrength = "SD295" };
+                foreach (BarSlab b in new[] { s.BarBase, s.BarTip, s.BarTransverse })
+                {
+                    b.SUpper = Bar("D10", 200);
+                    b.SLower = Bar("D10", 200);
+                    b.LUpper = Bar("D10", 200);
+                    b.LLower = Bar("D10", 200);
+                }
+                rcd.SecSlabs.Add(s);
+                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
+                {
+                    frmSecSlab frm = Edit<frmSecSlab>(list, 3);
+                    DataTable table = Get<DataTable>(frm, "m_Table");
+                    foreach (DataRow row in table.Select("Direction = '配力筋'"))
+                    {
+                        row["Bar2"] = "D10";
+                        row["Pitch2"] = 200f;
+                    }
+                    table.Select("Direction = '主筋' AND Side = '上端筋'")[0]["Bar2"] = "D13";
+                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
+                    Assert.Equal("D13", s.BarTip.SUpper.Bar);
+                }
+
+                s.BarForm = "1方向";
+                s.BarType = "ｼﾝｸﾞﾙ";
+                s.BarSingle.SUpper = Bar("D13", 150);
+                s.BarSingle.LUpper = Bar("D10", 250);
+                s_Messages = null;
+                using (frmSectionList list = new frmSectionList(rcd, new DrawingPanel(), null))
+                {
+                    frmSecSlab frm = Edit<frmSecSlab>(list, 3);
+                    DataRow shortSide = Get<DataTable>(frm, "m_Table").Select("Direction = '短辺'")[0];
+                    Assert.Equal(("D13", 150f), (shortSide["Bar1"], shortSide["Pitch1"]));
+                    Assert.Equal("既存断面に上書きします。よろしいですか？", Click(frm, "btnUpdate"));
+                    Assert.Equal(2, list.ChildTable.Select("Id = 1").Length);
+                }
+            });
+        }
+
+        /// <summary>
         /// 基礎断面：下端筋の本数が負では断られる。直して寸法と下端筋を変えると断面が変わる
         /// </summary>
         [Fact]
