@@ -348,7 +348,8 @@ namespace RcDesigner
 
                 #region データセット
                 //セットするデータ
-                this.m_Wall.Id = this.m_Id;
+                if (isAdd) this.m_Wall.Id = this.m_Id;
+                else this.m_Id = this.m_Wall.Id;
                 this.m_Wall.Name = this.txtCode.Text;
                 this.m_Wall.t = Convert.ToSingle(this.txtThickness.Text);
                 this.m_Wall.Ko = Convert.ToSingle(this.txtKo.Text);
