@@ -700,6 +700,11 @@ public class frmSetDepthCover : Form
               row.SetColumnError(depthColumn[j], "0以上の数値を入力して下さい。");
             }
           }
+          else
+          {
+            cancel = false;
+            row.SetColumnError(depthColumn[j], "0以上の数値を入力して下さい。");
+          }
         }
       }
     }
