@@ -184,9 +184,9 @@ namespace RcDesigner
 					break;
 			}
 
-			// Always passes the key on to the base dialog-key processing, so arrows also keep
-			// their usual focus behaviour.
-			return base.ProcessDialogKey(keyData);
+			// Always passes the key on to the base command-key processing, so the focused control
+			// still gets its usual key handling.
+			return base.ProcessCmdKey(ref msg, keyData);
 		}
 
 		//=========================================================
@@ -292,6 +292,8 @@ namespace RcDesigner
 		private void btnUpdate_Click(System.Object sender, System.EventArgs e)
 		{
 			try {
+				foreach (PolygonObject old in m_Opens) m_Dp.Polygons.Remove(old);
+				m_Opens.Clear();
 				for (int i = 0; i <= dp.Polygons.Count - 1; i++) {
 					//開口を追加
 					if (dp.Polygons[i].Layer == "Open") {
@@ -314,11 +316,11 @@ namespace RcDesigner
 						//水平高さ
 						float fltZ = 0;
 						//縦筋
-						string strVertical = nudVertical.Text + "," + cboVertical.Text + "," + txtVertical.Text;
+						string strVertical = rect.Info.ContainsKey("BarV") ? rect.Info["BarV"].ToString() : "0,,";
 						//横筋
-						string strHorizontal = nudHorizontal.Text + "," + cboHorizontal.Text + "," + txtHorizontal.Text;
+						string strHorizontal = rect.Info.ContainsKey("BarH") ? rect.Info["BarH"].ToString() : "0,,";
 						//斜め筋
-						string strDiagonal = nudDiagonal.Text + "," + cboDiagonal.Text + "," + txtDiagonal.Text;
+						string strDiagonal = rect.Info.ContainsKey("BarD") ? rect.Info["BarD"].ToString() : "0,,";
 
 						//文字列
 						string strInfo = strShape + "," + strBaseX + "," + strBaseY;
@@ -348,10 +350,10 @@ namespace RcDesigner
 
 						//開口
 						Open.Info.Set("Open", strInfo);
-						// New openings are added to the main panel; nothing here removes the ones
-						// passed in through Opens, so pressing Update twice adds each opening
-						// twice.
+						// New openings are added to the main panel after the ones held in Opens
+						// are removed, and they become the new Opens.
 						m_Dp.Polygons.Add(Open);
+						m_Opens.Add(Open);
 					}
 				}
 

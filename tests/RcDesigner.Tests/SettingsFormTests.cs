@@ -633,6 +633,11 @@ namespace RcDesigner.Tests
                     PolygonObject open = Assert.Single(dp.Polygons.SearchByLayer("SlabOpen_2").Cast<PolygonObject>());
                     Assert.Equal(drawn.Points.Select(p => new PointF(p.X + 1000, p.Y + 2000)), open.Points);
                     Assert.Equal("矩形,壁始端,壁下端|" + string.Join(",", awth) + ",0|0,,|0,,|0,,", open.Info["Open"]);
+
+                    // 開口を選ばずに縦筋を2本にしてもう一度[更新]しても、開口は一つのままで自分の補強筋を保つ
+                    Input(frm, "nudVertical", "2");
+                    Click(frm, "btnUpdate");
+                    Assert.Equal(open.Info["Open"], Assert.Single(dp.Polygons.SearchByLayer("SlabOpen_2").Cast<PolygonObject>()).Info["Open"]);
                     frm.Close();
                 }
             });
