@@ -813,7 +813,7 @@ namespace RcDesigner
                         else
                         {
                             // 断面積を求める
-                            float f_volume1 = (3.1415926f * column_size.Width * column_size.Width) / 1000000;
+                            float f_volume1 = (3.1415926f * column_size.Width * column_size.Width / 4) / 1000000;
 
                             // 材積情報
                             float f_volume2 = f_volume1 * fHeight;
@@ -1356,7 +1356,7 @@ namespace RcDesigner
 						r3.Code = drSecColumn.Name;
 						r3.Location = location;
 						// Hoops are merged on part "帯筋" plus floor, location and length. A match
-						// adds only 1 to N, not n.
+						// adds n to N.
 						Rebar r4 = rebar.Find(delegate(Rebar r)
 						{
 							return
@@ -1365,7 +1365,7 @@ namespace RcDesigner
 								r.Location == location &&
 								r.Length == length;
 						});
-						if (r4 != null) r4.N ++; else rebar.Add(r3);
+						if (r4 != null) r4.N += n; else rebar.Add(r3);
 						#endregion
 
 						#region 中子筋の取得
@@ -1403,7 +1403,7 @@ namespace RcDesigner
 									r.Location == location &&
 									r.Length == length1;
 							});
-							if (r10 != null) r10.N ++; else rebar.Add(r9);
+							if (r10 != null) r10.N += n1; else rebar.Add(r9);
 						}
 
 
@@ -1439,7 +1439,7 @@ namespace RcDesigner
 									r.Location == location &&
 									r.Length == length1;
 							});
-							if (r12 != null) r12.N ++; else rebar.Add(r11);
+							if (r12 != null) r12.N += n2; else rebar.Add(r11);
 						}
 						#endregion
 
@@ -1480,7 +1480,7 @@ namespace RcDesigner
 									r.Location == location &&
 									r.Length == length;
 							});
-							if (r6 != null) r6.N ++; else rebar.Add(r5);
+							if (r6 != null) r6.N += m; else rebar.Add(r5);
 						}
 
 
@@ -1518,7 +1518,7 @@ namespace RcDesigner
 									r.Location == location &&
 									r.Length == length;
 							});
-							if (r8 != null) r8.N ++; else rebar.Add(r7);
+							if (r8 != null) r8.N += m; else rebar.Add(r7);
 						}
 						#endregion
 					}
@@ -1659,7 +1659,7 @@ namespace RcDesigner
 								rr1.Location == szLocation &&
 								rr1.Length == length;
 						});
-						if (rr2 != null) rr2.N ++; else rebar.Add(r2);
+						if (rr2 != null) rr2.N += m; else rebar.Add(r2);
 						#endregion
 
 						#region 始端部 中子筋
@@ -1690,7 +1690,7 @@ namespace RcDesigner
 									rr1.Location == szLocation &&
 									rr1.Length == length;
 							});
-							if (rr3 != null) rr3.N ++; else rebar.Add(r3);
+							if (rr3 != null) rr3.N += n; else rebar.Add(r3);
 						}
 						#endregion
 
@@ -1730,7 +1730,7 @@ namespace RcDesigner
 									rr1.Location == szLocation &&
 									rr1.Length == length;
 							});
-							if (rr4 != null) rr4.N ++; else rebar.Add(r4);
+							if (rr4 != null) rr4.N += n; else rebar.Add(r4);
 						}
 						#endregion
 					}

@@ -504,6 +504,44 @@ namespace RcDesigner.Tests
             });
         }
 
+        [Fact]
+        public void Summary_ACircularColumnsConcreteAndTheHoopsOfTwoColumnsInOneRow()
+        {
+            RunSta(() =>
+            {
+                using (Rcd rcd = new Rcd())
+                using (DrawingPanel dp = new DrawingPanel())
+                {
+                    // 1階に柱600角C1を2本(帯筋D10@100)、径600の円柱C2を1本、高さ3500。通り芯がないので2本の帯筋は一つの行にまとまる
+                    rcd.SetFloorList("2,3500,一般階|1,0,一般階");
+                    foreach (string code in new[] { "C1", "C2" })
+                    {
+                        rcd.SecColumns.Add(new SecColumn { Id = rcd.SecColumns.Count + 1, Name = code, Floor = "1", Fc = "FC24", Shape = code == "C1" ? "矩形" : "円形", Size = new SizeF(600, 600), Kn = 40, Ke = 40, Ks = 40, Kw = 40 });
+                        rcd.SecColumns.Last().Bar = new BarColumn { MainBar = new Rebar("D25", "SD345"), NofMainX1 = 2, NofMainY1 = 2, BandBar = new Rebar("D10", "SD295"), BandPitch = 100 };
+                    }
+                    foreach (PointF at in new[] { new PointF(0, 0), new PointF(6000, 0), new PointF(0, 6000) })
+                    {
+                        PointObject column = new PointObject(at, "", at.Y == 0 ? PointShapeEnum.Rectangle : PointShapeEnum.Circle, new SizeF(600, 600), Color.Red, 1, DashStyle.Solid, "Column_1");
+                        object[] info = { "Code", at.Y == 0 ? "C1" : "C2", "SX", at.X, "SY", at.Y, "SZ", 0, "EX", at.X, "EY", at.Y, "EZ", 3500 };
+                        for (int j = 0; j < info.Length; j += 2) column.Info.Set(info[j].ToString(), info[j + 1]);
+                        dp.Points.Add(column);
+                    }
+
+                    // mnuSummary_Click
+                    using (frmSummary frm = new frmSummary(rcd, dp))
+                    {
+                        frm.Show();
+                        DataTable table = Field<DataTable>(frm, "m_Table");
+                        // 円柱は π x 0.3 x 0.3 x 3.5 (m3)
+                        Assert.Equal(Math.Round(Math.PI * 0.09 * 3.5, 3), Math.Round(Convert.ToDouble(table.Compute("Sum(SumVolume)", "Type = 'ｺﾝｸﾘｰﾄ' AND Code = 'C2'")), 3), 3);
+                        // 帯筋は 50, 150, …, 3450 の35本ずつ
+                        Assert.Equal(70, Convert.ToInt32(table.Compute("Sum(Quantity)", "Code = 'C1' AND Parts = '帯筋'")));
+                        frm.Close();
+                    }
+                }
+            });
+        }
+
         /// <summary>
         /// frmSetDepthCover(target)の柱の表で1階の適用を外して50を一括入力してOKし、
         /// メニュー(mnuSetDepthCover_Click、mnuSetThicknessAdd_Click)と同じく階ごとに set(部材, 階, 値) を呼ぶ
