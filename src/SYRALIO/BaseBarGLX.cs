@@ -322,13 +322,14 @@ namespace SYRALIO
         /// </summary>
         public System.Collections.Generic.List<float> GetVertices(System.Collections.Generic.List<float> lstEnd, bool isVbo, float dx = 0)
         {
+            var orgX = m_Point.X;
             try
             {
                 // 철근 모델을 생성한다.
                 System.Collections.Generic.List<float> lstResult = new System.Collections.Generic.List<float>();
 
-                // A nonzero dx moves m_Point itself, not a copy, so the shift stays after the call
-                // and adds up over repeated calls. Passing 10 twice leaves X 20 further along.
+                // A nonzero dx moves m_Point only while the mesh is built; X is put back afterwards,
+                // so repeated calls with the same dx give the same result.
                 if (dx != 0)
                 {
                     m_Point.X = m_Point.X + dx;
@@ -348,6 +349,10 @@ namespace SYRALIO
                 // Only the message carries over into the new ApplicationException; the shape
                 // methods below append their own method name to it.
                 throw new System.ApplicationException(ex.Message);
+            }
+            finally
+            {
+                m_Point.X = orgX;
             }
         }
         
