@@ -155,8 +155,14 @@ namespace SYRALIO {
                 pt1 = new Point3D(pt0.X - m_HookLengthRight * SND14, pt0.Y, pt0.Z - m_HookLengthRight * CST14, false);
                 pipe = new PipeGLX(pt0, pt1, m_Diameter, m_Color);
                 pipe.CloseEnd = true;
-                if (isVbo) arrVertex.AddRange(pipe.GetVbo());
-                else arrVertex.AddRange(pipe.GetVertices());
+                if (isVbo) {
+                    arrVertex.AddRange(pipe.GetVbo());
+                    lstEnd.AddRange(pipe.GetEndVbo());
+                }
+                else {
+                    arrVertex.AddRange(pipe.GetVertices());
+                    lstEnd.AddRange(pipe.GetEndVertices());
+                }
 
                 return arrVertex;
             }
@@ -175,7 +181,7 @@ namespace SYRALIO {
                 float CST14 = 0.707f, SND14 = 0.707f;
 
                 // left hook
-                pt0 = new Point3D(m_Point[0].X - m_BendR * CST14 + m_HookLengthLeft * SND14, m_Point[0].Y, m_Point[0].Z - m_HookLengthLeft * CST14, false);
+                pt0 = new Point3D(m_Point[0].X - m_BendR * CST14 + m_HookLengthLeft * SND14, m_Point[0].Y, m_Point[0].Z - m_BendR * SND14 - m_HookLengthLeft * CST14, false);
                 pt1 = new Point3D(m_Point[0].X - m_BendR * CST14, m_Point[0].Y, m_Point[0].Z - m_BendR * SND14, false);
                 pipe = new PipeGLX(pt0, pt1, m_Diameter, m_Color);
                 pipe.CloseStart = true;
