@@ -129,14 +129,13 @@ namespace RcDesigner
                 }
 
                 // Looks for a match by floor and name first, then by name alone when floor is
-                // blank or nothing matched. This replaces any m_Beam set earlier only when the
-                // lookup runs.
+                // blank. This replaces any m_Beam set earlier only when the lookup runs.
                 if (cboFloor.Text != string.Empty && txtCode.Text != string.Empty)
                     m_Beam = m_Rcd.SecBeams.Find(b => b.Floor == cboFloor.Text && b.Name == txtCode.Text);
 
                 if (m_Beam == null)
                 {
-                    if (txtCode.Text != string.Empty)
+                    if (cboFloor.Text == string.Empty && txtCode.Text != string.Empty)
                         m_Beam = m_Rcd.SecBeams.Find(b => b.Name == txtCode.Text);
                 }
 
@@ -151,6 +150,7 @@ namespace RcDesigner
                 {
                     DialogResult dr = MessageBox.Show("既存断面に上書きします。よろしいですか？", Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
                     if (dr == DialogResult.Cancel) return;
+                    m_Id = m_Beam.Id;
                 }
 
                 bool fIsNew = false;
@@ -159,8 +159,7 @@ namespace RcDesigner
                     fIsNew = true;
                     m_Beam = new SecBeam();
                     // A new section gets the next id after the largest existing one. For example,
-                    // if the maximum is 12, the new id is 13. An existing beam keeps the current
-                    // m_Id.
+                    // if the maximum is 12, the new id is 13. An existing beam keeps its own id.
                     int maxId = m_Rcd.GetMaxSectionId();
                     m_Id = maxId + 1;
                 }
