@@ -541,6 +541,7 @@ namespace RcDesigner {
             // Every rule is tested without returning early, so all faulty fields are marked at
             // once.
             bool ret = true;
+            err.Clear();
 
             // 符号(未選択の場合、エラー)
             if (cboCode.SelectedIndex == -1) {

@@ -274,6 +274,7 @@ namespace RcDesigner {
 		// -------------------------------------------------------
 		public bool Check() {
 			bool rc = true;
+			err.Clear();
 			// Every check runs even after an earlier one fails, so all the invalid fields are
 			// flagged at once.
 			if(cboCode.SelectedIndex == -1) {

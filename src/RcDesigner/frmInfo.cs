@@ -560,6 +560,7 @@ namespace RcDesigner
         private bool Check()
         {
             bool result = true;
+            err.Clear();
 
             // The value of a DateTimePicker is always a DateTime, so this test cannot fail in
             // practice.

@@ -547,6 +547,7 @@ namespace RcDesigner
         {
             // Every rule runs even after a failure, so every bad field gets its own error mark.
             bool b = true;
+            err.Clear();
 
             //符号
             if (cboCode.SelectedIndex == -1)

@@ -815,6 +815,7 @@ namespace RcDesigner
 			// Every field is checked even after a failure, so each invalid field gets its own
 			// error marker.
 			bool ret = true;
+			err.Clear();
 			if( ! Microsoft.VisualBasic.Information.IsNumeric( this.txtBasePointX.Text ) )
 			{
 				ret = false;
