@@ -118,7 +118,7 @@ namespace RcDesigner
         private int m_NextPickId = 1; // 0は「何も無し」を意味するため1から開始
         private Dictionary<int, BufferGLX> m_PickIdMap = new Dictionary<int, BufferGLX>();
 
-        private Color m_PickedColor = Color.Red;  // PRC-001対応
+        private Color m_PickedColor = Color.Red;
 
         private bool m_PickFboInitialized = false;
         public event EventHandler<ObjectPickedEventArgs>? ObjectPicked;
@@ -767,7 +767,7 @@ namespace RcDesigner
                 // listeners can tell the two apart.
                 if (wasPanning && !m_IsDragging)
                 {
-                    // ---- PRC-004対応: 右クリックピッキング（クリック確定）----
+                    // ---- 右クリックピッキング（クリック確定）----
                     var buf = PickObject(e.X, e.Y, m_ViewMatrix, m_ProjectionMatrix);
                     if (buf != null)
                     {
