@@ -436,8 +436,8 @@ namespace RcDesigner
                 System.Threading.Thread.Sleep(1000);
 
                 // The pick id map must be built after all Set calls so that it covers every
-                // buffer. It is built on the first run only, so rebar rebuilt by a redraw is not
-                // added to it.
+                // buffer. Only the bodies carry pick ids, and they are built on the first run
+                // only, so the map is built then.
                 if (m_Is1st)
                     BuildPickIdMap();   // 描画バッファと PickId の紐づけを作成（SetXXXX() より後）
 
