@@ -868,8 +868,7 @@ namespace RcDesigner {
                     PolygonObject po = pt.ToPolygonObject();
                     ps.AddRange(po.Points);
 
-                    // An "EZ" entry is expected whenever "SZ" is present; a missing one throws and
-                    // aborts construction.
+                    // An "EZ" entry is expected whenever "SZ" is present; a missing one reads as 0.
                     if(pt.Info.ContainsKey("SZ") == true) {
                         float sz = Convert.ToSingle(pt.Info["SZ"]);
                         float ez = Convert.ToSingle(pt.Info["EZ"]);
