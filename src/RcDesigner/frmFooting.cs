@@ -201,7 +201,6 @@ namespace RcDesigner {
 				// attributes and Info are copied back to m_Source.
 				PolygonObject po = Object;
 				m_Source.Points = po.Points.ToArray();
-				m_Source.SetSide();
 				m_Source.Name = po.Name;
 				m_Source.Tag = po.Tag;
 				m_Source.Color = po.Color;
