@@ -643,7 +643,7 @@ namespace RcDesigner
         }
 
         /// <summary>
-        /// 「断面」「開口」「端部」フォームを閉じます。
+        /// 「断面」「開口」「端部」「定着」フォームを閉じます。
         /// </summary>
         private void CloseForms(Form frm)
         {
@@ -656,6 +656,9 @@ namespace RcDesigner
             //端部
             if (frm == null && m_FormEdge != null || m_FormEdge != null && !frm.Equals(m_FormEdge))
                 m_FormEdge.Close();
+            //定着
+            if (frm == null && m_FormFix != null || m_FormFix != null && !frm.Equals(m_FormFix))
+                m_FormFix.Close();
         }
         #endregion
     }

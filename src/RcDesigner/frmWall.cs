@@ -826,6 +826,12 @@ namespace RcDesigner
 				ret = false;
 				err.SetError( txtBasePointY, "数値を入力してください。" );
 			}
+			foreach( TextBox txt in new TextBox[] { txtTop, txtBottom } )
+			{
+				if( Microsoft.VisualBasic.Information.IsNumeric( txt.Text ) ) continue;
+				ret = false;
+				err.SetError( txt, "数値を入力してください。" );
+			}
 			// The extra thickness on each face must be numeric and 0 or more. The base point may
 			// be any number, including negative values.
 			if( Microsoft.VisualBasic.Information.IsNumeric( this.txtAl.Text ) )

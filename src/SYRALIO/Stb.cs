@@ -925,7 +925,7 @@ namespace SYRALIO
 					var dependenceId = s.Attribute("id_dependence");
 					// The IsNumeric test lets a non-numeric id_dependence be skipped rather than
 					// making the int cast throw and abort the whole load.
-					if (dependenceId != null && Microsoft.VisualBasic.Information.IsNumeric(dependenceId)) ss.IdDependence = (int)dependenceId;
+					if (dependenceId != null && Microsoft.VisualBasic.Information.IsNumeric(dependenceId.Value)) ss.IdDependence = (int)dependenceId;
 
 					var fc = s.Attribute("strength_concrete");
 					if (fc != null) ss.Fc = (string)fc;
@@ -1402,10 +1402,8 @@ namespace SYRALIO
 					{
 						var offsets = wallOffsets.Elements("StbWallOffset");
 						int cnt = 0;
-						// Offsets are applied to the nodes by position in the list, not by
-						// matching id_node. The n-th offset goes to the n-th node of
-						// StbNodeIdOrder, and an offset list longer than the node list throws an
-						// index error.
+						// Each offset goes to the node of StbNodeIdOrder that its id_node names,
+						// and an id_node missing from that list throws an index error.
 						foreach (XElement o in offsets)
 						{
 							int idNode = (int)o.Attribute("id_node");
@@ -1413,6 +1411,7 @@ namespace SYRALIO
 							double offY = (double)o.Attribute("offset_Y");
 							double offZ = (double)o.Attribute("offset_Z");
 
+							cnt = Array.FindIndex(wall.Nodes, n => n.IdNode == idNode);
 							wall.Nodes[cnt].OffsetX = offX;
 							wall.Nodes[cnt].OffsetY = offY;
 							wall.Nodes[cnt].OffsetZ = offZ;
@@ -1615,8 +1614,7 @@ namespace SYRALIO
 					{
 						var offsets = slabOffsets.Elements("StbSlabOffset");
 						int cnt = 0;
-						// As for walls, offsets are matched to nodes by position and not by
-						// id_node.
+						// As for walls, offsets are matched to nodes by id_node.
 						foreach (XElement o in offsets)
 						{
 							int idNode = (int)o.Attribute("id_node");
@@ -1624,6 +1622,7 @@ namespace SYRALIO
 							double offY = (double)o.Attribute("offset_Y");
 							double offZ = (double)o.Attribute("offset_Z");
 
+							cnt = Array.FindIndex(slab.Nodes, n => n.IdNode == idNode);
 							slab.Nodes[cnt].OffsetX = offX;
 							slab.Nodes[cnt].OffsetY = offY;
 							slab.Nodes[cnt].OffsetZ = offZ;

@@ -501,12 +501,18 @@ namespace RcDesigner.Tests
             m_Rcd.SecSlabs[0].t = 150;
             Click("btnAdd");
             Click("rdoWall");
-            Input(Window("Wall"), "cboCode", "W18", "cboBottom", "1", "cboTop", "2");
+            Input(Window("Wall"), "cboCode", "W18", "cboBottom", "1", "cboTop", "2", "txtTop", "上");
+            // 上端の高さが数値でなければ壁は置かれない
+            Assert.Equal(new[] { "入力に不備があります。" }, Answer(() => { ClickAt(0, 0); ClickAt(6000, 0); }));
+            Input(Window("Wall"), "txtTop", "0");
             ClickAt(0, 0);
             ClickAt(6000, 0);
             Click("rdoSlab");
             Input(Window("Slab"), "cboCode", "S1", "cboDirection", "水平", "cboLevel", "2", "txtLevel", "-50");
             Drag(0, 0, 6000, 5000);
+            // 定着を開いたまま端部を開くと、定着は閉じる
+            Assert.Empty(Answer(() => { foreach (string menu in new[] { "ctmFix", "ctmEdge" }) Field<ToolStripMenuItem>(Window("Slab"), menu).PerformClick(); }));
+            Assert.True(Field<Form>(Window("Slab"), "m_FormFix").IsDisposed);
             // スラブを2階へ移す
             Click("btnEdit");
             Answer(() => Click("mnuChangeFloor"));

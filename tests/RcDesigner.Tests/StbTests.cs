@@ -27,16 +27,16 @@ namespace RcDesigner.Tests
   </StbAxes>
   <StbStories>
    <StbStory id=""1"" name=""1FL"" height=""0"" kind=""GENERAL""><StbNodeIdList><StbNodeId id=""1""/><StbNodeId id=""2""/></StbNodeIdList></StbStory>
-   <StbStory id=""2"" name=""2FL"" height=""3000"" kind=""ROOF"" strength_concrete=""Fc24""/>
+   <StbStory id=""2"" name=""2FL"" height=""3000"" kind=""ROOF"" strength_concrete=""Fc24"" id_dependence=""1""/>
   </StbStories>
   <StbMembers>
    <StbColumns><StbColumn id=""1"" name=""C1"" id_node_bottom=""1"" id_node_top=""5"" id_section=""1"" kind_structure=""RC"" rotate=""15"" offset_bottom_X=""50""/></StbColumns>
    <StbPosts><StbPost id=""2"" name=""P1"" id_node_bottom=""2"" id_node_top=""6"" id_section=""1"" kind_structure=""RC""/></StbPosts>
    <StbGirders><StbGirder id=""3"" name=""G1"" id_node_start=""5"" id_node_end=""6"" id_section=""2"" kind_structure=""RC"" isFoundation=""false"" haunch_start=""300""/></StbGirders>
-   <StbWalls><StbWall id=""4"" name=""W18"" id_section=""3"" kind_structure=""RC"" kind_layout=""ON_GIRDER"" type_outside=""TYPE_PLUS""><StbNodeIdOrder>1 2 6 5</StbNodeIdOrder></StbWall></StbWalls>
+   <StbWalls><StbWall id=""4"" name=""W18"" id_section=""3"" kind_structure=""RC"" kind_layout=""ON_GIRDER"" type_outside=""TYPE_PLUS""><StbNodeIdOrder>1 2 6 5</StbNodeIdOrder><StbWallOffsetList><StbWallOffset id_node=""6"" offset_X=""0"" offset_Y=""30"" offset_Z=""0""/></StbWallOffsetList></StbWall></StbWalls>
    <StbSlabs><StbSlab id=""5"" name=""S1"" id_section=""4"" kind_structure=""RC"" kind_slab=""NORMAL"">
     <StbNodeIdOrder>5 6 8 7</StbNodeIdOrder>
-    <StbSlabOffsetList><StbSlabOffset id_node=""5"" offset_X=""0"" offset_Y=""0"" offset_Z=""-20""/></StbSlabOffsetList></StbSlab></StbSlabs>
+    <StbSlabOffsetList><StbSlabOffset id_node=""5"" offset_X=""0"" offset_Y=""0"" offset_Z=""-20""/><StbSlabOffset id_node=""8"" offset_X=""0"" offset_Y=""0"" offset_Z=""-40""/></StbSlabOffsetList></StbSlab></StbSlabs>
    <StbFootings><StbFooting id=""6"" name=""F1"" id_node=""1"" id_section=""5"" level_bottom=""-1500"" offset_X=""100""/></StbFootings>
   </StbMembers>
   <StbSections>
@@ -99,6 +99,7 @@ namespace RcDesigner.Tests
             Assert.Equal("1FL", stb.BaseFloor);
             Assert.Equal("ROOF", stb.Stories[1].Kind);
             Assert.Equal(3000, stb.Stories[1].Height);
+            Assert.Equal(1, stb.Stories[1].IdDependence);
             Assert.Equal(new[] { 1, 2 }, stb.Stories[0].Nodes);
             Assert.Equal(new System.Drawing.SizeF(6000, 5500), stb.DrawingArea);
             Assert.Equal(3000, stb.GetPoint(6).Z);
@@ -140,6 +141,8 @@ namespace RcDesigner.Tests
             StbWall w = Assert.Single(stb.Walls);
             Assert.Equal(new[] { 1, 2, 6, 5 }, Array.ConvertAll(w.Nodes, n => n.IdNode));
             Assert.Equal("TYPE_PLUS", w.TypeOutside);
+            // An offset goes to the node its id_node names, not to the list's first node.
+            Assert.Equal(new[] { 0.0, 0.0, 30.0, 0.0 }, Array.ConvertAll(w.Nodes, n => n.OffsetY));
             Assert.Empty(w.Opens);
             Assert.Equal(180, w.SectionRc.t);
             StbSecBarArrangementWall wb = Assert.Single(w.SectionRc.BarArrangement);
@@ -149,7 +152,7 @@ namespace RcDesigner.Tests
             // Slab with its nodes, offsets and section.
             StbSlab s = Assert.Single(stb.Slabs);
             Assert.Equal("5 6 8 7", s.NodeString);
-            Assert.Equal(-20, s.Nodes[0].OffsetZ);
+            Assert.Equal(new[] { -20.0, 0.0, -40.0, 0.0 }, Array.ConvertAll(s.Nodes, n => n.OffsetZ));
             Assert.Equal("2WAY", s.DirectionLoad);
             Assert.Equal(150, s.SectionRc.Depth);
             StbSecBarArrangementSlab sb = Assert.Single(s.SectionRc.BarArrangement);
