@@ -1415,7 +1415,6 @@ namespace SYRALIO
 							wall.Nodes[cnt].OffsetX = offX;
 							wall.Nodes[cnt].OffsetY = offY;
 							wall.Nodes[cnt].OffsetZ = offZ;
-							cnt++;
 						}
 					}
 
@@ -1626,7 +1625,6 @@ namespace SYRALIO
 							slab.Nodes[cnt].OffsetX = offX;
 							slab.Nodes[cnt].OffsetY = offY;
 							slab.Nodes[cnt].OffsetZ = offZ;
-							cnt++;
 						}
 					}
 
